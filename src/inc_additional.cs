@@ -1,0 +1,44 @@
+using System;
+using System.Windows.Forms;
+using System.Data.SqlClient;
+using System.Data.Common;
+
+
+#region ADDITIONAL METHODS
+namespace MySQL_Manager
+{
+    class inc_additional
+    {
+#region ADDITIONAL METHODS
+
+        /**
+         * Time output
+         */
+        public static double DTresult(DateTime DTstart, DateTime DTstop)
+        {
+            // Ergebnis der Berechnung in Millisekunden zurückgeben
+            return (DTstop - DTstart).TotalMilliseconds;
+        }
+
+        /**
+         * Build MYSQL connection string
+         */
+        public static string MYSQLConnectionString(
+         string ServerAddress, string Port, string UserName, string UserPass, string DataBase)
+        {
+            DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
+            // Null becomes an empty string so that every key is always present. The builder quotes
+            // values that contain ';' or '=', so such a password stays one value.
+            builder["Data Source"] = ServerAddress ?? "";
+            builder["Port"] = Port ?? "";
+            builder["database"] = DataBase ?? "";
+            builder["User Id"] = UserName ?? "";
+            builder["Password"] = UserPass ?? "";
+            return builder.ConnectionString;
+        }
+    }
+
+  
+#endregion
+}
+#endregion
