@@ -138,9 +138,10 @@ namespace MySQL_Manager
 			this.LANGUAGE = this.toolStripStatusLabelLanguage.Text;
 			LoadTranslation();
 			// Starts Update.exe from the application folder with a fixed first argument and the
-			// folder path ending in a backslash. Process.Start throws if the file is missing, and
-			// nothing here catches it.
-			System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(Application.StartupPath + "\\Update.exe"," 0001 " + Application.StartupPath + "\\");
+			// folder path ending in a directory separator (a trailing backslash is an unfinished
+			// escape to Mono). Process.Start throws if the file is missing, and nothing here
+			// catches it.
+			System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(Application.StartupPath + "\\Update.exe"," 0001 " + Application.StartupPath + System.IO.Path.DirectorySeparatorChar);
 			System.Diagnostics.Process.Start(startInfo);
 
 		}
