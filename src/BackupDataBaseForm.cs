@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Data;
+using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
@@ -294,9 +295,9 @@ namespace MySQL_Manager
                             string sql = "INSERT INTO `" + quotedTable + "` VALUES(";
                             for (int i = 0; i < reader.FieldCount; i++)
                             {
-                                // Every value is written as a quoted, escaped string. A NULL comes
-                                // back as DBNull, whose text is empty, so it is written as ''.
-                                sql += "'" + MySqlHelper.EscapeString(reader.GetValue(i).ToString()) + "'";
+                                // A NULL is written as NULL and a date as 'yyyy-MM-dd HH:mm:ss'; every
+                                // other value as a quoted, escaped string in the invariant culture.
+                                sql += reader.IsDBNull(i) ? "NULL" : "'" + MySqlHelper.EscapeString(reader.GetValue(i) is DateTime d ? d.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) : Convert.ToString(reader.GetValue(i), CultureInfo.InvariantCulture)) + "'";
                                 if (i < reader.FieldCount - 1) { sql += ","; }
                             }
                             sql += ");";

@@ -437,10 +437,10 @@ namespace MySQL_Manager
                     String tmp = "INSERT INTO `" + comboBox2TABLE.Text.Replace("`", "``") + "` VALUES (";
                     for (int inc = 0; inc < rdr.FieldCount; inc++)
                     {
-                        // Every column is written as a quoted, escaped string with surrounding
-                        // spaces trimmed. A NULL turns into '' because DBNull.ToString() returns
-                        // an empty string.
-                        tmp = tmp + "'" + MySqlHelper.EscapeString(rdr.GetValue(inc).ToString().Trim()) + "'";
+                        // A NULL is written as NULL and a date as 'yyyy-MM-dd HH:mm:ss'; every
+                        // other column as a quoted, escaped string (invariant culture) with
+                        // surrounding spaces trimmed.
+                        tmp = tmp + (rdr.IsDBNull(inc) ? "NULL" : "'" + MySqlHelper.EscapeString((rdr.GetValue(inc) is DateTime d ? d.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) : Convert.ToString(rdr.GetValue(inc), System.Globalization.CultureInfo.InvariantCulture)).Trim()) + "'");
                         if (inc < rdr.FieldCount - 1)
                         {
                             tmp += ",";

@@ -1,0 +1,86 @@
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MySQL_Manager.Tests
+{
+    public class RestoreTests
+    {
+        const string Rows = "SELECT GROUP_CONCAT(CONCAT_WS(',', id, QUOTE(n), d, QUOTE(s)) ORDER BY id SEPARATOR ';') FROM a";
+        const string Expected = @"1,NULL,2026-12-14,'it\'s';2,'5',2000-01-31,NULL";
+
+        static ListBox Restore(string file)
+        {
+            RestoreBackupForm f = new RestoreBackupForm(TestServer.Tree().Nodes, "English");
+            TestServer.Field<TextBox>(f, "textBoxFileName").Text = file;
+            TestServer.Field<ComboBox>(f, "comboBoxEncoding").Text = "utf-8";
+            TestServer.Call(f, "backgroundWorkerALL_DoWork", null, new DoWorkEventArgs(null));
+            return TestServer.Field<ListBox>(f, "listBoxLog");
+        }
+
+        [Fact]
+        public void BackupDroppedThenRestoredGivesBackTablesAndRows()
+        {
+            string db = TestServer.Database("t_restore_1", "CREATE TABLE a (id INT PRIMARY KEY, n INT NULL, d DATE, s VARCHAR(20));" +
+                "INSERT INTO a VALUES (1, NULL, '2026-12-14', 'it''s'), (2, 5, '2000-01-31', NULL); CREATE TABLE b (k INT)");
+            string file = Path.Combine(Path.GetTempPath(), "t_restore_1.sql");
+            BackupDataBaseForm backup = new BackupDataBaseForm(TestServer.Tree().Nodes, "", "", "English");
+            TestServer.Field<ComboBox>(backup, "comboBoxDB").SelectedItem = db;
+            TestServer.Field<CheckedListBox>(backup, "checkedListBoxTables").SetItemChecked(0, true);
+            TestServer.Field<CheckBox>(backup, "checkBoxCREATEDATABASE").Checked = true;
+            TestServer.Field<CheckBox>(backup, "checkBoxCREATETABLES").Checked = true;
+            TestServer.Field<TextBox>(backup, "textBoxFileName").Text = file;
+            TestServer.Field<ComboBox>(backup, "comboBoxEncoding").Text = "utf-8";
+            TestServer.Call(backup, "backgroundWorkerALL_DoWork", null, new DoWorkEventArgs(null));
+            TestServer.Exec("DROP DATABASE " + db);
+
+            RestoreBackupForm f = new RestoreBackupForm(TestServer.Tree().Nodes, "English");
+            TestServer.Field<TextBox>(f, "textBoxFileName").Text = file;
+            TestServer.Field<ComboBox>(f, "comboBoxEncoding").Text = "utf-8";
+            f.Show();
+            TestServer.Click(f, "buttonRESTORE_Click");
+            for (int i = 0; i < 1000 && !TestServer.Field<Button>(f, "buttonRESTORE").Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+            ListBox log = TestServer.Field<ListBox>(f, "listBoxLog");
+
+            Assert.Equal(Languages.Translate("restore_done", "English"), log.Items[log.Items.Count - 1]);
+            Assert.Equal("a,b", TestServer.Scalar("SELECT GROUP_CONCAT(TABLE_NAME ORDER BY TABLE_NAME) FROM TABLES WHERE TABLE_SCHEMA = '" + db + "'"));
+            Assert.Equal(Expected, TestServer.Scalar(Rows, db));
+        }
+
+        [Fact]
+        public void StatementTheServerRefusesIsLoggedAndEndsTheRun()
+        {
+            TestServer.Exec("DROP DATABASE IF EXISTS t_restore_2");
+            string file = Path.Combine(Path.GetTempPath(), "t_restore_2.sql");
+            File.WriteAllText(file, "-- comment ;\n\nCREATE DATABASE t_restore_2;\nUSE t_restore_2;\nINSERT INTO nosuch\nVALUES (1);\nCREATE TABLE later (i INT);\n");
+
+            ListBox log = Restore(file);
+
+            Assert.Equal(new[] { "CREATE DATABASE t_restore_2;", "USE t_restore_2;", "INSERT INTO nosuch VALUES (1);" }, log.Items.Cast<string>().Take(3));
+            Assert.StartsWith(Languages.Translate("restore_error", "English") + ": ", (string)log.Items[3]);
+            Assert.Contains("nosuch", (string)log.Items[3]);
+            Assert.Equal(4, log.Items.Count);
+            Assert.Equal(0L, TestServer.Scalar("SELECT COUNT(*) FROM TABLES WHERE TABLE_SCHEMA = 't_restore_2'"));
+        }
+
+        [Fact]
+        public void ExportedSqlRunsBackWithNullAndDate()
+        {
+            string db = TestServer.Database("t_restore_3", "CREATE TABLE a (id INT, n INT NULL, d DATE, s VARCHAR(20));" +
+                "INSERT INTO a VALUES (1, NULL, '2026-12-14', 'it''s'), (2, 5, '2000-01-31', NULL)");
+            string file = Path.Combine(Path.GetTempPath(), "t_restore_3.sql");
+            ExportForm export = new ExportForm(TestServer.Tree().Nodes, "English");
+            TestServer.Field<ComboBox>(export, "comboBox2DB").SelectedItem = db;
+            TestServer.Field<TextBox>(export, "textBoxFile").Text = file;
+            TestServer.Field<ComboBox>(export, "comboBoxEncoding").Text = "utf-8";
+            TestServer.Call(export, "backgroundWorkerExport_DoWork", null, new DoWorkEventArgs(null));
+            TestServer.Exec("TRUNCATE a", db);
+
+            TestServer.Exec(string.Join("\n", File.ReadAllLines(file).Where(l => l.StartsWith("INSERT"))), db);
+
+            Assert.Equal(Expected, TestServer.Scalar(Rows, db));
+        }
+    }
+}
