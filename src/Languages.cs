@@ -11,21 +11,41 @@ namespace MySQL_Manager
     class Languages
     {
         private static Dictionary<string, XmlElement> texts;
+        private static List<string> names;
+
+        private static void Load()
+        {
+            if (texts != null)
+                return;
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            doc.Load(Application.StartupPath + "\\languages.xml");
+            texts = new Dictionary<string, XmlElement>();
+            names = new List<string>();
+            foreach (XmlElement text in doc.GetElementsByTagName("text"))
+            {
+                texts[text.GetAttribute("key")] = text;
+                foreach (XmlAttribute attribute in text.Attributes)
+                    if (attribute.Name != "key" && !names.Contains(attribute.Name))
+                        names.Add(attribute.Name);
+            }
+        }
+
+        /// <summary>
+        /// The languages the file holds: every attribute name other than key, in file order.
+        /// </summary>
+        public static string[] Names()
+        {
+            Load();
+            return names.ToArray();
+        }
 
         /// <summary>
         /// The text of key in the named language; a key or language the file lacks gives the key.
         /// </summary>
         public static string Translate(string key, string language)
         {
-            if (texts == null)
-            {
-                XmlDocument doc = new XmlDocument();
-                doc.XmlResolver = null;
-                doc.Load(Application.StartupPath + "\\languages.xml");
-                texts = new Dictionary<string, XmlElement>();
-                foreach (XmlElement text in doc.GetElementsByTagName("text"))
-                    texts[text.GetAttribute("key")] = text;
-            }
+            Load();
             XmlElement found;
             if (!texts.TryGetValue(key, out found) || language == null || !found.HasAttribute(language))
                 return key;
