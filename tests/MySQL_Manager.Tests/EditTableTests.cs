@@ -70,7 +70,7 @@ namespace MySQL_Manager.Tests
             AddColumn(form, "c", "VARCHAR", 2, d =>
             {
                 ComboBox pos = TestServer.Field<ComboBox>(d, "comboBoxPosition");
-                Assert.Equal("<editt_addc_begin>", pos.Items[0]);
+                Assert.Equal("<" + Languages.Translate("editt_addc_begin", "English") + ">", pos.Items[0]);
                 Assert.Equal("After b", pos.Text);
                 TestServer.Click(d, "buttonAdd_Click");
                 Assert.False(d.closedByButton);
