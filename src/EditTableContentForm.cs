@@ -331,8 +331,8 @@ namespace MySQL_Manager
                 connection.Close();
 
                 if (actualX > -1 && actualY > -1 
-                    && dgvEdit.Rows.Count >= actualY && dgvEdit.Rows.Count > 0 
-                    && dgvEdit.Rows[0].Cells.Count >= actualX)
+                    && dgvEdit.Rows.Count > actualY && dgvEdit.Rows.Count > 0 
+                    && dgvEdit.Rows[0].Cells.Count > actualX)
                 {
                     dgvEdit.CurrentCell = dgvEdit.Rows[actualY].Cells[actualX];
                 }

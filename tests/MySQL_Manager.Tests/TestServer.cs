@@ -78,5 +78,29 @@ namespace MySQL_Manager.Tests
         {
             Call(form, handler, null, EventArgs.Empty);
         }
+
+        /// <summary>
+        /// Runs action and answers the message box it shows (under Mono a MessageBoxForm in
+        /// Application.OpenForms) by closing it; returns the box's text, or null if none showed.
+        /// </summary>
+        public static string AnswerMessageBox(Action action)
+        {
+            string text = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        text = Field<string>(f, "msgbox_text");
+                        f.Close();
+                        return;
+                    }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+            return text;
+        }
     }
 }

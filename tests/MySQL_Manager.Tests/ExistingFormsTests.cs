@@ -1,0 +1,301 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using static MySQL_Manager.Tests.TestServer;
+
+namespace MySQL_Manager.Tests
+{
+    /// <summary>One test per job of the forms the first commit holds, built as MainMDIForm builds them.</summary>
+    public class ExistingFormsTests
+    {
+        const string L = "English";
+
+        static T Set<T>(object form, string name, string text) where T : Control
+        {
+            T c = Field<T>(form, name);
+            c.Text = text;
+            return c;
+        }
+
+        static string Schema(string db, string column)
+        {
+            return (string)Scalar("SELECT " + column + " FROM SCHEMATA WHERE SCHEMA_NAME='" + db + "'");
+        }
+
+        /// <summary>Column 1 of the first row of a SHOW CREATE statement run in db.</summary>
+        static string ShowCreate(string db, string sql)
+        {
+            using (var c = Open(db))
+            using (var r = new MySql.Data.MySqlClient.MySqlCommand(sql, c).ExecuteReader())
+            {
+                r.Read();
+                return r.GetString(1);
+            }
+        }
+
+        /// <summary>Waits, pumping messages, until the form's worker has finished and reported so.</summary>
+        static void WaitFor(object form, string worker)
+        {
+            BackgroundWorker w = Field<BackgroundWorker>(form, worker);
+            for (int i = 0; i < 1000 && w.IsBusy; i++) { Application.DoEvents(); Thread.Sleep(10); }
+            Application.DoEvents();
+            Assert.False(w.IsBusy);
+        }
+
+        [Fact]
+        public void AddUserCreatesUserAndItsNode()
+        {
+            Exec("DROP USER IF EXISTS t_exist_user");
+            TreeNode server = Server();
+            AddUserForm f = new AddUserForm(server, L);
+            Set<TextBox>(f, "textBoxUserName", " t_exist_user ");
+            Set<TextBox>(f, "textBoxUserPass", "pw1");
+            Click(f, "buttonCreateUser_Click");
+
+            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT count(*) FROM mysql.user WHERE user='t_exist_user'")));
+            TreeNode user = server.Nodes["Users"].Nodes["__user"];
+            Assert.Equal("t_exist_user", user.Text);
+            using (var c = new MySql.Data.MySqlClient.MySqlConnection(inc_additional.MYSQLConnectionString(Host, Port, "t_exist_user", "pw1", "")))
+                c.Open();
+            Exec("DROP USER t_exist_user");
+        }
+
+        [Fact]
+        public void AddUserWithEmptyNameSetsErrorAndConnectsToNothing()
+        {
+            // A wrong password: any connection would fail and show its error box.
+            TreeNode server = Tree("t_exist", "wrong").Nodes[0];
+            AddUserForm f = new AddUserForm(server, L);
+            Set<TextBox>(f, "textBoxUserName", "  ");
+            Assert.Null(AnswerMessageBox(() => Click(f, "buttonCreateUser_Click")));
+            Assert.Equal(Languages.Translate("adduser_no_user_name", L), Field<Label>(f, "labelUserNameError").Text);
+            Assert.Single(server.Nodes["Users"].Nodes);
+        }
+
+        [Fact]
+        public void NewDatabaseCreatesItWithListedCharsetAndCollation()
+        {
+            Exec("DROP DATABASE IF EXISTS t_exist_newdb");
+            TreeView tree = Tree();
+            NewDataBaseForm f = new NewDataBaseForm(tree.Nodes[0], ref tree, L);
+            Set<TextBox>(f, "textBoxDBName", "t_exist_newdb");
+            Set<ComboBox>(f, "comboBoxCharacterSets", "latin2");
+            Set<ComboBox>(f, "comboBoxCollations", "latin2_czech_cs");
+            Click(f, "button1_Click");
+
+            Assert.Equal("latin2", Schema("t_exist_newdb", "DEFAULT_CHARACTER_SET_NAME"));
+            Assert.Equal("latin2_czech_cs", Schema("t_exist_newdb", "DEFAULT_COLLATION_NAME"));
+            TreeNode db = tree.Nodes[0].Nodes["Databases"].Nodes["__database"];
+            Assert.Equal("t_exist_newdb", db.Text);
+            Exec("DROP DATABASE t_exist_newdb");
+        }
+
+        [Fact]
+        public void NewDatabaseWithEmptyNameSetsError()
+        {
+            TreeView tree = Tree();
+            NewDataBaseForm f = new NewDataBaseForm(tree.Nodes[0], ref tree, L);
+            Set<TextBox>(f, "textBoxDBName", " ");
+            Click(f, "button1_Click");
+            Assert.Equal(Languages.Translate("newdb_err_name", L), Field<Label>(f, "labelNameError").Text);
+            Assert.Single(tree.Nodes[0].Nodes["Databases"].Nodes);
+        }
+
+        [Fact]
+        public void DatabasePropertiesChangeCharsetAndCollation()
+        {
+            string db = Database("t_exist_props");
+            Exec("ALTER DATABASE t_exist_props CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci");
+            DataBasePropertiesForm f = new DataBasePropertiesForm(Server().Nodes["Connection-Options"], db, L);
+            Assert.Equal("utf8mb4_general_ci", Field<ComboBox>(f, "comboBoxCollate").Text);
+            Set<ComboBox>(f, "comboBoxCharset", "latin1");
+            Click(f, "buttonSaveCharset_Click");
+            Assert.Equal("latin1", Schema(db, "DEFAULT_CHARACTER_SET_NAME"));
+            Set<ComboBox>(f, "comboBoxCollate", "latin1_german2_ci");
+            Click(f, "buttonSaveCollate_Click");
+            Assert.Equal("latin1_german2_ci", Schema(db, "DEFAULT_COLLATION_NAME"));
+            Assert.Equal(Languages.Translate("dbprop_info_collate", L), Field<StatusBar>(f, "statusBar1").Text);
+        }
+
+        [Fact]
+        public void DatabasePropertiesRefuseUnlistedCollation()
+        {
+            string db = Database("t_exist_props2");
+            string before = Schema(db, "DEFAULT_COLLATION_NAME");
+            DataBasePropertiesForm f = new DataBasePropertiesForm(Server().Nodes["Connection-Options"], db, L);
+            Set<ComboBox>(f, "comboBoxCollate", "latin1_nosuch_ci");
+            Assert.Equal(Languages.Translate("dbprop_err_collate", L), AnswerMessageBox(() => Click(f, "buttonSaveCollate_Click")));
+            Assert.Equal(before, Schema(db, "DEFAULT_COLLATION_NAME"));
+        }
+
+        [Fact]
+        public void CreateTableWritesSqlAndCreatesTable()
+        {
+            string db = Database("t_exist_ct");
+            TreeNode server = Server();
+            TreeNode dbNode = server.Nodes["Databases"].Nodes.Add("__database", db);
+            dbNode.Nodes.Add("__tables", "Tables").Nodes.Add("...");
+            CreateTableForm f = new CreateTableForm(dbNode, server.Nodes["Connection-Options"], db, L);
+            f.Show();
+            DataGridView g = Field<DataGridView>(f, "dataGridViewTable");
+            g.Rows.Add(2);
+            g.Rows[0].Cells[0].Value = "id";
+            g.Rows[1].Cells[0].Value = "name";
+            g.Rows[1].Cells[1].Value = "VARCHAR";
+            g.Rows[1].Cells[2].Value = "20";
+            g.Rows[0].Cells[6].Value = true;
+            Call(f, "dataGridViewTable_CellContentClick", g, new DataGridViewCellEventArgs(6, 0));
+            Set<TextBox>(f, "textBoxTableName", "t1");
+
+            Assert.Equal("CREATE TABLE IF NOT EXISTS `t1`\n(\n  `id` INT NOT NULL  AUTO_INCREMENT ,\n  `name` VARCHAR ( 20 ) NULL  DEFAULT NULL \n,PRIMARY KEY(`id`)\n);",
+                Field<RichTextBox>(f, "richTextBoxSQL").Text);
+            Click(f, "buttonCreate_Click");
+            Assert.Equal(Languages.Translate("create_table_create_success", L), Field<TextBox>(f, "textBoxResult").Text);
+            Assert.Equal("id:int(11):PRI:auto_increment,name:varchar(20)::", Scalar(
+                "SELECT GROUP_CONCAT(CONCAT_WS(':',COLUMN_NAME,COLUMN_TYPE,COLUMN_KEY,EXTRA) ORDER BY ORDINAL_POSITION) FROM COLUMNS WHERE TABLE_SCHEMA='t_exist_ct' AND TABLE_NAME='t1'"));
+            Assert.Equal("...", dbNode.Nodes["__tables"].Nodes[0].Text);
+            f.Close();
+        }
+
+        [Fact]
+        public void EditConnectionSavesNodeAndServersXmlWithEncryptedPassword()
+        {
+            string file = Path.Combine(Application.StartupPath, "servers.xml");
+            string kept = File.Exists(file) ? File.ReadAllText(file) : null;
+            try
+            {
+                TreeView tree = Tree("t_exist_conn");
+                EditConnectionForm f = new EditConnectionForm(tree.Nodes[0], ref tree, "1.0", L);
+                Set<TextBox>(f, "textBoxServerName", "t_exist_conn2");
+                Set<TextBox>(f, "textBoxServerPassword", "new;pw");
+                Click(f, "buttonSaveServer_Click");
+
+                Assert.Equal("t_exist_conn2", tree.Nodes[0].Name);
+                Assert.Equal("t_exist_conn2 [" + Host + ":" + Port + "]", tree.Nodes[0].Text);
+                Assert.DoesNotContain("new;pw", File.ReadAllText(file));
+                TreeView loaded = new TreeView();
+                CServers.LoadServersXML("servers.xml", "1.0", ref loaded);
+                TreeNode opts = loaded.Nodes["t_exist_conn2"].Nodes["Connection-Options"];
+                Assert.Equal(Host, opts.Nodes[0].Name);
+                Assert.Equal("new;pw", inc_Security.DecryptString(opts.Nodes[3].Name));
+            }
+            finally
+            {
+                if (kept != null) File.WriteAllText(file, kept);
+            }
+        }
+
+        [Fact]
+        public void EditConnectionTestReportsSuccess()
+        {
+            TreeView tree = Tree();
+            EditConnectionForm f = new EditConnectionForm(tree.Nodes[0], ref tree, "1.0", L);
+            Click(f, "buttonTestConnection_Click");
+            Assert.StartsWith(Languages.Translate("editconn_success", L), Field<StatusBar>(f, "statusBar1").Text);
+        }
+
+        [Fact]
+        public void EditTableContentLoadsEditsAndFilters()
+        {
+            string db = Database("t_exist_etc", "CREATE TABLE t (id INT PRIMARY KEY, name VARCHAR(20)); INSERT INTO t VALUES (1,'a'),(2,'b'),(3,'c')");
+            TreeNode opts = Server().Nodes["Connection-Options"];
+            EditTableContentForm f = new EditTableContentForm(opts.Nodes[0].Name, db, opts.Nodes[1].Name, opts.Nodes[2].Name,
+                inc_Security.DecryptString(opts.Nodes[3].Name), "t", L);
+            f.Show();
+            DataGridView g = Field<DataGridView>(f, "dgvEdit");
+            Func<string> ids = () => string.Join(",", g.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
+            Assert.Equal("1,2,3", ids());
+
+            g.CurrentCell = g.Rows[2].Cells[1];
+            g.BeginEdit(true);
+            g.EditingControl.Text = "cc";
+            g.EndEdit();
+            Assert.Equal("cc", Scalar("SELECT name FROM t WHERE id=3", db));
+            Assert.Equal("b", Scalar("SELECT name FROM t WHERE id=2", db));
+            string edited = Field<StatusBar>(f, "statusBarInfo").Text;
+            Assert.StartsWith(Languages.Translate("edit_tablecon_changefrom", L), edited);
+
+            // The selected row (index 2) is past the filtered page: the selection is not restored and no error shows.
+            Field<CheckBox>(f, "checkBoxWHEREENABLED1").Checked = true;
+            Set<TextBox>(f, "textBoxWHERE1", "2");
+            Click(f, "button3_Click");
+            Assert.Equal("2", ids());
+            Assert.Equal(edited, Field<StatusBar>(f, "statusBarInfo").Text);
+            Field<ComboBox>(f, "comboBoxEQUAL1").SelectedItem = ">";
+            Set<TextBox>(f, "textBoxWHERE1", "1");
+            Click(f, "button3_Click");
+            Assert.Equal("2,3", ids());
+            f.Close();
+        }
+
+        [Fact]
+        public void BackupWorkerWritesCreateAndInsertsOfChosenTables()
+        {
+            string db = Database("t_exist_bak", "CREATE TABLE t (id INT, name VARCHAR(10)); INSERT INTO t VALUES (1,'a'),(2,'it''s'); CREATE TABLE u (x INT); INSERT INTO u VALUES (7)");
+            string file = Path.Combine(Path.GetTempPath(), "t_exist_bak.sql");
+            BackupDataBaseForm f = new BackupDataBaseForm(Tree().Nodes, "", "", L);
+            f.Show();
+            Field<ComboBox>(f, "comboBoxDB").SelectedItem = db;
+            CheckedListBox tables = Field<CheckedListBox>(f, "checkedListBoxTables");
+            tables.SetItemChecked(tables.Items.IndexOf("t"), true);
+            Set<TextBox>(f, "textBoxFileName", file);
+            Click(f, "buttonDOBACKUP_Click");
+            WaitFor(f, "backgroundWorkerALL");
+
+            string[] lines = File.ReadAllLines(file);
+            Assert.Contains(ShowCreate(db, "SHOW CREATE DATABASE t_exist_bak") + ";", lines);
+            Assert.Contains("USE `t_exist_bak`;", lines);
+            Assert.Contains(ShowCreate(db, "SHOW CREATE TABLE t") + ";", File.ReadAllText(file));
+            Assert.Equal(new[] { "INSERT INTO `t` VALUES('1','a');", "INSERT INTO `t` VALUES('2','it\\'s');" }, lines.Where(l => l.StartsWith("INSERT")));
+            f.Close();
+        }
+
+        [Theory]
+        [InlineData("radioButtonSQL", "INSERT INTO `t` VALUES ('1','a&b');|INSERT INTO `t` VALUES ('2','it\\'s');")]
+        [InlineData("radioButtonCSV", "id;name|1;a&b|2;it's")]
+        [InlineData("radioButtonHTML", "<tr>|<td>1</td><td>a&amp;b</td>|</tr>|<tr>|<td>2</td><td>it&#39;s</td>|</tr>")]
+        public void ExportWritesTheTableRows(string format, string expected)
+        {
+            string db = Database("t_exist_exp_" + format.Substring(11), "CREATE TABLE t (id INT, name VARCHAR(10)); INSERT INTO t VALUES (1,'a&b'),(2,'it''s')");
+            string file = Path.Combine(Path.GetTempPath(), db + ".out");
+            ExportForm f = new ExportForm(Tree().Nodes, L);
+            f.Show();
+            Field<ComboBox>(f, "comboBox2DB").SelectedItem = db;
+            Assert.Equal("t", Field<ComboBox>(f, "comboBox2TABLE").Text);
+            Click(f, "buttonNEXT2_Click");
+            Field<RadioButton>(f, format).Checked = true;
+            Set<TextBox>(f, "textBoxFile", file);
+            Click(f, "buttonNEXT3_Click");
+            Click(f, "buttonDOexport_Click");
+            WaitFor(f, "backgroundWorkerExport" + format.Substring(11));
+
+            string text = string.Join("|", File.ReadAllLines(file));
+            Assert.Contains(expected, text);
+            Assert.Equal(Languages.Translate("export_info_success", L), Field<ListView>(f, "listViewLog").Items.Cast<ListViewItem>().Last().SubItems[2].Text);
+            f.Close();
+        }
+
+        [Fact]
+        public void ScriptsReturnTheServersOwnStatements()
+        {
+            string db = Database("t_exist_scripts", "CREATE TABLE t (id INT); CREATE VIEW v AS SELECT id FROM t");
+            TreeNode o = Server().Nodes["Connection-Options"];
+            string h = o.Nodes[0].Name, p = o.Nodes[1].Name, u = o.Nodes[2].Name, pw = o.Nodes[3].Name;
+            string table = ShowCreate(db, "SHOW CREATE TABLE t"), view = ShowCreate(db, "SHOW CREATE VIEW v");
+
+            Assert.Equal("USE `t_exist_scripts`;\n\n-- TABELA: t;\n\n" + table + ";\n\n", CScripts.Create_Tables(h, p, u, pw, db, L));
+            Assert.Equal("USE `t_exist_scripts`;-- t;\n" + table, CScripts.Create_Table(h, p, u, pw, db, "t", L));
+            Assert.Equal("USE `t_exist_scripts`;\n\n-- v;\n\n" + view + ";\n\n", CScripts.Create_Views(h, p, u, pw, db, L));
+            Assert.Equal("USE `t_exist_scripts`;\n-- v;\n" + view, CScripts.Create_View(h, p, u, pw, db, "v", L));
+            Assert.Equal("-- t_exist_scripts;\n" + ShowCreate(db, "SHOW CREATE DATABASE t_exist_scripts"), CScripts.Create_Database(h, p, u, pw, db, L));
+            string alter = CScripts.Edit_View(h, p, u, pw, db, "v", L);
+            Assert.StartsWith("ALTER VIEW `v` AS\nselect ", alter);
+            Exec(alter.Replace("`t`.`id`", "`t`.`id` + 1"), db);
+            Assert.Contains("+ 1", ShowCreate(db, "SHOW CREATE VIEW v"));
+        }
+    }
+}
