@@ -29,6 +29,9 @@ namespace MySQL_Manager
         
         private int actualX = -1;
         private int actualY = -1;
+        // Mono's DataGridView raises UserAddedRow and UserDeletingRow at other times than Windows'
+        // (see dgvEdit_UserAddedRow and dgvEdit_KeyDown).
+        private static readonly bool MONO = Type.GetType("Mono.Runtime") != null;
         
 
         public EditTableContentForm(string server, string database, string port, string username, string userpass, string table, string language)
@@ -90,6 +93,12 @@ namespace MySQL_Manager
                 // same index, because SELECT * returns columns in the same order.
                 columns = new ArrayList();
                 int temp = 0;
+                // Mono: cleared while its current cell is in the placeholder row, the grid then adds
+                // the rows out of order.
+                if (MONO)
+                {
+                    dgvEdit.CurrentCell = null;
+                }
                 dgvEdit.Columns.Clear();
                 while (dataReader.Read())
                 {
@@ -405,11 +414,15 @@ namespace MySQL_Manager
         /// <summary>
         /// The grid raises this when the user starts typing into its placeholder row. The row that
         /// holds the typed data is e.Row.Index - 1, because e.Row is the new placeholder that
-        /// appears below it.
+        /// appears below it. Mono raises it already when the current cell enters the placeholder
+        /// row (e.Row is that row, nothing typed yet: ignored), and again once the first value typed
+        /// there is committed (dgvEdit_CellValueChanged has set new_row), with the current cell moved
+        /// into the new placeholder e.Row. Removing that row then throws, and removing it later leaves
+        /// Mono's grid taking the saved row for its placeholder, so under Mono it stays, greyed.
         /// </summary>
         private void dgvEdit_UserAddedRow(object sender, DataGridViewRowEventArgs e)
         {
-            if (!formloaded)
+            if (!formloaded || (MONO && !new_row))
             {
                 return;
             }
@@ -440,7 +453,15 @@ namespace MySQL_Manager
                         }
                     }
                 }
-                dgvEdit.AllowUserToAddRows = false;
+                if (MONO)
+                {
+                    // That first value read as null while its row was the placeholder.
+                    dgvEdit_CellValueChanged(dgvEdit, new DataGridViewCellEventArgs(0, new_row_index));
+                }
+                else
+                {
+                    dgvEdit.AllowUserToAddRows = false;
+                }
                 dgvEdit.AllowUserToDeleteRows = false;
             }
         }
@@ -455,6 +476,9 @@ namespace MySQL_Manager
             {
                 return;
             }
+            // Mono: the first value typed into the placeholder row arrives while it is still the
+            // placeholder, before UserAddedRow; it starts the insert.
+            new_row = new_row || (MONO && e.RowIndex == dgvEdit.NewRowIndex);
             if (!new_row)
             {
                 
@@ -647,6 +671,20 @@ namespace MySQL_Manager
 
         private void dgvEdit_KeyDown(object sender, KeyEventArgs e)
         {
+            // Mono's grid removes the selected rows on Delete without raising UserDeletingRow, so it
+            // is raised here; a row the user keeps is unselected, so the grid leaves it.
+            if (MONO && e.KeyCode == Keys.Delete && dgvEdit.AllowUserToDeleteRows)
+            {
+                foreach (DataGridViewRow row in dgvEdit.SelectedRows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList())
+                {
+                    DataGridViewRowCancelEventArgs d = new DataGridViewRowCancelEventArgs(row);
+                    dgvEdit_UserDeletingRow(dgvEdit, d);
+                    if (d.Cancel)
+                    {
+                        row.Selected = false;
+                    }
+                }
+            }
             if (new_row)
             {
                 // AllowUserToAddRows is turned back on before RemoveAt, so the placeholder row is

@@ -233,6 +233,45 @@ namespace MySQL_Manager.Tests
         }
 
         [Fact]
+        public void EditTableContentInsertsDeletesSortsAndPages()
+        {
+            string db = Database("t_exist_rows", "CREATE TABLE t (id INT PRIMARY KEY, name VARCHAR(20)); INSERT INTO t VALUES (1,'c'),(2,'b'),(3,'a')");
+            TreeNode opts = Server().Nodes["Connection-Options"];
+            EditTableContentForm f = new EditTableContentForm(opts.Nodes[0].Name, db, opts.Nodes[1].Name, opts.Nodes[2].Name,
+                inc_Security.DecryptString(opts.Nodes[3].Name), "t", L);
+            f.Show();
+            DataGridView g = Field<DataGridView>(f, "dgvEdit");
+            Func<string> ids = () => string.Join(",", g.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
+            Func<object> rows = () => Scalar("SELECT GROUP_CONCAT(id, IFNULL(name, '-') ORDER BY id) FROM t", db);
+
+            // Only the id is typed into the placeholder row: the name goes in as NULL.
+            g.CurrentCell = g.Rows[g.NewRowIndex].Cells[0];
+            g.BeginEdit(true);
+            g.EditingControl.Text = "4";
+            g.EndEdit();
+            Call(f, "dgvEdit_KeyDown", g, new KeyEventArgs(Keys.Return));
+            Assert.Equal("1c,2b,3a,4-", rows());
+            Assert.Equal("1,2,3,4", ids());
+
+            // Delete on a selected row asks: No keeps it, Yes deletes it.
+            Action delete = () => { g.Rows[1].Selected = true; Call(g, "OnKeyDown", new KeyEventArgs(Keys.Delete)); };
+            Assert.Equal(Languages.Translate("edit_tablecon_delete", L), AnswerMessageBox(delete, DialogResult.No));
+            Assert.Equal("1,2,3,4", ids());
+            AnswerMessageBox(delete, DialogResult.Yes);
+            Assert.Equal("1c,3a,4-", rows());
+            Assert.Equal("1,3,4", ids());
+
+            // Sorted by name (NULL first); with 3 rows the next page starts at the third.
+            Field<ComboBox>(f, "comboBoxOrder").SelectedItem = "name";
+            Assert.Equal("4,3,1", ids());
+            Click(f, "button2_Click");
+            Assert.Equal("1", ids());
+            Click(f, "button1_Click");
+            Assert.Equal("4,3,1", ids());
+            f.Close();
+        }
+
+        [Fact]
         public void BackupWorkerWritesCreateAndInsertsOfChosenTables()
         {
             string db = Database("t_exist_bak", "CREATE TABLE t (id INT, name VARCHAR(10)); INSERT INTO t VALUES (1,'a'),(2,'it''s'); CREATE TABLE u (x INT); INSERT INTO u VALUES (7)");

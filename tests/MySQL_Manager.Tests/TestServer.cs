@@ -81,9 +81,10 @@ namespace MySQL_Manager.Tests
 
         /// <summary>
         /// Runs action and answers the message box it shows (under Mono a MessageBoxForm in
-        /// Application.OpenForms) by closing it; returns the box's text, or null if none showed.
+        /// Application.OpenForms) by closing it, with answer if given; returns the box's text, or null
+        /// if none showed.
         /// </summary>
-        public static string AnswerMessageBox(Action action)
+        public static string AnswerMessageBox(Action action, DialogResult answer = DialogResult.None)
         {
             string text = null;
             Timer timer = new Timer { Interval = 100 };
@@ -93,6 +94,7 @@ namespace MySQL_Manager.Tests
                     if (f.GetType().Name == "MessageBoxForm")
                     {
                         text = Field<string>(f, "msgbox_text");
+                        f.DialogResult = answer;
                         f.Close();
                         return;
                     }
