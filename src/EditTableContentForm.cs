@@ -401,8 +401,9 @@ namespace MySQL_Manager
                 MySqlConnection connection = new MySqlConnection(connectionstring);
                 connection.Open();
                 MySqlCommand cmd = new MySqlCommand("SELECT count(*) FROM `" + TABLE + "`;", connection);
-                // COUNT(*) returns a long, so Convert is needed to get an int.
-                numericUpDown1.Maximum = Convert.ToInt32(cmd.ExecuteScalar());
+                // COUNT(*) returns a long, so Convert is needed to get an int. An empty table
+                // still has position 1, the spinner's minimum.
+                numericUpDown1.Maximum = Math.Max(1, Convert.ToInt32(cmd.ExecuteScalar()));
                 connection.Close();
             }
             catch (Exception ex)

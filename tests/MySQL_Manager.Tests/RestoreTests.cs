@@ -41,10 +41,13 @@ namespace MySQL_Manager.Tests
             TestServer.Field<ComboBox>(f, "comboBoxEncoding").Text = "utf-8";
             f.Show();
             TestServer.Click(f, "buttonRESTORE_Click");
-            for (int i = 0; i < 1000 && !TestServer.Field<Button>(f, "buttonRESTORE").Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
             ListBox log = TestServer.Field<ListBox>(f, "listBoxLog");
+            // Under the test runner the worker's reports may arrive out of order.
+            string done = Languages.Translate("restore_done", "English");
+            for (int i = 0; i < 1000 && !log.Items.Contains(done); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
 
-            Assert.Equal(Languages.Translate("restore_done", "English"), log.Items[log.Items.Count - 1]);
+            Assert.Contains(done, log.Items.Cast<string>());
+            Assert.DoesNotContain(log.Items.Cast<string>(), line => line.StartsWith(Languages.Translate("restore_error", "English")));
             Assert.Equal("a,b", TestServer.Scalar("SELECT GROUP_CONCAT(TABLE_NAME ORDER BY TABLE_NAME) FROM TABLES WHERE TABLE_SCHEMA = '" + db + "'"));
             Assert.Equal(Expected, TestServer.Scalar(Rows, db));
         }
