@@ -198,16 +198,26 @@ namespace MySQL_Manager.Tests
             Assert.StartsWith(Languages.Translate("editconn_success", L), Field<StatusBar>(f, "statusBar1").Text);
         }
 
-        [Fact]
-        public void EditTableContentLoadsEditsAndFilters()
+        /// <summary>EditTableContentForm on table t (id, name) of a new database db holding the given rows.</summary>
+        static EditTableContentForm TableContent(string db, string rows, out DataGridView g, out Func<string> ids)
         {
-            string db = Database("t_exist_etc", "CREATE TABLE t (id INT PRIMARY KEY, name VARCHAR(20)); INSERT INTO t VALUES (1,'a'),(2,'b'),(3,'c')");
+            Database(db, "CREATE TABLE t (id INT PRIMARY KEY, name VARCHAR(20)); INSERT INTO t VALUES " + rows);
             TreeNode opts = Server().Nodes["Connection-Options"];
             EditTableContentForm f = new EditTableContentForm(opts.Nodes[0].Name, db, opts.Nodes[1].Name, opts.Nodes[2].Name,
                 inc_Security.DecryptString(opts.Nodes[3].Name), "t", L);
             f.Show();
-            DataGridView g = Field<DataGridView>(f, "dgvEdit");
-            Func<string> ids = () => string.Join(",", g.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
+            DataGridView grid = g = Field<DataGridView>(f, "dgvEdit");
+            ids = () => string.Join(",", grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
+            return f;
+        }
+
+        [Fact]
+        public void EditTableContentLoadsEditsAndFilters()
+        {
+            string db = "t_exist_etc";
+            DataGridView g;
+            Func<string> ids;
+            EditTableContentForm f = TableContent(db, "(1,'a'),(2,'b'),(3,'c')", out g, out ids);
             Assert.Equal("1,2,3", ids());
 
             g.CurrentCell = g.Rows[2].Cells[1];
@@ -235,13 +245,10 @@ namespace MySQL_Manager.Tests
         [Fact]
         public void EditTableContentInsertsDeletesSortsAndPages()
         {
-            string db = Database("t_exist_rows", "CREATE TABLE t (id INT PRIMARY KEY, name VARCHAR(20)); INSERT INTO t VALUES (1,'c'),(2,'b'),(3,'a')");
-            TreeNode opts = Server().Nodes["Connection-Options"];
-            EditTableContentForm f = new EditTableContentForm(opts.Nodes[0].Name, db, opts.Nodes[1].Name, opts.Nodes[2].Name,
-                inc_Security.DecryptString(opts.Nodes[3].Name), "t", L);
-            f.Show();
-            DataGridView g = Field<DataGridView>(f, "dgvEdit");
-            Func<string> ids = () => string.Join(",", g.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
+            string db = "t_exist_rows";
+            DataGridView g;
+            Func<string> ids;
+            EditTableContentForm f = TableContent(db, "(1,'c'),(2,'b'),(3,'a')", out g, out ids);
             Func<object> rows = () => Scalar("SELECT GROUP_CONCAT(id, IFNULL(name, '-') ORDER BY id) FROM t", db);
 
             // Only the id is typed into the placeholder row: the name goes in as NULL.

@@ -62,16 +62,24 @@ namespace MySQL_Manager.Tests
             Assert.Equal(12.5F, read.sqleditorfont.Size);
         }
 
+        /// <summary>The main window with database db (table t1, view v1, function f1) expanded in its tree.</summary>
+        static MainMDIForm Browse(string db, out TreeView tree, out TreeNode dbNode)
+        {
+            TestServer.Database(db, "CREATE TABLE t1 (id INT); CREATE VIEW v1 AS SELECT 1 AS a; CREATE FUNCTION f1() RETURNS INT RETURN 1;");
+            MainMDIForm form = Start("English");
+            tree = TestServer.Field<TreeView>(form, "treeViewServers");
+            dbNode = Expand(Expand(tree.Nodes[0], "Databases"), "__database", db);
+            return form;
+        }
+
         [Fact]
         public void ExpandingListsTheServersObjectsAndRefreshShowsChanges()
         {
-            TestServer.Database("t_main_browse", "CREATE TABLE t1 (id INT); CREATE VIEW v1 AS SELECT 1 AS a; " +
-                "CREATE FUNCTION f1() RETURNS INT RETURN 1;");
-            using (MainMDIForm form = Start("English"))
+            TreeView tree;
+            TreeNode db;
+            using (MainMDIForm form = Browse("t_main_browse", out tree, out db))
             {
-                TreeView tree = TestServer.Field<TreeView>(form, "treeViewServers");
                 TreeNode server = tree.Nodes[0];
-                TreeNode db = Expand(Expand(server, "Databases"), "__database", "t_main_browse");
                 Assert.Contains(TestServer.User, Texts(Expand(server, "Users")));
                 TreeNode tables = Expand(db, "__tables");
                 Assert.Equal(new[] { "t1" }, Texts(tables));
@@ -88,13 +96,11 @@ namespace MySQL_Manager.Tests
         [Fact]
         public void EnterOnANodeOpensItsForm()
         {
-            TestServer.Database("t_main_enter", "CREATE TABLE t1 (id INT); CREATE VIEW v1 AS SELECT 1 AS a; " +
-                "CREATE FUNCTION f1() RETURNS INT RETURN 1;");
-            using (MainMDIForm form = Start("English"))
+            TreeView tree;
+            TreeNode db;
+            using (MainMDIForm form = Browse("t_main_enter", out tree, out db))
             {
-                TreeView tree = TestServer.Field<TreeView>(form, "treeViewServers");
                 TreeNode server = tree.Nodes[0];
-                TreeNode db = Expand(Expand(server, "Databases"), "__database", "t_main_enter");
                 var opens = new[] {
                     new { node = Expand(db, "__tables").Nodes[0], form = typeof(EditTableContentForm) },
                     new { node = Expand(db, "__views").Nodes[0], form = typeof(SQLEditorForm) },
