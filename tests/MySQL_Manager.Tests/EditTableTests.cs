@@ -85,8 +85,7 @@ namespace MySQL_Manager.Tests
             Assert.Equal("z", grid.Rows[0].Cells[0].Value);
 
             grid.CurrentCell = grid.Rows[2].Cells[0];
-            Answer(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
-            TestServer.Click(form, "usuńKolumnęToolStripMenuItem_Click");
+            TestServer.AnswerMessageBox(() => TestServer.Click(form, "usuńKolumnęToolStripMenuItem_Click"), DialogResult.Yes);
             Assert.Equal("z,id,c,b", Columns(db));
             Assert.Equal(4, grid.Rows.Count);
             form.Close();
