@@ -153,6 +153,14 @@ namespace MySQL_Manager
 
             buttonDOBACKUP.Enabled = false;
             this.buttonSTOP.Enabled = true;
+            progressBarAll.Minimum = 0;
+            // Counts the "select all" entry too, so this maximum is one more than the number of
+            // tables listed, and is reached only by the final fill in RunWorkerCompleted.
+            progressBarAll.Maximum = checkedListBoxTables.Items.Count;
+            progressBarAll.Value = 0;
+
+            progressBarWork.Minimum = 0;
+            progressBarWork.Value = 0;
             backgroundWorkerALL.RunWorkerAsync();
         }
 
@@ -170,14 +178,6 @@ namespace MySQL_Manager
             {
                 if (checkedListBoxTables.GetItemChecked(i)) { tables.Add((String)checkedListBoxTables.Items[i]); }
             }
-            progressBarAll.Minimum = 0;
-            // Counts the "select all" entry too, so this maximum is one more than the number of
-            // tables listed, and is reached only by the final fill below.
-            progressBarAll.Maximum = checkedListBoxTables.Items.Count;
-            progressBarAll.Value = 0;
-
-            progressBarWork.Minimum = 0;
-            progressBarWork.Value = 0;
 
 
             try
@@ -238,14 +238,9 @@ namespace MySQL_Manager
                 foreach (String table in tables)
                 {
                     // Cancellation is checked only between tables, so a table already being dumped
-                    // is finished before the loop stops.
+                    // is finished before the loop stops; RunWorkerCompleted resets the form.
                     if (backgroundWorkerALL.CancellationPending)
                     {
-                        buttonDOBACKUP.Enabled = true;
-                        buttonSTOP.Enabled = false;
-                        progressBarAll.Value = 0;
-                        progressBarWork.Value = 0;
-                        groupBox4.Text = Languages.Translate("dbbackup_progress",LANGUAGE);
                         break;
                     }
                     savefile.WriteLine("");
@@ -277,27 +272,23 @@ namespace MySQL_Manager
                     {
                         command = new MySqlCommand("SELECT * FROM `" + quotedTable + "`;", connection);
                         reader = command.ExecuteReader();
-                        progressBarWork.Minimum = 0;
-                        progressBarWork.Value = 0;
-                        progressBarWork.Maximum = datanumber;
                         progresswork = 0;
-                        groupBox4.Text = Languages.Translate("dbbackup_progress",LANGUAGE) + " [" + table + "]";
-                        groupBox4.Refresh();
+                        // The row count and the name, for ProgressChanged to show.
+                        backgroundWorkerALL.ReportProgress(datanumber, table);
                         
                         while (reader.Read())
                         {
                             progresswork++;
-                            // The percentage argument is ignored; the handler reads progressall
-                            // and progresswork directly.
-                            backgroundWorkerALL.ReportProgress(1);
+                            backgroundWorkerALL.ReportProgress(progresswork);
                             // ser SQL
                             #region SQL
                             string sql = "INSERT INTO `" + quotedTable + "` VALUES(";
                             for (int i = 0; i < reader.FieldCount; i++)
                             {
-                                // A NULL is written as NULL and a date as 'yyyy-MM-dd HH:mm:ss'; every
-                                // other value as a quoted, escaped string in the invariant culture.
-                                sql += reader.IsDBNull(i) ? "NULL" : "'" + MySqlHelper.EscapeString(reader.GetValue(i) is DateTime d ? d.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) : Convert.ToString(reader.GetValue(i), CultureInfo.InvariantCulture)) + "'";
+                                // A NULL is written as NULL, a bool (TINYINT(1)) as 1 or 0, bytes as a hex
+                                // literal X'..' and a date as 'yyyy-MM-dd HH:mm:ss'; every other value as a
+                                // quoted, escaped string in the invariant culture.
+                                sql += reader.IsDBNull(i) ? "NULL" : reader.GetValue(i) is bool b ? (b ? "1" : "0") : reader.GetValue(i) is byte[] x ? "X'" + BitConverter.ToString(x).Replace("-", "") + "'" : "'" + MySqlHelper.EscapeString(reader.GetValue(i) is DateTime d ? d.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) : Convert.ToString(reader.GetValue(i), CultureInfo.InvariantCulture)) + "'";
                                 if (i < reader.FieldCount - 1) { sql += ","; }
                             }
                             sql += ");";
@@ -316,13 +307,11 @@ namespace MySQL_Manager
             {
                 MessageBox.Show(ex.Message, Languages.Translate("dbbackup_error_backup", LANGUAGE));
             }
-            // Both bars are filled whether the run finished, was cancelled or failed.
-            progressBarWork.Value = progressBarWork.Maximum;
-            progressBarAll.Value = progressBarAll.Maximum;
         }
 
         private void backgroundWorkerALL_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // Both bars are filled whether the run finished, was cancelled or failed.
             buttonDOBACKUP.Enabled = true;
             buttonSTOP.Enabled = false;
             progressBarAll.Value = progressBarAll.Maximum;
@@ -331,12 +320,23 @@ namespace MySQL_Manager
         }
 
         /// <summary>
-        /// Runs on the UI thread and copies the counters last set by DoWork.
+        /// Runs on the UI thread, so the worker writes to no control itself. A report with a table
+        /// name starts that table: its row count sizes the work bar. Any other report is the rows
+        /// written so far; the overall bar shows the table counter last set by DoWork.
         /// </summary>
         private void backgroundWorkerALL_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
+            if (e.UserState != null)
+            {
+                progressBarWork.Value = 0;
+                progressBarWork.Maximum = e.ProgressPercentage;
+                groupBox4.Text = Languages.Translate("dbbackup_progress",LANGUAGE) + " [" + e.UserState + "]";
+            }
+            else
+            {
+                progressBarWork.Value = e.ProgressPercentage;
+            }
             progressBarAll.Value = progressall;
-            progressBarWork.Value = progresswork;
         }
 
         private void buttonSTOP_Click(object sender, EventArgs e)

@@ -437,10 +437,10 @@ namespace MySQL_Manager
                     String tmp = "INSERT INTO `" + comboBox2TABLE.Text.Replace("`", "``") + "` VALUES (";
                     for (int inc = 0; inc < rdr.FieldCount; inc++)
                     {
-                        // A NULL is written as NULL and a date as 'yyyy-MM-dd HH:mm:ss'; every
-                        // other column as a quoted, escaped string (invariant culture) with
-                        // surrounding spaces trimmed.
-                        tmp = tmp + (rdr.IsDBNull(inc) ? "NULL" : "'" + MySqlHelper.EscapeString((rdr.GetValue(inc) is DateTime d ? d.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) : Convert.ToString(rdr.GetValue(inc), System.Globalization.CultureInfo.InvariantCulture)).Trim()) + "'");
+                        // A NULL is written as NULL, a bool (TINYINT(1)) as 1 or 0, bytes as a hex
+                        // literal X'..' and a date as 'yyyy-MM-dd HH:mm:ss'; every other column as a
+                        // quoted, escaped string (invariant culture) with surrounding spaces trimmed.
+                        tmp = tmp + (rdr.IsDBNull(inc) ? "NULL" : rdr.GetValue(inc) is bool b ? (b ? "1" : "0") : rdr.GetValue(inc) is byte[] x ? "X'" + BitConverter.ToString(x).Replace("-", "") + "'" : "'" + MySqlHelper.EscapeString((rdr.GetValue(inc) is DateTime d ? d.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) : Convert.ToString(rdr.GetValue(inc), System.Globalization.CultureInfo.InvariantCulture)).Trim()) + "'");
                         if (inc < rdr.FieldCount - 1)
                         {
                             tmp += ",";

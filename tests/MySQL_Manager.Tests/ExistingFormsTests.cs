@@ -283,14 +283,21 @@ namespace MySQL_Manager.Tests
         {
             string db = Database("t_exist_bak", "CREATE TABLE t (id INT, name VARCHAR(10)); INSERT INTO t VALUES (1,'a'),(2,'it''s'); CREATE TABLE u (x INT); INSERT INTO u VALUES (7)");
             string file = Path.Combine(Path.GetTempPath(), "t_exist_bak.sql");
+            File.Delete(file);
             BackupDataBaseForm f = new BackupDataBaseForm(Tree().Nodes, "", "", L);
             f.Show();
             Field<ComboBox>(f, "comboBoxDB").SelectedItem = db;
             CheckedListBox tables = Field<CheckedListBox>(f, "checkedListBoxTables");
             tables.SetItemChecked(tables.Items.IndexOf("t"), true);
             Set<TextBox>(f, "textBoxFileName", file);
-            Click(f, "buttonDOBACKUP_Click");
-            WaitFor(f, "backgroundWorkerALL");
+            // A control touched from the worker's thread throws, as Mono's painting can fail then.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                Click(f, "buttonDOBACKUP_Click");
+                WaitFor(f, "backgroundWorkerALL");
+            }
+            finally { Control.CheckForIllegalCrossThreadCalls = false; }
 
             string[] lines = File.ReadAllLines(file);
             Assert.Contains(ShowCreate(db, "SHOW CREATE DATABASE t_exist_bak") + ";", lines);
