@@ -295,7 +295,7 @@ namespace MySQL_Manager
                     }
 
                     if (comment.Trim().Length > 0)
-                        richTextBoxSQL.AppendText(" COMMENT = '" + comment.Trim().Replace("\\", "\\\\").Replace("'", "''") + "' ");
+                        richTextBoxSQL.AppendText(" COMMENT '" + comment.Trim().Replace("\\", "\\\\").Replace("'", "''") + "' ");
 
 
                     if (key.Trim().Length > 0)
