@@ -350,9 +350,6 @@ namespace MySQL_Manager
                 mySelectQuery.ExecuteNonQuery();
 
                 Con.Close();
-                // Does not rename anything; the text box may hold an unsaved name, which then
-                // becomes oldname.
-                oldname = textBoxTableName.Text.Trim();
                 textBoxStatus.Text = Languages.Translate("edittable_info_comment_success", LANGUAGE);
             }
             catch (Exception er)
@@ -380,7 +377,6 @@ namespace MySQL_Manager
                 mySelectQuery.ExecuteNonQuery();
 
                 Con.Close();
-                oldname = textBoxTableName.Text.Trim();
                 textBoxStatus.Text = Languages.Translate("edittable_info_engine_success", LANGUAGE);
             }
             catch (Exception er)
@@ -409,7 +405,6 @@ namespace MySQL_Manager
                 mySelectQuery.ExecuteNonQuery();
 
                 Con.Close();
-                oldname = textBoxTableName.Text.Trim();
                 textBoxStatus.Text = Languages.Translate("edittable_info_collate_success", LANGUAGE);
             }
             catch (Exception er)

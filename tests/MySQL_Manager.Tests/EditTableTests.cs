@@ -99,7 +99,15 @@ namespace MySQL_Manager.Tests
             TestServer.Field<DataGridView>(form, "dataGridViewTable").Rows[1].Cells[5].Value = "xyz";
             Assert.Equal("'xyz'", TestServer.Scalar("SELECT COLUMN_DEFAULT FROM information_schema.columns WHERE table_schema='" + db + "' AND column_name='a'"));
 
+            // Comment, engine and collation are saved on t while the Name box holds t2, not yet saved.
             TestServer.Field<TextBox>(form, "textBoxTableName").Text = "t2";
+            TestServer.Field<TextBox>(form, "textBoxTableComment").Text = "c1";
+            TestServer.Click(form, "buttonSaveComment_Click");
+            TestServer.Field<ComboBox>(form, "comboBoxEngine").Text = "MyISAM";
+            TestServer.Click(form, "buttonSaveEngine_Click");
+            TestServer.Field<ComboBox>(form, "comboBoxCollate").Text = "latin1_german2_ci";
+            TestServer.Click(form, "buttonSaveCollate_Click");
+            Assert.Equal("c1:MyISAM:latin1_german2_ci", TestServer.Scalar("SELECT CONCAT_WS(':',TABLE_COMMENT,ENGINE,TABLE_COLLATION) FROM information_schema.tables WHERE table_schema='" + db + "' AND table_name='t'"));
             TestServer.Click(form, "buttonSaveName_Click");
             Assert.Equal("id,a,b", Columns(db, "t2"));
             TreeNode tables = TestServer.Field<TreeNode>(form, "DBNode").Nodes["__tables"];
