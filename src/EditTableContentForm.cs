@@ -656,7 +656,7 @@ namespace MySQL_Manager
         }
 
         /// <summary>
-        /// This handler loads the page from the spinner's value, not from pos_in_table.
+        /// This handler loads the page from the spinner's value and keeps it in pos_in_table.
         /// </summary>
         private void numericUpDown1_ValueChanged(object sender, EventArgs e)
         {
@@ -664,6 +664,7 @@ namespace MySQL_Manager
             {
                 return;
             }
+            pos_in_table = (int)numericUpDown1.Value;
             LoadTableIntoView();
             LoadDataIntoDGV((int)numericUpDown1.Value, (int)numericUpDown1.Value+50);
         }

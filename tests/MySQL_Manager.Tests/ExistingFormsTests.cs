@@ -274,8 +274,13 @@ namespace MySQL_Manager.Tests
             Assert.Equal("4,3,1", ids());
             Click(f, "button2_Click");
             Assert.Equal("1", ids());
+            // F5 and a new order reload the page at the position shown, the third.
+            Click(f, "refreshToolStripMenuItem_Click");
+            Assert.Equal("1", ids());
+            Field<ComboBox>(f, "comboBoxOrder").SelectedItem = "id";
+            Assert.Equal("4", ids());
             Click(f, "button1_Click");
-            Assert.Equal("4,3,1", ids());
+            Assert.Equal("1,3,4", ids());
             f.Close();
         }
 
