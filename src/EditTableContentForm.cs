@@ -108,6 +108,9 @@ namespace MySQL_Manager
                     c.CellTemplate = new DataGridViewTextBoxCell();
                     c.Name = dataReader.GetValue(0).ToString();
                     c.SortMode = DataGridViewColumnSortMode.NotSortable;
+                    // Mono sizes an auto-sized column as it is added, before the placeholder row has
+                    // its cell, and throws; there the column is added before its size mode is set.
+                    if (MONO) dgvEdit.Columns.Add(c);
                     // Only on the first load, while no widths are known yet, do the columns size
                     // themselves to their content.
                     if (col_widths.Length==0)
@@ -122,7 +125,7 @@ namespace MySQL_Manager
                             c.AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCellsExceptHeader;
                         }
                     }
-                    dgvEdit.Columns.Add(c);
+                    if (!MONO) dgvEdit.Columns.Add(c);
                     // The first PRI or UNI column becomes the row identity for updates and
                     // deletes. key_column is set only while it is still -1 and is never reset.
                     if (dataReader.GetValue(3).ToString().StartsWith("PRI")

@@ -207,6 +207,7 @@ namespace MySQL_Manager.Tests
             EditTableContentForm f = new EditTableContentForm(opts.Nodes[0].Name, db, opts.Nodes[1].Name, opts.Nodes[2].Name,
                 inc_Security.DecryptString(opts.Nodes[3].Name), "t", L);
             f.Show();
+            Assert.Equal("", Field<StatusBar>(f, "statusBarInfo").Text);
             DataGridView grid = g = Field<DataGridView>(f, "dgvEdit");
             ids = () => string.Join(",", grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
             return f;
