@@ -147,16 +147,17 @@ namespace MySQL_Manager.Tests
             g.Rows[1].Cells[0].Value = "name";
             g.Rows[1].Cells[1].Value = "VARCHAR";
             g.Rows[1].Cells[2].Value = "20";
+            g.Rows[1].Cells[8].Value = "birth date";
             g.Rows[0].Cells[6].Value = true;
             Call(f, "dataGridViewTable_CellContentClick", g, new DataGridViewCellEventArgs(6, 0));
             Set<TextBox>(f, "textBoxTableName", "t1");
 
-            Assert.Equal("CREATE TABLE IF NOT EXISTS `t1`\n(\n  `id` INT NOT NULL  AUTO_INCREMENT ,\n  `name` VARCHAR ( 20 ) NULL  DEFAULT NULL \n,PRIMARY KEY(`id`)\n);",
+            Assert.Equal("CREATE TABLE IF NOT EXISTS `t1`\n(\n  `id` INT NOT NULL  AUTO_INCREMENT ,\n  `name` VARCHAR ( 20 ) NULL  DEFAULT NULL  COMMENT 'birth date' \n,PRIMARY KEY(`id`)\n);",
                 Field<RichTextBox>(f, "richTextBoxSQL").Text);
             Click(f, "buttonCreate_Click");
             Assert.Equal(Languages.Translate("create_table_create_success", L), Field<TextBox>(f, "textBoxResult").Text);
-            Assert.Equal("id:int(11):PRI:auto_increment,name:varchar(20)::", Scalar(
-                "SELECT GROUP_CONCAT(CONCAT_WS(':',COLUMN_NAME,COLUMN_TYPE,COLUMN_KEY,EXTRA) ORDER BY ORDINAL_POSITION) FROM COLUMNS WHERE TABLE_SCHEMA='t_exist_ct' AND TABLE_NAME='t1'"));
+            Assert.Equal("id:int(11):PRI:auto_increment:,name:varchar(20):::birth date", Scalar(
+                "SELECT GROUP_CONCAT(CONCAT_WS(':',COLUMN_NAME,COLUMN_TYPE,COLUMN_KEY,EXTRA,COLUMN_COMMENT) ORDER BY ORDINAL_POSITION) FROM COLUMNS WHERE TABLE_SCHEMA='t_exist_ct' AND TABLE_NAME='t1'"));
             Assert.Equal("...", dbNode.Nodes["__tables"].Nodes[0].Text);
             f.Close();
         }
@@ -206,6 +207,7 @@ namespace MySQL_Manager.Tests
             EditTableContentForm f = new EditTableContentForm(opts.Nodes[0].Name, db, opts.Nodes[1].Name, opts.Nodes[2].Name,
                 inc_Security.DecryptString(opts.Nodes[3].Name), "t", L);
             f.Show();
+            Assert.Equal("", Field<StatusBar>(f, "statusBarInfo").Text);
             DataGridView grid = g = Field<DataGridView>(f, "dgvEdit");
             ids = () => string.Join(",", grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
             return f;
@@ -273,8 +275,13 @@ namespace MySQL_Manager.Tests
             Assert.Equal("4,3,1", ids());
             Click(f, "button2_Click");
             Assert.Equal("1", ids());
+            // F5 and a new order reload the page at the position shown, the third.
+            Click(f, "refreshToolStripMenuItem_Click");
+            Assert.Equal("1", ids());
+            Field<ComboBox>(f, "comboBoxOrder").SelectedItem = "id";
+            Assert.Equal("4", ids());
             Click(f, "button1_Click");
-            Assert.Equal("4,3,1", ids());
+            Assert.Equal("1,3,4", ids());
             f.Close();
         }
 
