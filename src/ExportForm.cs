@@ -517,8 +517,9 @@ namespace MySQL_Manager
                     for (int inc = 0; inc < rdr.FieldCount; inc++)
                     {
                         // Values are joined with ';' with no quoting. A value that itself contains
-                        // ';' or a line break shifts the columns when the file is read back.
-                        tmp += rdr.GetValue(inc).ToString().Trim();
+                        // ';' or a line break shifts the columns when the file is read back. A NULL
+                        // is an empty field, a date 'yyyy-MM-dd HH:mm:ss', the rest invariant culture.
+                        tmp += (rdr.GetValue(inc) is DateTime d ? d.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) : Convert.ToString(rdr.GetValue(inc), System.Globalization.CultureInfo.InvariantCulture)).Trim();
                         if (inc < rdr.FieldCount - 1)
                         {
                             tmp += ";";

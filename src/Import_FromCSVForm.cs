@@ -85,7 +85,7 @@ namespace MySQL_Manager
 
         /// <summary>
         /// The file's rows, the first one holding the column names. ExportForm writes no quoting,
-        /// so every line is split at each ';'.
+        /// so every line is split at each ';'; an empty field, as ExportForm writes a NULL, is NULL.
         /// </summary>
         protected virtual List<object[]> ReadRows(string file)
         {
@@ -96,7 +96,7 @@ namespace MySQL_Manager
                 string line;
                 while ((line = sr.ReadLine()) != null)
                 {
-                    rows.Add(line.Split(';'));
+                    rows.Add(Array.ConvertAll(line.Split(';'), f => f.Length == 0 ? null : (object)f));
                 }
             }
             return rows;

@@ -542,6 +542,12 @@ namespace MySQL_Manager
 				}
 			}
 			#endregion
+			// A database added by NewDataBaseForm has only the placeholder: its four category nodes.
+			if(e.Node.Name == "__database" && e.Node.Nodes.Count == 1 && e.Node.Nodes[0].Text == "...")
+			{
+				e.Node.Nodes.Clear();
+				e.Node.Nodes.AddRange(this.MakeDBNode());
+			}
 			#region Tables
 			// Tables have no children, so this only resets the category icon.
 			if(e.Node.Parent != null && e.Node.Name == "__table" && e.Node.Nodes.Count == 1 && e.Node.Nodes[0].Text == "...")

@@ -41,7 +41,11 @@ namespace MySQL_Manager.Tests
                 Assert.Equal("File", TestServer.Field<ToolStripMenuItem>(form, "fileToolStripMenuItem").Text);
             }
             using (MainMDIForm form = Start("Polski"))
+            {
                 Assert.Equal("Plik", TestServer.Field<ToolStripMenuItem>(form, "fileToolStripMenuItem").Text);
+                Assert.Equal(new[] { "Utwórz bazę danych...", "Utwórz tabelę...", "Utwórz tabele..." },
+                    new[] { "createDatabase", "createTable", "createTables" }.Select(m => TestServer.Field<ToolStripMenuItem>(form, m + "ToolStripMenuItem").Text));
+            }
         }
 
         [Fact]
@@ -90,6 +94,18 @@ namespace MySQL_Manager.Tests
                 tree.SelectedNode = tables;
                 TestServer.Click(form, "refreshToolStripMenuItem_Click");
                 Assert.Equal(new[] { "t1", "t2" }, Texts(tables));
+
+                // A database made by "New database" expands into its categories and lists its tables.
+                TestServer.Exec("DROP DATABASE IF EXISTS t_main_newdb");
+                tree.SelectedNode = db.Parent;
+                TestServer.Click(form, "newDatabaseToolStripMenuItem_Click");
+                NewDataBaseForm create = (NewDataBaseForm)form.MdiChildren.First(child => child is NewDataBaseForm);
+                TestServer.Field<TextBox>(create, "textBoxDBName").Text = "t_main_newdb";
+                TestServer.Field<ComboBox>(create, "comboBoxCharacterSets").Text = "utf8mb4";
+                TestServer.Field<ComboBox>(create, "comboBoxCollations").Text = "utf8mb4_general_ci";
+                TestServer.Click(create, "button1_Click");
+                TestServer.Exec("CREATE TABLE n1 (id INT)", "t_main_newdb");
+                Assert.Equal(new[] { "n1" }, Texts(Expand(Expand(db.Parent, "__database", "t_main_newdb"), "__tables")));
             }
         }
 
