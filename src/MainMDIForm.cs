@@ -542,7 +542,7 @@ namespace MySQL_Manager
 				}
 			}
 			#endregion
-			// A database added by NewDataBaseForm has only the placeholder: its four category nodes.
+			// A database added by NewDataBaseForm holds only the placeholder; it gets its four category nodes.
 			if(e.Node.Name == "__database" && e.Node.Nodes.Count == 1 && e.Node.Nodes[0].Text == "...")
 			{
 				e.Node.Nodes.Clear();
