@@ -47,7 +47,6 @@ namespace MySQL_Manager
 
             // tlumaczenie
             this.Text = Languages.Translate("dbbackup", LANGUAGE);
-            this.checkedListBoxTables.Items.Add(Languages.Translate("dbbackup_select_all", LANGUAGE));
             this.groupBox1.Text = Languages.Translate("dbbackup_db", LANGUAGE);
             this.groupBox3.Text = Languages.Translate("dbbackup_file", LANGUAGE);
             this.groupBox2.Text = Languages.Translate("dbbackup_data", LANGUAGE);

@@ -518,8 +518,9 @@ namespace MySQL_Manager
                     {
                         // Values are joined with ';' with no quoting. A value that itself contains
                         // ';' or a line break shifts the columns when the file is read back. A NULL
-                        // is an empty field, a date 'yyyy-MM-dd HH:mm:ss', the rest invariant culture.
-                        tmp += (rdr.GetValue(inc) is DateTime d ? d.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) : Convert.ToString(rdr.GetValue(inc), System.Globalization.CultureInfo.InvariantCulture)).Trim();
+                        // is an empty field, a bool 1 or 0, bytes their hex digits, a date
+                        // 'yyyy-MM-dd HH:mm:ss', the rest invariant culture.
+                        tmp += rdr.GetValue(inc) is bool b ? (b ? "1" : "0") : rdr.GetValue(inc) is byte[] x ? BitConverter.ToString(x).Replace("-", "") : (rdr.GetValue(inc) is DateTime d ? d.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) : Convert.ToString(rdr.GetValue(inc), System.Globalization.CultureInfo.InvariantCulture)).Trim();
                         if (inc < rdr.FieldCount - 1)
                         {
                             tmp += ";";

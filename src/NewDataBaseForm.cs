@@ -125,7 +125,9 @@ namespace MySQL_Manager
                 // contents are loaded.
                 node.Nodes.Add("...");
 
-                ServerNode.Nodes["Databases"].Nodes.Add(node);
+                // A Databases node holding only "..." loads the whole list, the new one too, when expanded.
+                if (ServerNode.Nodes["Databases"].Nodes.Count != 1 || ServerNode.Nodes["Databases"].Nodes[0].Text != "...")
+                    ServerNode.Nodes["Databases"].Nodes.Add(node);
                 // The form closes only after the CREATE succeeded; on an error it stays open with
                 // its input kept.
                 this.Close();

@@ -89,8 +89,8 @@ namespace MySQL_Manager.Tests
 
             Assert.Equal("latin2", Schema("t_exist_newdb", "DEFAULT_CHARACTER_SET_NAME"));
             Assert.Equal("latin2_czech_cs", Schema("t_exist_newdb", "DEFAULT_COLLATION_NAME"));
-            TreeNode db = tree.Nodes[0].Nodes["Databases"].Nodes["__database"];
-            Assert.Equal("t_exist_newdb", db.Text);
+            // Databases, never expanded, keeps only "..."; its first expand lists the new database too.
+            Assert.Equal("...", Assert.Single(tree.Nodes[0].Nodes["Databases"].Nodes.Cast<TreeNode>()).Text);
             Exec("DROP DATABASE t_exist_newdb");
         }
 
@@ -293,8 +293,10 @@ namespace MySQL_Manager.Tests
             File.Delete(file);
             BackupDataBaseForm f = new BackupDataBaseForm(Tree().Nodes, "", "", L);
             f.Show();
-            Field<ComboBox>(f, "comboBoxDB").SelectedItem = db;
             CheckedListBox tables = Field<CheckedListBox>(f, "checkedListBoxTables");
+            // The form opens with "(select all)" once, as item 0, before the first database's tables.
+            Assert.Equal(new[] { 0 }, Enumerable.Range(0, tables.Items.Count).Where(i => (string)tables.Items[i] == Languages.Translate("dbbackup_select_all", L)));
+            Field<ComboBox>(f, "comboBoxDB").SelectedItem = db;
             tables.SetItemChecked(tables.Items.IndexOf("t"), true);
             Set<TextBox>(f, "textBoxFileName", file);
             // A control touched from the worker's thread throws, as Mono's painting can fail then.

@@ -95,17 +95,28 @@ namespace MySQL_Manager.Tests
                 TestServer.Click(form, "refreshToolStripMenuItem_Click");
                 Assert.Equal(new[] { "t1", "t2" }, Texts(tables));
 
-                // A database made by "New database" expands into its categories and lists its tables.
-                TestServer.Exec("DROP DATABASE IF EXISTS t_main_newdb");
-                tree.SelectedNode = db.Parent;
-                TestServer.Click(form, "newDatabaseToolStripMenuItem_Click");
-                NewDataBaseForm create = (NewDataBaseForm)form.MdiChildren.First(child => child is NewDataBaseForm);
-                TestServer.Field<TextBox>(create, "textBoxDBName").Text = "t_main_newdb";
-                TestServer.Field<ComboBox>(create, "comboBoxCharacterSets").Text = "utf8mb4";
-                TestServer.Field<ComboBox>(create, "comboBoxCollations").Text = "utf8mb4_general_ci";
-                TestServer.Click(create, "button1_Click");
+                // "New database" on a Databases node never expanded (a collapsed one refreshed holds
+                // only "...") and on an expanded one: expanding lists every database, the new one
+                // once; a new database expands into its categories and lists its tables.
+                TestServer.Exec("DROP DATABASE IF EXISTS t_main_newdb; DROP DATABASE IF EXISTS t_main_newdb2");
+                TreeNode dbs = db.Parent;
+                dbs.Collapse();
+                tree.SelectedNode = dbs;
+                TestServer.Click(form, "refreshToolStripMenuItem_Click");
+                foreach (string name in new[] { "t_main_newdb", "t_main_newdb2" })
+                {
+                    TestServer.Click(form, "newDatabaseToolStripMenuItem_Click");
+                    NewDataBaseForm create = (NewDataBaseForm)form.MdiChildren.First(child => child is NewDataBaseForm);
+                    TestServer.Field<TextBox>(create, "textBoxDBName").Text = name;
+                    TestServer.Field<ComboBox>(create, "comboBoxCharacterSets").Text = "utf8mb4";
+                    TestServer.Field<ComboBox>(create, "comboBoxCollations").Text = "utf8mb4_general_ci";
+                    TestServer.Click(create, "button1_Click");
+                    dbs.Expand();
+                    Assert.Contains("t_main_browse", Texts(dbs));
+                    Assert.Single(Texts(dbs), name);
+                }
                 TestServer.Exec("CREATE TABLE n1 (id INT)", "t_main_newdb");
-                Assert.Equal(new[] { "n1" }, Texts(Expand(Expand(db.Parent, "__database", "t_main_newdb"), "__tables")));
+                Assert.Equal(new[] { "n1" }, Texts(Expand(Expand(dbs, "__database", "t_main_newdb"), "__tables")));
             }
         }
 
