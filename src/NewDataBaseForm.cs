@@ -126,8 +126,7 @@ namespace MySQL_Manager
                 node.Nodes.Add("...");
 
                 // A Databases node holding only "..." loads the whole list, the new one too, when expanded.
-                if (ServerNode.Nodes["Databases"].Nodes.Count != 1 || ServerNode.Nodes["Databases"].Nodes[0].Text != "...")
-                    ServerNode.Nodes["Databases"].Nodes.Add(node);
+                if (ServerNode.Nodes["Databases"].Nodes.Count != 1 || ServerNode.Nodes["Databases"].Nodes[0].Text != "...") { ServerNode.Nodes["Databases"].Nodes.Add(node); }
                 // The form closes only after the CREATE succeeded; on an error it stays open with
                 // its input kept.
                 this.Close();
