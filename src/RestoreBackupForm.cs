@@ -74,7 +74,10 @@ namespace MySQL_Manager
 
         /// <summary>
         /// Reads the whole file into statements, then runs them in order; it stops at the first
-        /// statement the server refuses (or at a cancel) and logs through ReportProgress.
+        /// statement the server refuses (or at a cancel) and logs through ReportProgress: that
+        /// statement with the server's message, a cancel or the end. Under Mono a ListBox measures
+        /// all its lines again for each one added, so a line per statement of a large backup took
+        /// hours; and as a report per statement kept the UI thread busy, the bar moves every 100.
         /// </summary>
         private void backgroundWorkerALL_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -105,8 +108,16 @@ namespace MySQL_Manager
                         backgroundWorkerALL.ReportProgress(done, Languages.Translate("restore_cancelled", LANGUAGE));
                         return;
                     }
-                    backgroundWorkerALL.ReportProgress(done, statements[done].Replace("\n", " "));
-                    new MySqlCommand(statements[done], connection).ExecuteNonQuery();
+                    if (done % 100 == 0) { backgroundWorkerALL.ReportProgress(done); }
+                    try
+                    {
+                        new MySqlCommand(statements[done], connection).ExecuteNonQuery();
+                    }
+                    catch
+                    {
+                        backgroundWorkerALL.ReportProgress(done, statements[done].Replace("\n", " "));
+                        throw;
+                    }
                 }
                 backgroundWorkerALL.ReportProgress(done, Languages.Translate("restore_done", LANGUAGE));
             }
@@ -121,12 +132,13 @@ namespace MySQL_Manager
         }
 
         /// <summary>
-        /// Runs on the UI thread: moves the bar to the statements done and adds the line to the log.
+        /// Runs on the UI thread: moves the bar to the statements done and adds the line, if any, to the log.
         /// </summary>
         private void backgroundWorkerALL_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             progressBarAll.Maximum = statements.Count;
             progressBarAll.Value = e.ProgressPercentage;
+            if (e.UserState == null) { return; }
             listBoxLog.Items.Add(e.UserState);
             listBoxLog.TopIndex = listBoxLog.Items.Count - 1;
         }

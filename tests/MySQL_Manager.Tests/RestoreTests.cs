@@ -61,10 +61,11 @@ namespace MySQL_Manager.Tests
 
             ListBox log = Restore(file);
 
-            Assert.Equal(new[] { "CREATE DATABASE t_restore_2;", "USE t_restore_2;", "INSERT INTO nosuch VALUES (1);" }, log.Items.Cast<string>().Take(3));
-            Assert.StartsWith(Languages.Translate("restore_error", "English") + ": ", (string)log.Items[3]);
-            Assert.Contains("nosuch", (string)log.Items[3]);
-            Assert.Equal(4, log.Items.Count);
+            // The log holds only the refused statement and the server's message.
+            Assert.Equal(2, log.Items.Count);
+            Assert.Equal("INSERT INTO nosuch VALUES (1);", log.Items[0]);
+            Assert.StartsWith(Languages.Translate("restore_error", "English") + ": ", (string)log.Items[1]);
+            Assert.Contains("nosuch", (string)log.Items[1]);
             Assert.Equal(0L, TestServer.Scalar("SELECT COUNT(*) FROM TABLES WHERE TABLE_SCHEMA = 't_restore_2'"));
         }
 
