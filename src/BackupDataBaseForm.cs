@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Data;
-using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
@@ -287,7 +286,7 @@ namespace MySQL_Manager
                                 // A NULL is written as NULL, a bool (TINYINT(1)) as 1 or 0, bytes as a hex
                                 // literal X'..' and a date as 'yyyy-MM-dd HH:mm:ss'; every other value as a
                                 // quoted, escaped string in the invariant culture.
-                                sql += reader.IsDBNull(i) ? "NULL" : reader.GetValue(i) is bool b ? (b ? "1" : "0") : reader.GetValue(i) is byte[] x ? "X'" + BitConverter.ToString(x).Replace("-", "") + "'" : "'" + MySqlHelper.EscapeString(reader.GetValue(i) is DateTime d ? d.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) : Convert.ToString(reader.GetValue(i), CultureInfo.InvariantCulture)) + "'";
+                                sql += reader.IsDBNull(i) ? "NULL" : reader.GetValue(i) is bool ? inc_additional.ValueText(reader.GetValue(i)) : reader.GetValue(i) is byte[] ? "X'" + inc_additional.ValueText(reader.GetValue(i)) + "'" : "'" + MySqlHelper.EscapeString(inc_additional.ValueText(reader.GetValue(i))) + "'";
                                 if (i < reader.FieldCount - 1) { sql += ","; }
                             }
                             sql += ");";

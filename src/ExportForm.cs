@@ -440,7 +440,7 @@ namespace MySQL_Manager
                         // A NULL is written as NULL, a bool (TINYINT(1)) as 1 or 0, bytes as a hex
                         // literal X'..' and a date as 'yyyy-MM-dd HH:mm:ss'; every other column as a
                         // quoted, escaped string (invariant culture) with surrounding spaces trimmed.
-                        tmp = tmp + (rdr.IsDBNull(inc) ? "NULL" : rdr.GetValue(inc) is bool b ? (b ? "1" : "0") : rdr.GetValue(inc) is byte[] x ? "X'" + BitConverter.ToString(x).Replace("-", "") + "'" : "'" + MySqlHelper.EscapeString((rdr.GetValue(inc) is DateTime d ? d.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) : Convert.ToString(rdr.GetValue(inc), System.Globalization.CultureInfo.InvariantCulture)).Trim()) + "'");
+                        tmp = tmp + (rdr.IsDBNull(inc) ? "NULL" : rdr.GetValue(inc) is bool ? inc_additional.ValueText(rdr.GetValue(inc)) : rdr.GetValue(inc) is byte[] ? "X'" + inc_additional.ValueText(rdr.GetValue(inc)) + "'" : "'" + MySqlHelper.EscapeString(inc_additional.ValueText(rdr.GetValue(inc)).Trim()) + "'");
                         if (inc < rdr.FieldCount - 1)
                         {
                             tmp += ",";
@@ -520,7 +520,7 @@ namespace MySQL_Manager
                         // ';' or a line break shifts the columns when the file is read back. A NULL
                         // is an empty field, a bool 1 or 0, bytes their hex digits, a date
                         // 'yyyy-MM-dd HH:mm:ss', the rest invariant culture.
-                        tmp += rdr.GetValue(inc) is bool b ? (b ? "1" : "0") : rdr.GetValue(inc) is byte[] x ? BitConverter.ToString(x).Replace("-", "") : (rdr.GetValue(inc) is DateTime d ? d.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) : Convert.ToString(rdr.GetValue(inc), System.Globalization.CultureInfo.InvariantCulture)).Trim();
+                        tmp += inc_additional.ValueText(rdr.GetValue(inc)).Trim();
                         if (inc < rdr.FieldCount - 1)
                         {
                             tmp += ";";

@@ -36,6 +36,19 @@ namespace MySQL_Manager
             builder["Password"] = UserPass ?? "";
             return builder.ConnectionString;
         }
+
+        /**
+         * A value read from the server as the backup and the exports write it: a bool 1 or 0,
+         * bytes their hex digits, a date yyyy-MM-dd HH:mm:ss, the rest in the invariant culture
+         * (a NULL is empty)
+         */
+        public static string ValueText(object value)
+        {
+            if (value is bool b) { return b ? "1" : "0"; }
+            if (value is byte[] x) { return BitConverter.ToString(x).Replace("-", ""); }
+            if (value is DateTime d) { return d.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture); }
+            return Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
+        }
     }
 
   
