@@ -139,10 +139,16 @@ namespace MySQL_Manager
 			LoadTranslation();
 			// Starts Update.exe from the application folder with a fixed first argument and the
 			// folder path ending in a directory separator (a trailing backslash is an unfinished
-			// escape to Mono). Process.Start throws if the file is missing, and nothing here
-			// catches it.
+			// escape to Mono). Process.Start throws if the file is missing; the window then loads
+			// without the updater.
 			System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(Application.StartupPath + "\\Update.exe"," 0001 " + Application.StartupPath + System.IO.Path.DirectorySeparatorChar);
-			System.Diagnostics.Process.Start(startInfo);
+			try
+			{
+				System.Diagnostics.Process.Start(startInfo);
+			}
+			catch(Win32Exception)
+			{
+			}
 
 		}
 

@@ -49,6 +49,19 @@ namespace MySQL_Manager.Tests
         }
 
         [Fact]
+        public void StartWithoutTheUpdaterLoadsTheWindow()
+        {
+            string updater = Path.Combine(Application.StartupPath, "Update.exe");
+            File.Move(updater, updater + ".away");
+            try
+            {
+                using (MainMDIForm form = Start("English"))
+                    Assert.True(form.Visible);
+            }
+            finally { File.Move(updater + ".away", updater); }
+        }
+
+        [Fact]
         public void ClosingSavesServersAndSettings()
         {
             MainMDIForm form = Start("English");
