@@ -27,8 +27,6 @@ namespace MySQL_Manager
             //Connection to DB
             MySqlConnection myConn = new MySqlConnection();
 
-            // The connection is closed only on the success path, so an exception after Open leaves
-            // it open.
             try
             {
                 //Create comamnd
@@ -91,6 +89,10 @@ namespace MySQL_Manager
             {
                 MessageBox.Show(ex.Message, Languages.Translate("error_connection", language));
             }
+            finally
+            {
+                myConn.Close();
+            }
             return Create_Table;
         }
 
@@ -126,6 +128,10 @@ namespace MySQL_Manager
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, Languages.Translate("error_connection", language));
+            }
+            finally
+            {
+                myConn.Close();
             }
 
             return Createquery;
@@ -203,6 +209,10 @@ namespace MySQL_Manager
             {
                 MessageBox.Show(ex.Message, Languages.Translate("error_connection", language));
             }
+            finally
+            {
+                myConn.Close();
+            }
             return Create_Views;
         }
         /// <summary>
@@ -235,6 +245,10 @@ namespace MySQL_Manager
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, Languages.Translate("error_connection", language));
+            }
+            finally
+            {
+                myConn.Close();
             }
 
             return Createquery;
@@ -269,16 +283,19 @@ namespace MySQL_Manager
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, Languages.Translate("error_connection", language));
+                return create;
+            }
+            finally
+            {
+                myConn.Close();
             }
 
-            // If the query failed, create stays empty, IndexOf returns -1 and the Substring calls
-            // below throw, after the error message has already been shown.
             int _create = create.Length;
-            // The view definition is parsed by position: the first "VIEW" after the optional
-            // ALGORITHM, DEFINER and SQL SECURITY clauses, then the first "AS" after it, which
-            // ends the view name.
-            int IndexView = create.IndexOf("VIEW");
-            int IndexAS = create.IndexOf("AS", IndexView);
+            // The view definition is parsed by position: "VIEW", the quoted view name and the "AS"
+            // right after it, so an "AS" or "VIEW" inside the name or the definer does not split it.
+            string quoted = "`" + (View ?? "").Replace("`", "``") + "`";
+            int IndexView = create.IndexOf("VIEW " + quoted + " AS");
+            int IndexAS = IndexView + 5 + quoted.Length + 1;
 
             // Keeps the text between "VIEW" and "AS" (the view name plus " AS") and drops the
             // character right after "AS", then adds a newline before the select. For "CREATE VIEW
@@ -318,6 +335,10 @@ namespace MySQL_Manager
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, Languages.Translate("error_connection", language));
+            }
+            finally
+            {
+                myConn.Close();
             }
 
             return Create_DB;

@@ -358,6 +358,10 @@ namespace MySQL_Manager.Tests
             Assert.StartsWith("ALTER VIEW `v` AS\nselect ", alter);
             Exec(alter.Replace("`t`.`id`", "`t`.`id` + 1"), db);
             Assert.Contains("+ 1", ShowCreate(db, "SHOW CREATE VIEW v"));
+            // A name holding "AS" stays whole; a view that is gone gives its error and an empty script.
+            Exec("CREATE VIEW vAS AS SELECT 1 AS a", db);
+            Assert.StartsWith("ALTER VIEW `vAS` AS\nselect ", CScripts.Edit_View(h, p, u, pw, db, "vAS", L));
+            Assert.Contains("doesn't exist", AnswerMessageBox(() => Assert.Equal("", CScripts.Edit_View(h, p, u, pw, db, "gone", L))));
         }
     }
 }
