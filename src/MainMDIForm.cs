@@ -546,6 +546,10 @@ namespace MySQL_Manager
 					e.Node.Nodes.Clear();
 					MessageBox.Show(ex.Message,Languages.Translate("error_connection",LANGUAGE));
 				}
+				finally
+				{
+					myConn.Close();
+				}
 			}
 			#endregion
 			// A database added by NewDataBaseForm holds only the placeholder; it gets its four category nodes.
@@ -594,6 +598,10 @@ namespace MySQL_Manager
 				{					
 					MessageBox.Show(ex.Message,Languages.Translate("error_connection",LANGUAGE));
 				}
+				finally
+				{
+					myConn.Close();
+				}
 			}
 			#endregion
 			#region Views
@@ -624,6 +632,10 @@ namespace MySQL_Manager
 				catch(Exception ex)
 				{					
 					MessageBox.Show(ex.Message,Languages.Translate("error_connection",LANGUAGE));
+				}
+				finally
+				{
+					myConn.Close();
 				}
 			}
 			#endregion
@@ -656,6 +668,10 @@ namespace MySQL_Manager
 				{
 					e.Node.Nodes.Clear();
 					MessageBox.Show(ex.Message,Languages.Translate("error_connection",LANGUAGE));
+				}
+				finally
+				{
+					myConn.Close();
 				}
 			}
 			#endregion
@@ -690,6 +706,10 @@ namespace MySQL_Manager
 				catch(Exception ex)
 				{					
 					MessageBox.Show(ex.Message,Languages.Translate("error_connection",LANGUAGE));
+				}
+				finally
+				{
+					myConn.Close();
 				}
 			}
 			#endregion
@@ -744,6 +764,10 @@ namespace MySQL_Manager
 				{
 					MessageBox.Show(ex.Message,Languages.Translate("error_delete_db",LANGUAGE));
 				}
+				finally
+				{
+					myConn.Close();
+				}
 			}
 		}
 
@@ -790,6 +814,10 @@ namespace MySQL_Manager
 				catch(Exception ex)
 				{
 					MessageBox.Show(ex.Message,Languages.Translate("error_delete_user",LANGUAGE));
+				}
+				finally
+				{
+					myConn.Close();
 				}
 			}
 		}
@@ -858,7 +886,7 @@ namespace MySQL_Manager
 		{
 			// Opens the editor on the table's database with a 100-row preview query. The true flag
 			// is passed together with a ready statement.
-			SQLEditorForm f = new SQLEditorForm(this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[0].Name,this.treeViewServers.SelectedNode.Parent.Parent.Text,this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[1].Name,this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[2].Name,inc_Security.DecryptString(this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[3].Name),"SELECT * FROM " + this.treeViewServers.SelectedNode.Text + " LIMIT 100",true,this.sqleditorfont,LANGUAGE);
+			SQLEditorForm f = new SQLEditorForm(this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[0].Name,this.treeViewServers.SelectedNode.Parent.Parent.Text,this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[1].Name,this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[2].Name,inc_Security.DecryptString(this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[3].Name),"SELECT * FROM `" + this.treeViewServers.SelectedNode.Text.Replace("`","``") + "` LIMIT 100",true,this.sqleditorfont,LANGUAGE);
 			f.MdiParent = this;
 			f.Show();
 		}
@@ -889,6 +917,10 @@ namespace MySQL_Manager
 				catch(Exception ex)
 				{
 					MessageBox.Show(ex.Message,Languages.Translate("error_delete_table",LANGUAGE));
+				}
+				finally
+				{
+					myConn.Close();
 				}
 			}
 		}
@@ -1151,6 +1183,10 @@ namespace MySQL_Manager
 				{
 					MessageBox.Show(ex.Message,Languages.Translate("error_delete_function",LANGUAGE));
 				}
+				finally
+				{
+					myConn.Close();
+				}
 			}
 		}
 
@@ -1332,7 +1368,7 @@ namespace MySQL_Manager
 				this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[1].Name,
 				this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[2].Name,
 				inc_Security.DecryptString(this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[3].Name),
-				"CHECK TABLE `" + this.treeViewServers.SelectedNode.Text + "`;",
+				"CHECK TABLE `" + this.treeViewServers.SelectedNode.Text.Replace("`","``") + "`;",
 				true,this.sqleditorfont,LANGUAGE);
 			f.MdiParent = this;
 			f.Show();
@@ -1345,7 +1381,7 @@ namespace MySQL_Manager
 				this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[1].Name,
 				this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[2].Name,
 				inc_Security.DecryptString(this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[3].Name),
-				"ANALYZE TABLE `" + this.treeViewServers.SelectedNode.Text + "`;",
+				"ANALYZE TABLE `" + this.treeViewServers.SelectedNode.Text.Replace("`","``") + "`;",
 				true,this.sqleditorfont,LANGUAGE);
 			f.MdiParent = this;
 			f.Show();
@@ -1358,7 +1394,7 @@ namespace MySQL_Manager
 				this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[1].Name,
 				this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[2].Name,
 				inc_Security.DecryptString(this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[3].Name),
-				"REPAIR TABLE `" + this.treeViewServers.SelectedNode.Text + "`;",
+				"REPAIR TABLE `" + this.treeViewServers.SelectedNode.Text.Replace("`","``") + "`;",
 				true,this.sqleditorfont,LANGUAGE);
 			f.MdiParent = this;
 			f.Show();
@@ -1371,7 +1407,7 @@ namespace MySQL_Manager
 				this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[1].Name,
 				this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[2].Name,
 				inc_Security.DecryptString(this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[3].Name),
-				"OPTIMIZE TABLE `" + this.treeViewServers.SelectedNode.Text + "`;",
+				"OPTIMIZE TABLE `" + this.treeViewServers.SelectedNode.Text.Replace("`","``") + "`;",
 				true,this.sqleditorfont,LANGUAGE);
 			f.MdiParent = this;
 			f.Show();
@@ -1384,7 +1420,7 @@ namespace MySQL_Manager
 				this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[1].Name,
 				this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[2].Name,
 				inc_Security.DecryptString(this.treeViewServers.SelectedNode.Parent.Parent.Parent.Parent.Nodes["Connection-Options"].Nodes[3].Name),
-				"FLUSH TABLE `" + this.treeViewServers.SelectedNode.Text + "`;",
+				"FLUSH TABLE `" + this.treeViewServers.SelectedNode.Text.Replace("`","``") + "`;",
 				true,this.sqleditorfont,LANGUAGE);
 			f.MdiParent = this;
 			f.Show();
