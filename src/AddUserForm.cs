@@ -220,6 +220,8 @@ namespace MySQL_Manager
                 } catch (Exception ex) {
                     // Any failure lands here, so no node is added.
                     MessageBox.Show(ex.Message, Languages.Translate("error_connection", LANGUAGE));
+                } finally {
+                    myConnection.Close();
                 }
             }
         }

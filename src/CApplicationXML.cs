@@ -14,11 +14,12 @@ namespace MySQL_Manager
         {
             #region SAVE XML HELPER
             //Alle Settings im XML speichern (auch wenn nicht alle vorhanden sind)
+            XmlTextWriter writer = null;
             try
             {
                 // Overwrites the file next to the executable. Encoding.Default is the machine's
                 // ANSI code page.
-                XmlTextWriter writer = new XmlTextWriter(Application.StartupPath + @"\" + pathtofile, Encoding.Default);
+                writer = new XmlTextWriter(Application.StartupPath + @"\" + pathtofile, Encoding.Default);
                 writer.WriteStartDocument();
                 writer.Formatting = Formatting.Indented;
 
@@ -54,6 +55,13 @@ namespace MySQL_Manager
             {
                 // Errors are shown to the user and not rethrown, so the caller carries on.
                 MessageBox.Show(ex.ToString(), ex.Message);
+            }
+            finally
+            {
+                if (writer != null)
+                {
+                    writer.Close();
+                }
             }
             #endregion
         }

@@ -297,6 +297,10 @@ namespace MySQL_Manager
                 // caption.
                 MessageBox.Show(ex.Message, Languages.Translate("error_connection", LANGUAGE));
             }
+            finally
+            {
+                con.Close();
+            }
         }
 
         /// <summary>
@@ -381,6 +385,10 @@ namespace MySQL_Manager
             {
                 MessageBox.Show(ex.Message, Languages.Translate("error_connection", LANGUAGE));
             }
+            finally
+            {
+                con.Close();
+            }
         }
 
         private void buttonSaveCollate_Click(object sender, EventArgs e)
@@ -418,6 +426,10 @@ namespace MySQL_Manager
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, Languages.Translate("error_connection", LANGUAGE));
+            }
+            finally
+            {
+                con.Close();
             }
         }
 
@@ -499,6 +511,10 @@ namespace MySQL_Manager
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, Languages.Translate("error_connection", LANGUAGE));
+            }
+            finally
+            {
+                con.Close();
             }
         }
     }

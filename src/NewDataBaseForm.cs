@@ -135,6 +135,10 @@ namespace MySQL_Manager
             {
                 MessageBox.Show(E.Message, Languages.Translate("newdb_err_create", LANGUAGE));
             }
+            finally
+            {
+                MySQLConn.Close();
+            }
         }
 
         /// <summary>
