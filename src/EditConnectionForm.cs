@@ -126,7 +126,7 @@ namespace MySQL_Manager
             DateTime timeEnd = DateTime.Now;
             try
             {
-                if (this.textBoxServerPassword.Text != this.ServerNode.Nodes["Connection-Options"].Nodes[3].Name)
+                if (this.textBoxServerPassword.Text != inc_Security.DecryptString(this.ServerNode.Nodes["Connection-Options"].Nodes[3].Name))
                 {
                     ServerNode.Nodes["Connection-Options"].Nodes[3].Name = inc_Security.EncryptString(textBoxServerPassword.Text);
                     ServerNode.Nodes["Connection-Options"].Nodes[3].Text = Languages.Translate("connoption_pass", LANGUAGE) + ": " + ServerNode.Nodes["Connection-Options"].Nodes[3].Name;
