@@ -18,6 +18,7 @@ namespace MySQL_Manager
         private string connectionstring;
         private ArrayList columns;
         private int key_column = -1;
+        private bool key_auto_increment;
         private string old_cell_value = "";
         private bool formloaded;
         private bool new_row;
@@ -134,12 +135,14 @@ namespace MySQL_Manager
                         if (key_column == -1)
                         {
                             key_column = temp;
+                            key_auto_increment = dataReader.GetValue(5).ToString().Contains("auto_increment");
                         }
                     }
 
                     temp++;
                 }
                 dataReader.Close();
+                connection.Close();
 
                 // The lists are refilled only when the column count changes, so the user's sort
                 // and filter choices survive a reload of the same table.
@@ -495,7 +498,7 @@ namespace MySQL_Manager
                     query_change += "WHERE ";
                     // Without a key column the row is found by the edited cell's previous value
                     // together with every other non-empty cell. Empty cells are left out of the
-                    // match.
+                    // match; an empty previous value also matches NULL, which shows as empty.
                     if (key_column == -1)
                     {
                         bool first_ = true;
@@ -511,7 +514,7 @@ namespace MySQL_Manager
                                 {
                                     first_ = false;
                                 }
-                                query_change += "`" + dgvEdit.Columns[i].Name + "` = @old_value";
+                                query_change += "(`" + dgvEdit.Columns[i].Name + "` = @old_value OR `" + dgvEdit.Columns[i].Name + "` IS NULL AND @old_value = '')";
                                 query_params.Add(new MySqlParameter("@old_value", old_cell_value));
                             }
                             if (i != e.ColumnIndex 
@@ -533,8 +536,9 @@ namespace MySQL_Manager
                     }
                     else
                     {
+                        // An edited key cell finds its row by the key's previous value.
                         query_change += "`" + dgvEdit.Columns[key_column].Name + "` = @key";
-                        query_params.Add(new MySqlParameter("@key", dgvEdit.Rows[e.RowIndex].Cells[key_column].Value.ToString()));
+                        query_params.Add(new MySqlParameter("@key", e.ColumnIndex == key_column ? old_cell_value : dgvEdit.Rows[e.RowIndex].Cells[key_column].Value.ToString()));
                     }
                     // LIMIT 1 keeps exact duplicate rows from all changing at once.
                     query_change += " LIMIT 1;";
@@ -727,6 +731,12 @@ namespace MySQL_Manager
                         {
                             dgvEdit.Rows.RemoveAt(dgvEdit.Rows.Count - 2);
                         }
+                        // A blank AUTO_INCREMENT key shows the value the server gave it, so the
+                        // row can be edited at once.
+                        else if (key_auto_increment && dgvEdit.Rows[new_row_index].Cells[key_column].Value == null)
+                        {
+                            dgvEdit.Rows[new_row_index].Cells[key_column].Value = cmd.LastInsertedId.ToString();
+                        }
                         connection.Close();
                         // Insert mode is reset only after the command ran. If it throws, the form
                         // stays in insert mode and the user can correct the row and press Enter
@@ -770,8 +780,9 @@ namespace MySQL_Manager
                 {
                     List<MySqlParameter> query_params = new List<MySqlParameter>();
                     string query_delete = "DELETE FROM `" + TABLE + "` WHERE ";
-                    // Without a key column every cell value must match the row exactly. LIMIT 1
-                    // keeps a duplicate row from being deleted along with it.
+                    // Without a key column every cell value must match the row exactly; an empty
+                    // cell also matches NULL, which shows as empty. LIMIT 1 keeps a duplicate row
+                    // from being deleted along with it.
                     if (key_column == -1)
                     {
                         bool first_ = true;
@@ -785,7 +796,7 @@ namespace MySQL_Manager
                             {
                                 first_ = false;
                             }
-                            query_delete += "`" + dgvEdit.Columns[i].Name + "` = @col" + i;
+                            query_delete += "(`" + dgvEdit.Columns[i].Name + "` = @col" + i + " OR `" + dgvEdit.Columns[i].Name + "` IS NULL AND @col" + i + " = '')";
                             query_params.Add(new MySqlParameter("@col" + i, e.Row.Cells[i].Value.ToString()));
                         }
                     }

@@ -200,9 +200,9 @@ namespace MySQL_Manager.Tests
         }
 
         /// <summary>EditTableContentForm on table t (id, name) of a new database db holding the given rows.</summary>
-        static EditTableContentForm TableContent(string db, string rows, out DataGridView g, out Func<string> ids)
+        static EditTableContentForm TableContent(string db, string rows, out DataGridView g, out Func<string> ids, string id = "INT AUTO_INCREMENT PRIMARY KEY")
         {
-            Database(db, "CREATE TABLE t (id INT PRIMARY KEY, name VARCHAR(20)); INSERT INTO t VALUES " + rows);
+            Database(db, "CREATE TABLE t (id " + id + ", name VARCHAR(20)); INSERT INTO t VALUES " + rows);
             TreeNode opts = Server().Nodes["Connection-Options"];
             EditTableContentForm f = new EditTableContentForm(opts.Nodes[0].Name, db, opts.Nodes[1].Name, opts.Nodes[2].Name,
                 inc_Security.DecryptString(opts.Nodes[3].Name), "t", L);
@@ -211,6 +211,15 @@ namespace MySQL_Manager.Tests
             DataGridView grid = g = Field<DataGridView>(f, "dgvEdit");
             ids = () => string.Join(",", grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
             return f;
+        }
+
+        /// <summary>Types text into a cell of the grid as a user does.</summary>
+        static void Edit(DataGridView g, int row, int column, string text)
+        {
+            g.CurrentCell = g.Rows[row].Cells[column];
+            g.BeginEdit(true);
+            g.EditingControl.Text = text;
+            g.EndEdit();
         }
 
         [Fact]
@@ -222,10 +231,7 @@ namespace MySQL_Manager.Tests
             EditTableContentForm f = TableContent(db, "(1,'a'),(2,'b'),(3,'c')", out g, out ids);
             Assert.Equal("1,2,3", ids());
 
-            g.CurrentCell = g.Rows[2].Cells[1];
-            g.BeginEdit(true);
-            g.EditingControl.Text = "cc";
-            g.EndEdit();
+            Edit(g, 2, 1, "cc");
             Assert.Equal("cc", Scalar("SELECT name FROM t WHERE id=3", db));
             Assert.Equal("b", Scalar("SELECT name FROM t WHERE id=2", db));
             string edited = Field<StatusBar>(f, "statusBarInfo").Text;
@@ -241,6 +247,12 @@ namespace MySQL_Manager.Tests
             Set<TextBox>(f, "textBoxWHERE1", "1");
             Click(f, "button3_Click");
             Assert.Equal("2,3", ids());
+            // An edited key finds its row by its old value.
+            Edit(g, 1, 0, "30");
+            Assert.Equal("cc", Scalar("SELECT name FROM t WHERE id=30", db));
+            // Each load gives its connection back: one stays in the pool.
+            Click(f, "button3_Click");
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM PROCESSLIST WHERE DB='" + db + "'"));
             f.Close();
         }
 
@@ -254,10 +266,7 @@ namespace MySQL_Manager.Tests
             Func<object> rows = () => Scalar("SELECT GROUP_CONCAT(id, IFNULL(name, '-') ORDER BY id) FROM t", db);
 
             // Only the id is typed into the placeholder row: the name goes in as NULL.
-            g.CurrentCell = g.Rows[g.NewRowIndex].Cells[0];
-            g.BeginEdit(true);
-            g.EditingControl.Text = "4";
-            g.EndEdit();
+            Edit(g, g.NewRowIndex, 0, "4");
             Call(f, "dgvEdit_KeyDown", g, new KeyEventArgs(Keys.Return));
             Assert.Equal("1c,2b,3a,4-", rows());
             Assert.Equal("1,2,3,4", ids());
@@ -282,6 +291,28 @@ namespace MySQL_Manager.Tests
             Assert.Equal("4", ids());
             Click(f, "button1_Click");
             Assert.Equal("1,3,4", ids());
+
+            // With its key left blank a row shows the key it got and takes an edit at once.
+            Edit(g, g.NewRowIndex, 1, "e");
+            Call(f, "dgvEdit_KeyDown", g, new KeyEventArgs(Keys.Return));
+            Assert.Equal("1,3,4,5", ids());
+            Edit(g, 3, 1, "f");
+            Assert.Equal("1c,3a,4-,5f", rows());
+            f.Close();
+        }
+
+        [Fact]
+        public void EditTableContentWithoutKeyFindsNullCells()
+        {
+            string db = "t_exist_nokey";
+            DataGridView g;
+            Func<string> ids;
+            EditTableContentForm f = TableContent(db, "(1,NULL),(2,NULL)", out g, out ids, "INT");
+            // A NULL shows as an empty cell; the edit and the delete still find its row.
+            Edit(g, 0, 1, "a");
+            AnswerMessageBox(() => { g.Rows[1].Selected = true; Call(g, "OnKeyDown", new KeyEventArgs(Keys.Delete)); }, DialogResult.Yes);
+            Assert.Equal("1a", Scalar("SELECT GROUP_CONCAT(id, IFNULL(name, '-')) FROM t", db));
+            Assert.Equal("1", ids());
             f.Close();
         }
 
