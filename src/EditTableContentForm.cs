@@ -246,50 +246,50 @@ namespace MySQL_Manager
                 // A filter counts only when it is ticked and has a column, an operator and
                 // non-empty text. The text is sent as a parameter, while the column and operator
                 // are written into the SQL itself.
-                if (checkBoxWHEREENABLED1.Checked && comboBoxWHERECOL1.SelectedItem.ToString().Trim().Length > 0 
-                    && comboBoxEQUAL1.SelectedItem.ToString().Trim().Length > 0 && textBoxWHERE1.Text.Length > 0)
+                if (checkBoxWHEREENABLED1.Checked && comboBoxWHERECOL1.SelectedItem?.ToString().Trim().Length > 0 
+                    && comboBoxEQUAL1.SelectedItem?.ToString().Trim().Length > 0 && textBoxWHERE1.Text.Length > 0)
                 {
                     query_parts.Add("`" + comboBoxWHERECOL1.SelectedItem.ToString().Trim() + "` " + comboBoxEQUAL1.SelectedItem.ToString().Trim() + " @where1");
                     query_values.Add(new MySqlParameter("@where1", textBoxWHERE1.Text));
                 }
-                if (checkBoxWHEREENABLED2.Checked && comboBoxWHERECOL2.SelectedItem.ToString().Trim().Length > 0 
-                    && comboBoxEQUAL2.SelectedItem.ToString().Trim().Length > 0 && textBoxWHERE2.Text.Length > 0)
+                if (checkBoxWHEREENABLED2.Checked && comboBoxWHERECOL2.SelectedItem?.ToString().Trim().Length > 0 
+                    && comboBoxEQUAL2.SelectedItem?.ToString().Trim().Length > 0 && textBoxWHERE2.Text.Length > 0)
                 {
                     query_parts.Add("`" + comboBoxWHERECOL2.SelectedItem.ToString().Trim() + "` " + comboBoxEQUAL2.SelectedItem.ToString().Trim() + " @where2");
                     query_values.Add(new MySqlParameter("@where2", textBoxWHERE2.Text));
                 }
-                if (checkBoxWHEREENABLED3.Checked && comboBoxWHERECOL3.SelectedItem.ToString().Trim().Length > 0 
-                    && comboBoxEQUAL3.SelectedItem.ToString().Trim().Length > 0 && textBoxWHERE3.Text.Length > 0)
+                if (checkBoxWHEREENABLED3.Checked && comboBoxWHERECOL3.SelectedItem?.ToString().Trim().Length > 0 
+                    && comboBoxEQUAL3.SelectedItem?.ToString().Trim().Length > 0 && textBoxWHERE3.Text.Length > 0)
                 {
                     query_parts.Add("`" + comboBoxWHERECOL3.SelectedItem.ToString().Trim() + "` " + comboBoxEQUAL3.SelectedItem.ToString().Trim() + " @where3");
                     query_values.Add(new MySqlParameter("@where3", textBoxWHERE3.Text));
                 }
-                if (checkBoxWHEREENABLED4.Checked && comboBoxWHERECOL4.SelectedItem.ToString().Trim().Length > 0 
-                    && comboBoxEQUAL4.SelectedItem.ToString().Trim().Length > 0 && textBoxWHERE4.Text.Length > 0)
+                if (checkBoxWHEREENABLED4.Checked && comboBoxWHERECOL4.SelectedItem?.ToString().Trim().Length > 0 
+                    && comboBoxEQUAL4.SelectedItem?.ToString().Trim().Length > 0 && textBoxWHERE4.Text.Length > 0)
                 {
                     query_parts.Add("`" + comboBoxWHERECOL4.SelectedItem.ToString().Trim() + "` " + comboBoxEQUAL4.SelectedItem.ToString().Trim() + " @where4");
                     query_values.Add(new MySqlParameter("@where4", textBoxWHERE4.Text));
                 }
-                if (checkBoxWHEREENABLED5.Checked && comboBoxWHERECOL5.SelectedItem.ToString().Trim().Length > 0 
-                    && comboBoxEQUAL5.SelectedItem.ToString().Trim().Length > 0 && textBoxWHERE5.Text.Length > 0)
+                if (checkBoxWHEREENABLED5.Checked && comboBoxWHERECOL5.SelectedItem?.ToString().Trim().Length > 0 
+                    && comboBoxEQUAL5.SelectedItem?.ToString().Trim().Length > 0 && textBoxWHERE5.Text.Length > 0)
                 {
                     query_parts.Add("`" + comboBoxWHERECOL5.SelectedItem.ToString().Trim() + "` " + comboBoxEQUAL5.SelectedItem.ToString().Trim() + " @where5");
                     query_values.Add(new MySqlParameter("@where5", textBoxWHERE5.Text));
                 }
-                if (checkBoxWHEREENABLED6.Checked && comboBoxWHERECOL6.SelectedItem.ToString().Trim().Length > 0 
-                    && comboBoxEQUAL6.SelectedItem.ToString().Trim().Length > 0 && textBoxWHERE6.Text.Length > 0)
+                if (checkBoxWHEREENABLED6.Checked && comboBoxWHERECOL6.SelectedItem?.ToString().Trim().Length > 0 
+                    && comboBoxEQUAL6.SelectedItem?.ToString().Trim().Length > 0 && textBoxWHERE6.Text.Length > 0)
                 {
                     query_parts.Add("`" + comboBoxWHERECOL6.SelectedItem.ToString().Trim() + "` " + comboBoxEQUAL6.SelectedItem.ToString().Trim() + " @where6");
                     query_values.Add(new MySqlParameter("@where6", textBoxWHERE6.Text));
                 }
-                if (checkBoxWHEREENABLED7.Checked && comboBoxWHERECOL7.SelectedItem.ToString().Trim().Length > 0 
-                    && comboBoxEQUAL7.SelectedItem.ToString().Trim().Length > 0 && textBoxWHERE7.Text.Length > 0)
+                if (checkBoxWHEREENABLED7.Checked && comboBoxWHERECOL7.SelectedItem?.ToString().Trim().Length > 0 
+                    && comboBoxEQUAL7.SelectedItem?.ToString().Trim().Length > 0 && textBoxWHERE7.Text.Length > 0)
                 {
                     query_parts.Add("`" + comboBoxWHERECOL7.SelectedItem.ToString().Trim() + "` " + comboBoxEQUAL7.SelectedItem.ToString().Trim() + " @where7");
                     query_values.Add(new MySqlParameter("@where7", textBoxWHERE7.Text));
                 }
-                if (checkBoxWHEREENABLED8.Checked && comboBoxWHERECOL8.SelectedItem.ToString().Trim().Length > 0 
-                    && comboBoxEQUAL8.SelectedItem.ToString().Trim().Length > 0 && textBoxWHERE8.Text.Length > 0)
+                if (checkBoxWHEREENABLED8.Checked && comboBoxWHERECOL8.SelectedItem?.ToString().Trim().Length > 0 
+                    && comboBoxEQUAL8.SelectedItem?.ToString().Trim().Length > 0 && textBoxWHERE8.Text.Length > 0)
                 {
                     query_parts.Add("`" + comboBoxWHERECOL8.SelectedItem.ToString().Trim() + "` " + comboBoxEQUAL8.SelectedItem.ToString().Trim() + " @where8");
                     query_values.Add(new MySqlParameter("@where8", textBoxWHERE8.Text));
@@ -488,7 +488,7 @@ namespace MySQL_Manager
             new_row = new_row || (MONO && e.RowIndex == dgvEdit.NewRowIndex);
             if (!new_row)
             {
-                
+                MySqlConnection connection = new MySqlConnection(connectionstring);
                 try
                 {
                     List<MySqlParameter> query_params = new List<MySqlParameter>();
@@ -542,7 +542,6 @@ namespace MySQL_Manager
                     }
                     // LIMIT 1 keeps exact duplicate rows from all changing at once.
                     query_change += " LIMIT 1;";
-                    MySqlConnection connection = new MySqlConnection(connectionstring);
                     connection.Open();
                     MySqlCommand cmd = new MySqlCommand(query_change, connection);
                     foreach (MySqlParameter p in query_params)
@@ -550,7 +549,6 @@ namespace MySQL_Manager
                         cmd.Parameters.Add(p);
                     }
                     int rows_changed = cmd.ExecuteNonQuery();
-                    connection.Close(); 
                     // If no row matched, the cell goes back to its old value so the grid does not
                     // show a change the table lacks.
                     if (rows_changed == 0)
@@ -573,6 +571,10 @@ namespace MySQL_Manager
                     statusBarInfo.Text = ex.Message;
                     // On failure the old value is restored.
                     dgvEdit.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = old_cell_value;
+                }
+                finally
+                {
+                    connection.Close();
                 }
             }
             else
@@ -715,9 +717,9 @@ namespace MySQL_Manager
                 }
                 if (e.KeyCode == Keys.Return)
                 {
+                    MySqlConnection connection = new MySqlConnection(connectionstring);
                     try
                     {
-                        MySqlConnection connection = new MySqlConnection(connectionstring);
                         connection.Open();
                         MySqlCommand cmd = new MySqlCommand(new_row_query, connection);
                         foreach (KeyValuePair<string, object> value in new_row_values)
@@ -737,7 +739,6 @@ namespace MySQL_Manager
                         {
                             dgvEdit.Rows[new_row_index].Cells[key_column].Value = cmd.LastInsertedId.ToString();
                         }
-                        connection.Close();
                         // Insert mode is reset only after the command ran. If it throws, the form
                         // stays in insert mode and the user can correct the row and press Enter
                         // again, or press Escape.
@@ -762,6 +763,10 @@ namespace MySQL_Manager
                         statusBarInfo.Text = ex.Message;
                         
                     }
+                    finally
+                    {
+                        connection.Close();
+                    }
                     
                 }
                 
@@ -776,6 +781,7 @@ namespace MySQL_Manager
         {
             if (MessageBox.Show(Languages.Translate("edit_tablecon_delete", LANGUAGE), Languages.Translate("edit_tablecon_warning", LANGUAGE), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
             {
+                MySqlConnection connection = new MySqlConnection(connectionstring);
                 try 
                 {
                     List<MySqlParameter> query_params = new List<MySqlParameter>();
@@ -807,29 +813,32 @@ namespace MySQL_Manager
                     }
                     query_delete += " LIMIT 1;";
                     
-                    MySqlConnection connection = new MySqlConnection(connectionstring);
                     connection.Open();
                     MySqlCommand cmd = new MySqlCommand(query_delete, connection);
                     foreach (MySqlParameter p in query_params)
                     {
                         cmd.Parameters.Add(p);
                     }
-                    // If nothing was deleted, the grid has already dropped the row, so the page is
-                    // reloaded to show it again.
+                    // If nothing was deleted, the event is cancelled, so the grid keeps the row.
                     if (cmd.ExecuteNonQuery() == 0)
                     {
-                        LoadDataIntoDGV(pos_in_table, pos_in_table + 50);
+                        e.Cancel = true;
                     }
                     else 
                     {
                         statusBarInfo.Text = Languages.Translate("edit_tablecon_deleted", LANGUAGE);
                     }
-                    connection.Close();
                     UpdateMax();
                 }
                 catch (Exception ex)
                 {
                     statusBarInfo.Text = ex.Message;
+                    // The row the server kept stays in the grid.
+                    e.Cancel = true;
+                }
+                finally
+                {
+                    connection.Close();
                 }
             }
             else

@@ -297,7 +297,11 @@ namespace MySQL_Manager.Tests
             Call(f, "dgvEdit_KeyDown", g, new KeyEventArgs(Keys.Return));
             Assert.Equal("1,3,4,5", ids());
             Edit(g, 3, 1, "f");
+            // A row the server refuses to delete stays.
+            Exec("CREATE TABLE c (id INT, FOREIGN KEY (id) REFERENCES t (id)); INSERT INTO c VALUES (3)", db);
+            AnswerMessageBox(delete, DialogResult.Yes);
             Assert.Equal("1c,3a,4-,5f", rows());
+            Assert.Equal("1,3,4,5", ids());
             f.Close();
         }
 
