@@ -146,10 +146,11 @@ namespace MySQL_Manager
             textBoxResult.Text = "";
             textBoxResult.ForeColor = Color.Black;
 
+            MySqlConnection Connection = null;
             try
             {
 
-                MySqlConnection Connection = new MySqlConnection(connectionstring);
+                Connection = new MySqlConnection(connectionstring);
                 Connection.Open();
 
                 MySqlCommand cmd = new MySqlCommand(richTextBoxSQL.Text, Connection);
@@ -173,6 +174,10 @@ namespace MySQL_Manager
             {
                 textBoxResult.Text = ex.Message;
                 textBoxResult.ForeColor = Color.Red;
+            }
+            finally
+            {
+                if (Connection != null) Connection.Close();
             }
 
             
@@ -217,6 +222,12 @@ namespace MySQL_Manager
             // Example: my`t becomes `my``t`.
             richTextBoxSQL.AppendText("CREATE TABLE IF NOT EXISTS `"+textBoxTableName.Text.Trim().Replace("`", "``")+"`\n");
             richTextBoxSQL.AppendText("(\n");
+
+            // The last named row, after which no column takes a comma.
+            int lastnamed = -1;
+            for (int i = 0; i < dataGridViewTable.Rows.Count - 1; i++)
+                if (dataGridViewTable.Rows[i].Cells[0].Value != null && dataGridViewTable.Rows[i].Cells[0].Value.ToString() != "")
+                    lastnamed = i;
 
             for (int i = 0; i < dataGridViewTable.Rows.Count - 1; i++)
             {
@@ -280,12 +291,12 @@ namespace MySQL_Manager
                         richTextBoxSQL.AppendText(" NOT");
                     richTextBoxSQL.AppendText(" NULL ");
 
-                    // An auto-increment column gets no DEFAULT clause. Every other column always
-                    // gets one, and an empty default or the literal text NULL both become DEFAULT
-                    // NULL.
+                    // An auto-increment column gets no DEFAULT clause, nor does a NOT NULL column
+                    // whose default is empty or the text NULL. Every other column gets one, and an
+                    // empty default or the literal text NULL both become DEFAULT NULL.
                     if (extra)
                         richTextBoxSQL.AppendText(" AUTO_INCREMENT ");
-                    else
+                    else if (nullturned || (defaults.Trim().Length > 0 && defaults.Trim() != "NULL"))
                     {
                         richTextBoxSQL.AppendText(" DEFAULT");
                         if (defaults.Trim().Length == 0 || defaults.Trim() == "NULL")
@@ -317,11 +328,10 @@ namespace MySQL_Manager
                         }
                     }
                     
-                    // The comma is decided by position, not by whether a later row has a name. If
-                    // the last real row is left unnamed, the preceding column ends without a
-                    // comma. The key clauses below start with their own comma, so they attach
-                    // after the last column either way.
-                    if (i < (dataGridViewTable.Rows.Count - 2))
+                    // Every named column but the last named one ends with a comma, so unnamed
+                    // rows after it leave none behind. The key clauses below start with their own
+                    // comma, so they attach after the last column.
+                    if (i < lastnamed)
                         richTextBoxSQL.AppendText(",");
                     richTextBoxSQL.AppendText("\n");
                 }

@@ -142,22 +142,26 @@ namespace MySQL_Manager.Tests
             CreateTableForm f = new CreateTableForm(dbNode, server.Nodes["Connection-Options"], db, L);
             f.Show();
             DataGridView g = Field<DataGridView>(f, "dataGridViewTable");
-            g.Rows.Add(2);
+            g.Rows.Add(4);
             g.Rows[0].Cells[0].Value = "id";
             g.Rows[1].Cells[0].Value = "name";
             g.Rows[1].Cells[1].Value = "VARCHAR";
             g.Rows[1].Cells[2].Value = "20";
             g.Rows[1].Cells[8].Value = "birth date";
+            // n: NOT NULL with the preset NULL default; the row after it is left unnamed.
+            g.Rows[2].Cells[0].Value = "n";
+            g.Rows[2].Cells[1].Value = "INT";
+            g.Rows[2].Cells[3].Value = false;
             g.Rows[0].Cells[6].Value = true;
             Call(f, "dataGridViewTable_CellContentClick", g, new DataGridViewCellEventArgs(6, 0));
             Set<TextBox>(f, "textBoxTableName", "t1");
 
-            Assert.Equal("CREATE TABLE IF NOT EXISTS `t1`\n(\n  `id` INT NOT NULL  AUTO_INCREMENT ,\n  `name` VARCHAR ( 20 ) NULL  DEFAULT NULL  COMMENT 'birth date' \n,PRIMARY KEY(`id`)\n);",
+            Assert.Equal("CREATE TABLE IF NOT EXISTS `t1`\n(\n  `id` INT NOT NULL  AUTO_INCREMENT ,\n  `name` VARCHAR ( 20 ) NULL  DEFAULT NULL  COMMENT 'birth date' ,\n  `n` INT NOT NULL \n,PRIMARY KEY(`id`)\n);",
                 Field<RichTextBox>(f, "richTextBoxSQL").Text);
             Click(f, "buttonCreate_Click");
             Assert.Equal(Languages.Translate("create_table_create_success", L), Field<TextBox>(f, "textBoxResult").Text);
-            Assert.Equal("id:int(11):PRI:auto_increment:,name:varchar(20):::birth date", Scalar(
-                "SELECT GROUP_CONCAT(CONCAT_WS(':',COLUMN_NAME,COLUMN_TYPE,COLUMN_KEY,EXTRA,COLUMN_COMMENT) ORDER BY ORDINAL_POSITION) FROM COLUMNS WHERE TABLE_SCHEMA='t_exist_ct' AND TABLE_NAME='t1'"));
+            Assert.Equal("id:int(11):PRI:auto_increment::NO,name:varchar(20):::birth date:YES,n:int(11)::::NO", Scalar(
+                "SELECT GROUP_CONCAT(CONCAT_WS(':',COLUMN_NAME,COLUMN_TYPE,COLUMN_KEY,EXTRA,COLUMN_COMMENT,IS_NULLABLE) ORDER BY ORDINAL_POSITION) FROM COLUMNS WHERE TABLE_SCHEMA='t_exist_ct' AND TABLE_NAME='t1'"));
             Assert.Equal("...", dbNode.Nodes["__tables"].Nodes[0].Text);
             f.Close();
         }
