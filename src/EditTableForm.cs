@@ -28,8 +28,8 @@ namespace MySQL_Manager
         string LANGUAGE;
         /// <summary>
         /// COLnames and COLkey run parallel to the grid rows, by row index. They hold the column
-        /// name and key kind as last read from or sent to the server, because the grid cell already
-        /// shows the edited value when handlers run.
+        /// name and key kind as last read from or accepted by the server, because the grid cell
+        /// already shows the edited value when handlers run.
         /// </summary>
         ArrayList COLnames = new ArrayList();
         ArrayList COLkey = new ArrayList();
@@ -185,7 +185,9 @@ namespace MySQL_Manager
                 i = 0;
                 try
                 {
-                    mySelectQuery = new MySqlCommand("select TABLE_NAME,COLUMN_NAME,COLUMN_DEFAULT,IS_NULLABLE,DATA_TYPE,CHARACTER_MAXIMUM_LENGTH,COLLATION_NAME,COLUMN_KEY,EXTRA,COLUMN_COMMENT " +
+                    // A decimal's length is its precision and scale, e.g. 10,2, so that a CHANGE
+                    // of the column keeps them.
+                    mySelectQuery = new MySqlCommand("select TABLE_NAME,COLUMN_NAME,COLUMN_DEFAULT,IS_NULLABLE,DATA_TYPE,IFNULL(CHARACTER_MAXIMUM_LENGTH,IF(DATA_TYPE='decimal',CONCAT(NUMERIC_PRECISION,',',NUMERIC_SCALE),NULL)),COLLATION_NAME,COLUMN_KEY,EXTRA,COLUMN_COMMENT " +
                         " from information_schema.columns where table_name=@table and table_schema=@schema ORDER BY ORDINAL_POSITION;", Con);
                     mySelectQuery.Parameters.AddWithValue("@table", oldname);
                     mySelectQuery.Parameters.AddWithValue("@schema", database);
@@ -282,6 +284,26 @@ namespace MySQL_Manager
             return name.ToString().Replace("`", "``");
         }
 
+        /// <summary>
+        /// CHANGE redefines the whole column, so each one repeats what the row shows: NULL or NOT
+        /// NULL, the default, auto-increment and the comment. The part that the edited cell own
+        /// sets (3 Null, 5 default, 8 comment) is left to the caller; auto-increment (6) takes only
+        /// the comment. A default as the server lists it ('text' or an expression such as
+        /// current_timestamp()) is sent as it is, other text as a quoted string; an empty or NULL
+        /// one adds no clause, which leaves a nullable column's default NULL.
+        /// </summary>
+        private string ColumnAttributes(int row, int own)
+        {
+            DataGridViewRow r = dataGridViewTable.Rows[row];
+            string sql = "";
+            string def = r.Cells[5].Value == null ? "" : r.Cells[5].Value.ToString().Trim();
+            if (own != 3 && own != 6) sql = sql + (r.Cells[3].Value != null && (bool)r.Cells[3].Value ? " NULL" : " NOT NULL");
+            if (own != 5 && own != 6 && def.Length > 0 && def != "NULL") sql = sql + " DEFAULT " + (def.StartsWith("'") || def.EndsWith(")") ? def : "'" + MySqlHelper.EscapeString(def) + "'");
+            if (own != 6 && r.Cells[6].Value != null && (bool)r.Cells[6].Value) sql = sql + " AUTO_INCREMENT";
+            if (own != 8 && r.Cells[8].Value != null && r.Cells[8].Value.ToString().Trim().Length > 0) sql = sql + " COMMENT '" + MySqlHelper.EscapeString(r.Cells[8].Value.ToString().Trim()) + "'";
+            return sql;
+        }
+
         private void textBoxTableName_TextChanged(object sender, EventArgs e)
         {
             if (!formloaded) return;
@@ -292,10 +314,11 @@ namespace MySQL_Manager
 
             textBoxStatus.Text = "";
             textBoxStatus.ForeColor = Color.Black;
+            MySqlConnection Con = null;
             try
             {
 
-                MySqlConnection Con = new MySqlConnection(connectionstring);
+                Con = new MySqlConnection(connectionstring);
                 Con.Open();
                 MySqlCommand mySelectQuery;
 
@@ -327,6 +350,10 @@ namespace MySQL_Manager
                 // On failure the text box goes back to the name the table still has.
                 textBoxTableName.Text = oldname;
             }
+            finally
+            {
+                if (Con != null) Con.Close();
+            }
         }
 
 
@@ -337,10 +364,11 @@ namespace MySQL_Manager
 
             textBoxStatus.Text = "";
             textBoxStatus.ForeColor = Color.Black;
+            MySqlConnection Con = null;
             try
             {
 
-                MySqlConnection Con = new MySqlConnection(connectionstring);
+                Con = new MySqlConnection(connectionstring);
                 Con.Open();
                 MySqlCommand mySelectQuery;
 
@@ -357,6 +385,10 @@ namespace MySQL_Manager
                 textBoxStatus.ForeColor = Color.Red;
                 textBoxStatus.Text = Languages.Translate("edittable_err", LANGUAGE) + ": " + er.Message;
             }
+            finally
+            {
+                if (Con != null) Con.Close();
+            }
         }
 
         private void buttonSaveEngine_Click(object sender, EventArgs e)
@@ -364,10 +396,11 @@ namespace MySQL_Manager
 
             textBoxStatus.Text = "";
             textBoxStatus.ForeColor = Color.Black;
+            MySqlConnection Con = null;
             try
             {
 
-                MySqlConnection Con = new MySqlConnection(connectionstring);
+                Con = new MySqlConnection(connectionstring);
                 Con.Open();
                 MySqlCommand mySelectQuery;
 
@@ -384,6 +417,10 @@ namespace MySQL_Manager
                 textBoxStatus.ForeColor = Color.Red;
                 textBoxStatus.Text = Languages.Translate("edittable_err", LANGUAGE) + ": " + er.Message;
             }
+            finally
+            {
+                if (Con != null) Con.Close();
+            }
         }
 
         private void buttonSaveCollate_Click(object sender, EventArgs e)
@@ -391,10 +428,11 @@ namespace MySQL_Manager
 
             textBoxStatus.Text = "";
             textBoxStatus.ForeColor = Color.Black;
+            MySqlConnection Con = null;
             try
             {
 
-                MySqlConnection Con = new MySqlConnection(connectionstring);
+                Con = new MySqlConnection(connectionstring);
                 Con.Open();
                 MySqlCommand mySelectQuery;
 
@@ -411,6 +449,10 @@ namespace MySQL_Manager
             {
                 textBoxStatus.ForeColor = Color.Red;
                 textBoxStatus.Text = Languages.Translate("edittable_err", LANGUAGE) + ": " + er.Message;
+            }
+            finally
+            {
+                if (Con != null) Con.Close();
             }
         }
         private void dataGridViewTable_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -433,12 +475,10 @@ namespace MySQL_Manager
             textBoxStatus.ForeColor = Color.Black;
             string sql;
             // MySQL CHANGE redefines the whole column, so the type and the length from the row are
-            // repeated; the old and new names are the same COLnames entry, which keeps the column
-            // name.
+            // repeated, and ColumnAttributes adds the rest; the old and new names are the same
+            // COLnames entry, which keeps the column name.
             if (e.ColumnIndex == 3)
             {
-                // Any NULL/NOT NULL, default, comment or collation not repeated in a CHANGE is
-                // reset by MySQL; this statement keeps only type, length and nullability.
                 sql = "ALTER TABLE `" + EscapeName(oldname) + "` CHANGE `" + EscapeName(COLnames[e.RowIndex]) + "` `" + EscapeName(COLnames[e.RowIndex]) + "` " + dataGridViewTable.Rows[e.RowIndex].Cells[1].Value.ToString().Trim();
                 if (dataGridViewTable.Rows[e.RowIndex].Cells[2].Value != null && dataGridViewTable.Rows[e.RowIndex].Cells[2].Value.ToString().Trim().Length > 0)
                 {
@@ -449,14 +489,16 @@ namespace MySQL_Manager
                     if ((bool)dataGridViewTable.Rows[e.RowIndex].Cells[3].Value) { sql = sql + " NOT NULL"; }
                     if (!(bool)dataGridViewTable.Rows[e.RowIndex].Cells[3].Value) { sql = sql + " NULL"; }
                 }
+                sql = sql + ColumnAttributes(e.RowIndex, 3);
 
                 sql = sql + ";";
                 cellcontent_clicked = true;
 
+                MySqlConnection Con = null;
                 try
                 {
 
-                    MySqlConnection Con = new MySqlConnection(connectionstring);
+                    Con = new MySqlConnection(connectionstring);
                     Con.Open();
                     MySqlCommand mySelectQuery;
 
@@ -471,6 +513,10 @@ namespace MySQL_Manager
                     textBoxStatus.ForeColor = Color.Red;
                     textBoxStatus.Text = Languages.Translate("edittable_err", LANGUAGE) + ": " + er.Message;
                 }
+                finally
+                {
+                    if (Con != null) Con.Close();
+                }
                 // Selecting the neighbouring cell and then the clicked one moves the selection off
                 // the checkbox. This helps the pending checkbox edit get committed, which then
                 // raises CellValueChanged.
@@ -483,8 +529,8 @@ namespace MySQL_Manager
                 if (dataGridViewTable.Rows[e.RowIndex].Cells[6].Value != null)
                 {
                     // The cell still holds the old state (see above), so true here means
-                    // auto-increment is being switched off. The NULL/NOT NULL choice is inverted
-                    // for the same reason.
+                    // auto-increment is being switched off. The NULL/NOT NULL choice follows the
+                    // Null cell as it stands.
                     if ((bool)dataGridViewTable.Rows[e.RowIndex].Cells[6].Value)
                     {
                         sql = "ALTER TABLE `" + EscapeName(oldname) + "` CHANGE `" + EscapeName(COLnames[e.RowIndex]) + "` `" + EscapeName(COLnames[e.RowIndex]) + "` " + dataGridViewTable.Rows[e.RowIndex].Cells[1].Value.ToString().Trim();
@@ -497,6 +543,7 @@ namespace MySQL_Manager
                             if ((bool)dataGridViewTable.Rows[e.RowIndex].Cells[3].Value) { sql = sql + " NULL"; }
                             if (!(bool)dataGridViewTable.Rows[e.RowIndex].Cells[3].Value) { sql = sql + " NOT NULL"; }
                         }
+                        sql = sql + ColumnAttributes(e.RowIndex, 6);
 
                     }
                     else
@@ -506,7 +553,8 @@ namespace MySQL_Manager
                         {
                             sql = sql + "(" + dataGridViewTable.Rows[e.RowIndex].Cells[2].Value.ToString().Trim() + ")";
                         }
-                        sql = sql + " AUTO_INCREMENT PRIMARY KEY";
+                        // A column that already is the primary key only takes AUTO_INCREMENT.
+                        sql = sql + (COLkey[e.RowIndex].ToString() == "PRI" ? " AUTO_INCREMENT" : " AUTO_INCREMENT PRIMARY KEY") + ColumnAttributes(e.RowIndex, 6);
 
                     }
                 }
@@ -515,10 +563,11 @@ namespace MySQL_Manager
                 sql = sql + ";";
                 cellcontent_clicked = true;
 
+                MySqlConnection Con = null;
                 try
                 {
 
-                    MySqlConnection Con = new MySqlConnection(connectionstring);
+                    Con = new MySqlConnection(connectionstring);
                     Con.Open();
                     MySqlCommand mySelectQuery;
 
@@ -527,12 +576,13 @@ namespace MySQL_Manager
 
                     Con.Close();
                     textBoxStatus.Text = Languages.Translate("edittable_info_ai_success", LANGUAGE);
-                    // After a successful switch-on, the key cell is set to PRI to match the
-                    // server. AIchanging stops CellValueChanged from sending a second ADD PRIMARY
-                    // KEY for that change.
+                    // After a successful switch-on, the key cell and COLkey are set to PRI to match
+                    // the server. AIchanging stops CellValueChanged from sending a second ADD
+                    // PRIMARY KEY for that change.
                     if (!(bool)dataGridViewTable.Rows[e.RowIndex].Cells[6].Value)
                     {
                         AIchanging = true;
+                        COLkey[e.RowIndex] = "PRI";
                         dataGridViewTable.Rows[e.RowIndex].Cells[4].Value = "PRI";
                     }
                 }
@@ -540,6 +590,10 @@ namespace MySQL_Manager
                 {
                     textBoxStatus.ForeColor = Color.Red;
                     textBoxStatus.Text = Languages.Translate("edittable_err", LANGUAGE) + ": " + er.Message;
+                }
+                finally
+                {
+                    if (Con != null) Con.Close();
                 }
                 dataGridViewTable.Rows[e.RowIndex].Cells[e.ColumnIndex - 1].Selected = true;
                 dataGridViewTable.Rows[e.RowIndex].Cells[e.ColumnIndex].Selected = true;
@@ -554,25 +608,23 @@ namespace MySQL_Manager
             if (!cellcontent_clicked) textBoxStatus.ForeColor = Color.Black;
             string sql;
 
-            // Column rename: old name from COLnames, new name from the cell. COLnames is then set
-            // to the cell value whether or not the ALTER succeeded.
+            // Column rename: old name from COLnames, new name from the cell. COLnames takes the
+            // cell value only once the server has accepted it.
             if (e.ColumnIndex == 0)
             {
-                // Like the other single-field CHANGE statements, this one repeats only type and
-                // length. Nullability, default and comment are not carried over, so MySQL resets
-                // them.
                 sql = "ALTER TABLE `" + EscapeName(oldname) + "` CHANGE `" + EscapeName(COLnames[e.RowIndex]) + "` `" + EscapeName(dataGridViewTable.Rows[e.RowIndex].Cells[0].Value.ToString().Trim()) + "` " + dataGridViewTable.Rows[e.RowIndex].Cells[1].Value.ToString().Trim();
                 if (dataGridViewTable.Rows[e.RowIndex].Cells[2].Value != null && dataGridViewTable.Rows[e.RowIndex].Cells[2].Value.ToString().Trim().Length > 0)
                 {
                     sql = sql + "(" + dataGridViewTable.Rows[e.RowIndex].Cells[2].Value.ToString().Trim() + ")";
                 }
-                sql = sql + ";";
+                sql = sql + ColumnAttributes(e.RowIndex, e.ColumnIndex) + ";";
 
 
+                MySqlConnection Con = null;
                 try
                 {
 
-                    MySqlConnection Con = new MySqlConnection(connectionstring);
+                    Con = new MySqlConnection(connectionstring);
                     Con.Open();
                     MySqlCommand mySelectQuery;
 
@@ -581,14 +633,17 @@ namespace MySQL_Manager
 
                     Con.Close();
                     textBoxStatus.Text = Languages.Translate("edittable_info_name_success", LANGUAGE);
+                    COLnames[e.RowIndex] = dataGridViewTable.Rows[e.RowIndex].Cells[0].Value.ToString().Trim();
                 }
                 catch (Exception er)
                 {
                     textBoxStatus.ForeColor = Color.Red;
                     textBoxStatus.Text = Languages.Translate("edittable_err", LANGUAGE) + ": " + er.Message;
                 }
-
-                COLnames[e.RowIndex] = dataGridViewTable.Rows[e.RowIndex].Cells[0].Value.ToString().Trim();
+                finally
+                {
+                    if (Con != null) Con.Close();
+                }
             }
             if (e.ColumnIndex == 2)
             {
@@ -597,13 +652,14 @@ namespace MySQL_Manager
                 {
                     sql = sql + "(" + dataGridViewTable.Rows[e.RowIndex].Cells[2].Value.ToString().Trim() + ")";
                 }
-                sql = sql + ";";
+                sql = sql + ColumnAttributes(e.RowIndex, e.ColumnIndex) + ";";
 
 
+                MySqlConnection Con = null;
                 try
                 {
 
-                    MySqlConnection Con = new MySqlConnection(connectionstring);
+                    Con = new MySqlConnection(connectionstring);
                     Con.Open();
                     MySqlCommand mySelectQuery;
 
@@ -618,11 +674,15 @@ namespace MySQL_Manager
                     textBoxStatus.ForeColor = Color.Red;
                     textBoxStatus.Text = Languages.Translate("edittable_err", LANGUAGE) + ": " + er.Message;
                 }
+                finally
+                {
+                    if (Con != null) Con.Close();
+                }
 
             }
-            // An empty or blank default cell is sent as DEFAULT NULL. Otherwise the value is
-            // always quoted as a string literal, so expressions such as CURRENT_TIMESTAMP are sent
-            // as text.
+            // An empty or blank default cell is sent as DEFAULT NULL, or as no default on a NOT
+            // NULL column. Otherwise the value is always quoted as a string literal, so expressions
+            // such as CURRENT_TIMESTAMP are sent as text.
             if (e.ColumnIndex == 5)
             {
                 sql = "ALTER TABLE `" + EscapeName(oldname) + "` CHANGE `" + EscapeName(COLnames[e.RowIndex]) + "` `" + EscapeName(COLnames[e.RowIndex]) + "` " + dataGridViewTable.Rows[e.RowIndex].Cells[1].Value.ToString().Trim();
@@ -634,17 +694,18 @@ namespace MySQL_Manager
                 {
                     sql = sql + " DEFAULT '" + MySqlHelper.EscapeString(dataGridViewTable.Rows[e.RowIndex].Cells[5].Value.ToString().Trim()) + "'";
                 }
-                else
+                else if (dataGridViewTable.Rows[e.RowIndex].Cells[3].Value != null && (bool)dataGridViewTable.Rows[e.RowIndex].Cells[3].Value)
                 {
                     sql = sql + " DEFAULT NULL";
                 }
-                sql = sql + ";";
+                sql = sql + ColumnAttributes(e.RowIndex, 5) + ";";
 
 
+                MySqlConnection Con = null;
                 try
                 {
 
-                    MySqlConnection Con = new MySqlConnection(connectionstring);
+                    Con = new MySqlConnection(connectionstring);
                     Con.Open();
                     MySqlCommand mySelectQuery;
 
@@ -659,6 +720,10 @@ namespace MySQL_Manager
                     textBoxStatus.ForeColor = Color.Red;
                     textBoxStatus.Text = Languages.Translate("edittable_err", LANGUAGE) + ": " + er.Message;
                 }
+                finally
+                {
+                    if (Con != null) Con.Close();
+                }
             }
             if (e.ColumnIndex == 8)
             {
@@ -667,6 +732,7 @@ namespace MySQL_Manager
                 {
                     sql = sql + "(" + dataGridViewTable.Rows[e.RowIndex].Cells[2].Value.ToString().Trim() + ")";
                 }
+                sql = sql + ColumnAttributes(e.RowIndex, 8);
                 // An empty comment cell adds no COMMENT clause; the CHANGE then leaves the column
                 // with no comment.
                 if (dataGridViewTable.Rows[e.RowIndex].Cells[8].Value != null && dataGridViewTable.Rows[e.RowIndex].Cells[8].Value.ToString().Trim().Length > 0)
@@ -676,10 +742,11 @@ namespace MySQL_Manager
                 sql = sql + ";";
 
 
+                MySqlConnection Con = null;
                 try
                 {
 
-                    MySqlConnection Con = new MySqlConnection(connectionstring);
+                    Con = new MySqlConnection(connectionstring);
                     Con.Open();
                     MySqlCommand mySelectQuery;
 
@@ -694,6 +761,10 @@ namespace MySQL_Manager
                     textBoxStatus.ForeColor = Color.Red;
                     textBoxStatus.Text = Languages.Translate("edittable_err", LANGUAGE) + ": " + er.Message;
                 }
+                finally
+                {
+                    if (Con != null) Con.Close();
+                }
 
             }
             if (e.ColumnIndex == 1)
@@ -703,13 +774,14 @@ namespace MySQL_Manager
                 {
                     sql = sql + "(" + dataGridViewTable.Rows[e.RowIndex].Cells[2].Value.ToString().Trim() + ")";
                 }
-                sql = sql + ";";
+                sql = sql + ColumnAttributes(e.RowIndex, e.ColumnIndex) + ";";
 
 
+                MySqlConnection Con = null;
                 try
                 {
 
-                    MySqlConnection Con = new MySqlConnection(connectionstring);
+                    Con = new MySqlConnection(connectionstring);
                     Con.Open();
                     MySqlCommand mySelectQuery;
 
@@ -723,6 +795,10 @@ namespace MySQL_Manager
                 {
                     textBoxStatus.ForeColor = Color.Red;
                     textBoxStatus.Text = Languages.Translate("edittable_err", LANGUAGE) + ": " + er.Message;
+                }
+                finally
+                {
+                    if (Con != null) Con.Close();
                 }
 
             }
@@ -772,10 +848,11 @@ namespace MySQL_Manager
                 sql = sql + ";";
 
 
+                MySqlConnection Con = null;
                 try
                 {
 
-                    MySqlConnection Con = new MySqlConnection(connectionstring);
+                    Con = new MySqlConnection(connectionstring);
                     Con.Open();
                     MySqlCommand mySelectQuery;
 
@@ -784,16 +861,17 @@ namespace MySQL_Manager
 
                     Con.Close();
                     textBoxStatus.Text = Languages.Translate("edittable_info_key_success", LANGUAGE);
+                    COLkey[e.RowIndex] = dataGridViewTable.Rows[e.RowIndex].Cells[4].Value.ToString().Trim();
                 }
                 catch (Exception er)
                 {
                     textBoxStatus.ForeColor = Color.Red;
                     textBoxStatus.Text = Languages.Translate("edittable_err", LANGUAGE) + ": " + er.Message;
                 }
-
-                // COLkey is updated even when the ALTER failed, so it can drift from the server
-                // until the grid is reloaded.
-                COLkey[e.RowIndex] = dataGridViewTable.Rows[e.RowIndex].Cells[4].Value.ToString().Trim();
+                finally
+                {
+                    if (Con != null) Con.Close();
+                }
             }
             AIchanging = false;
             if (e.ColumnIndex == 7)
@@ -810,13 +888,14 @@ namespace MySQL_Manager
                     // Substring throw, and the catch below reports it.
                     sql = sql + " CHARACTER SET `" + EscapeName(dataGridViewTable.Rows[e.RowIndex].Cells[7].Value.ToString().Trim().Substring(0, dataGridViewTable.Rows[e.RowIndex].Cells[7].Value.ToString().Trim().IndexOf('_'))) + "` COLLATE `" + EscapeName(dataGridViewTable.Rows[e.RowIndex].Cells[7].Value.ToString().Trim()) + "`";
                 }
-                sql = sql + ";";
+                sql = sql + ColumnAttributes(e.RowIndex, 7) + ";";
 
 
+                MySqlConnection Con = null;
                 try
                 {
 
-                    MySqlConnection Con = new MySqlConnection(connectionstring);
+                    Con = new MySqlConnection(connectionstring);
                     Con.Open();
                     MySqlCommand mySelectQuery;
 
@@ -836,6 +915,10 @@ namespace MySQL_Manager
                     // CHARACTER SET clause.
                     dataGridViewTable.Rows[e.RowIndex].Cells[7].Value = "";
                     textBoxStatus.Text = Languages.Translate("edittable_err_collate", LANGUAGE);
+                }
+                finally
+                {
+                    if (Con != null) Con.Close();
                 }
 
 
@@ -868,10 +951,11 @@ namespace MySQL_Manager
 
             textBoxStatus.ForeColor = Color.Black;
             textBoxStatus.Text = "";
+            MySqlConnection Con = null;
             try
             {
 
-                MySqlConnection Con = new MySqlConnection(connectionstring);
+                Con = new MySqlConnection(connectionstring);
                 Con.Open();
                 MySqlCommand mySelectQuery;
 
@@ -887,8 +971,8 @@ namespace MySQL_Manager
 
 
                     // The reload clears the lists and rows with formloaded false, so Rows.Clear
-                    // and the refill send no ALTERs. If the reload throws, formloaded stays false
-                    // and later grid edits are ignored.
+                    // and the refill send no ALTERs. If the reload throws, formloaded is set back
+                    // in the catch, as the form's own load does.
                     COLnames.Clear();
                     COLkey.Clear();
 
@@ -906,7 +990,7 @@ namespace MySQL_Manager
                     int i = 0;
                     myReader.Close();
 
-                    mySelectQuery = new MySqlCommand("select TABLE_NAME,COLUMN_NAME,COLUMN_DEFAULT,IS_NULLABLE,DATA_TYPE,CHARACTER_MAXIMUM_LENGTH,COLLATION_NAME,COLUMN_KEY,EXTRA,COLUMN_COMMENT " +
+                    mySelectQuery = new MySqlCommand("select TABLE_NAME,COLUMN_NAME,COLUMN_DEFAULT,IS_NULLABLE,DATA_TYPE,IFNULL(CHARACTER_MAXIMUM_LENGTH,IF(DATA_TYPE='decimal',CONCAT(NUMERIC_PRECISION,',',NUMERIC_SCALE),NULL)),COLLATION_NAME,COLUMN_KEY,EXTRA,COLUMN_COMMENT " +
                        " from information_schema.columns where table_name=@table and table_schema=@schema ORDER BY ORDINAL_POSITION;", Con);
                     mySelectQuery.Parameters.AddWithValue("@table", oldname);
                     mySelectQuery.Parameters.AddWithValue("@schema", DataBase);
@@ -974,7 +1058,7 @@ namespace MySQL_Manager
                 {
                     textBoxStatus.Text = Languages.Translate("edittable_err", LANGUAGE) + ": " + er.Message;
                     textBoxStatus.ForeColor = Color.Red;
-
+                    formloaded = true;
                 }
 
             }
@@ -982,6 +1066,10 @@ namespace MySQL_Manager
             {
                 textBoxStatus.ForeColor = Color.Red;
                 textBoxStatus.Text = Languages.Translate("edittable_err", LANGUAGE) + ": " + er.Message;
+            }
+            finally
+            {
+                if (Con != null) Con.Close();
             }
         }
 
@@ -1001,21 +1089,23 @@ namespace MySQL_Manager
             int col = dataGridViewTable.SelectedCells[0].ColumnIndex;
             // The row's field name is shown in brackets so the user confirms which column is
             // dropped.
-            if (MessageBox.Show(Languages.Translate("edittable_question_delcol", LANGUAGE) + " [" + dataGridViewTable.Rows[row].Cells[0].Value.ToString() + "]", "Pytanie",
+            if (MessageBox.Show(Languages.Translate("edittable_question_delcol", LANGUAGE) + " [" + COLnames[row].ToString() + "]", "Pytanie",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
 
-            // The column to drop is named by the grid cell's current text, not by COLnames.
-            string sql = "ALTER TABLE `" + EscapeName(oldname) + "` DROP COLUMN `" + EscapeName(dataGridViewTable.Rows[row].Cells[0].Value.ToString()) + "`;";
+            // The column to drop is named by COLnames, not by the cell, which may hold a rename
+            // that the server refused.
+            string sql = "ALTER TABLE `" + EscapeName(oldname) + "` DROP COLUMN `" + EscapeName(COLnames[row]) + "`;";
 
 
 
             textBoxStatus.ForeColor = Color.Black;
             textBoxStatus.Text = "";
+            MySqlConnection Con = null;
             try
             {
 
-                MySqlConnection Con = new MySqlConnection(connectionstring);
+                Con = new MySqlConnection(connectionstring);
                 Con.Open();
                 MySqlCommand mySelectQuery;
 
@@ -1047,7 +1137,7 @@ namespace MySQL_Manager
                     int i = 0;
                     myReader.Close();
 
-                    mySelectQuery = new MySqlCommand("select TABLE_NAME,COLUMN_NAME,COLUMN_DEFAULT,IS_NULLABLE,DATA_TYPE,CHARACTER_MAXIMUM_LENGTH,COLLATION_NAME,COLUMN_KEY,EXTRA,COLUMN_COMMENT " +
+                    mySelectQuery = new MySqlCommand("select TABLE_NAME,COLUMN_NAME,COLUMN_DEFAULT,IS_NULLABLE,DATA_TYPE,IFNULL(CHARACTER_MAXIMUM_LENGTH,IF(DATA_TYPE='decimal',CONCAT(NUMERIC_PRECISION,',',NUMERIC_SCALE),NULL)),COLLATION_NAME,COLUMN_KEY,EXTRA,COLUMN_COMMENT " +
                        " from information_schema.columns where table_name=@table and table_schema=@schema ORDER BY ORDINAL_POSITION;", Con);
                     mySelectQuery.Parameters.AddWithValue("@table", oldname);
                     mySelectQuery.Parameters.AddWithValue("@schema", DataBase);
@@ -1115,7 +1205,7 @@ namespace MySQL_Manager
                 {
                     textBoxStatus.Text = Languages.Translate("edittable_err", LANGUAGE) + ": " + er.Message;
                     textBoxStatus.ForeColor = Color.Red;
-
+                    formloaded = true;
                 }
 
             }
@@ -1123,6 +1213,10 @@ namespace MySQL_Manager
             {
                 textBoxStatus.ForeColor = Color.Red;
                 textBoxStatus.Text = Languages.Translate("edittable_err", LANGUAGE) + ": " + er.Message;
+            }
+            finally
+            {
+                if (Con != null) Con.Close();
             }
 
             }

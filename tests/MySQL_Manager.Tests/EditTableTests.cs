@@ -31,9 +31,9 @@ namespace MySQL_Manager.Tests
             return dbNode;
         }
 
-        static EditTableForm EditTable(string db)
+        static EditTableForm EditTable(string db, string sql = "CREATE TABLE t (id INT, a VARCHAR(10), b INT)")
         {
-            TestServer.Database(db, "CREATE TABLE t (id INT, a VARCHAR(10), b INT)");
+            TestServer.Database(db, sql);
             TreeNode dbNode = DBNode(db);
             TreeNode table = dbNode.Nodes["__tables"].Nodes[0];
             table.Text = "t";
@@ -45,6 +45,20 @@ namespace MySQL_Manager.Tests
         static string Columns(string db, string table = "t")
         {
             return (string)TestServer.Scalar("SELECT GROUP_CONCAT(COLUMN_NAME ORDER BY ORDINAL_POSITION) FROM information_schema.columns WHERE table_schema='" + db + "' AND table_name='" + table + "'");
+        }
+
+        /// <summary>Each column of t as name:key:extra, or with full, as type:nullable:default:extra:comment.</summary>
+        static string Describe(string db, bool full = false)
+        {
+            return (string)TestServer.Scalar("SELECT GROUP_CONCAT(CONCAT_WS(':'," + (full ? "COLUMN_TYPE,IS_NULLABLE,COLUMN_DEFAULT" : "COLUMN_NAME,COLUMN_KEY") + ",EXTRA" + (full ? ",COLUMN_COMMENT" : "") +
+                ") ORDER BY ORDINAL_POSITION SEPARATOR ' | ') FROM information_schema.columns WHERE table_schema='" + db + "' AND table_name='t'");
+        }
+
+        /// <summary>A checkbox click as the grid makes it: the handler sees the old state, then the cell takes the new one.</summary>
+        static void Toggle(EditTableForm form, DataGridView grid, int row, int column)
+        {
+            TestServer.Call(form, "dataGridViewTable_CellContentClick", grid, new DataGridViewCellEventArgs(column, row));
+            grid.Rows[row].Cells[column].Value = !(bool)grid.Rows[row].Cells[column].Value;
         }
 
         static void AddColumn(EditTableForm form, string name, string type, int position, Action<EditTable_AddNewColumnForm> check = null)
@@ -84,6 +98,7 @@ namespace MySQL_Manager.Tests
             DataGridView grid = TestServer.Field<DataGridView>(form, "dataGridViewTable");
             Assert.Equal("z", grid.Rows[0].Cells[0].Value);
 
+            grid.Rows[2].Cells[0].Value = "z"; // refused, as z exists: the drop still takes a
             grid.CurrentCell = grid.Rows[2].Cells[0];
             TestServer.AnswerMessageBox(() => TestServer.Click(form, "usuńKolumnęToolStripMenuItem_Click"), DialogResult.Yes);
             Assert.Equal("z,id,c,b", Columns(db));
@@ -112,6 +127,55 @@ namespace MySQL_Manager.Tests
             Assert.Equal("id,a,b", Columns(db, "t2"));
             TreeNode tables = TestServer.Field<TreeNode>(form, "DBNode").Nodes["__tables"];
             Assert.Equal("...", Assert.Single(tables.Nodes.Cast<TreeNode>()).Text);
+            form.Close();
+        }
+
+        [Fact]
+        public void ColumnEditsKeepTheRestOfTheColumn()
+        {
+            string db = "t_edittable_change";
+            EditTableForm form = EditTable(db, "CREATE TABLE t (id INT AUTO_INCREMENT PRIMARY KEY, a VARCHAR(10) NOT NULL DEFAULT 'x' COMMENT 'c', p DECIMAL(10,2))");
+            DataGridView grid = TestServer.Field<DataGridView>(form, "dataGridViewTable");
+            // t(a, p): id, then column a as given, then p with comment p; a keeps NOT NULL, 'x' and c.
+            Func<string, string, string> t = (a, p) => "int(11):NO:auto_increment: | " + a + " | decimal(10,2):YES:NULL::" + p;
+            grid.Rows[1].Cells[0].Value = "a2";
+            Assert.Equal(t("varchar(10):NO:'x'::c", ""), Describe(db, true));
+            grid.Rows[1].Cells[2].Value = "20";
+            Assert.Equal(t("varchar(20):NO:'x'::c", ""), Describe(db, true));
+            grid.Rows[1].Cells[1].Value = "CHAR";
+            Assert.Equal(t("char(20):NO:'x'::c", ""), Describe(db, true));
+            grid.Rows[1].Cells[5].Value = "y";
+            Assert.Equal(t("char(20):NO:'y'::c", ""), Describe(db, true));
+            grid.Rows[1].Cells[7].Value = "latin1_swedish_ci";
+            Assert.Equal(t("char(20):NO:'y'::c", ""), Describe(db, true));
+            Toggle(form, grid, 1, 3);
+            Assert.Equal(t("char(20):YES:'y'::c", ""), Describe(db, true));
+            // A comment on p keeps its scale; renaming id keeps its auto-increment.
+            grid.Rows[2].Cells[8].Value = "d";
+            grid.Rows[0].Cells[0].Value = "id2";
+            Assert.Equal(t("char(20):YES:'y'::c", "d"), Describe(db, true));
+            form.Close();
+        }
+
+        [Fact]
+        public void AutoIncrementAndKeyChangesFollowTheServer()
+        {
+            string db = "t_edittable_keys";
+            EditTableForm form = EditTable(db);
+            DataGridView grid = TestServer.Field<DataGridView>(form, "dataGridViewTable");
+            string none = "<" + Languages.Translate("edittable_nokey", "English") + ">";
+            // AI on makes id the primary key; with AI off again, no key drops that key.
+            Toggle(form, grid, 0, 6);
+            Toggle(form, grid, 0, 6);
+            grid.Rows[0].Cells[4].Value = none;
+            Assert.Equal("id:: | a:: | b::", Describe(db));
+            // b becomes the primary key; a second one on a is refused, so no key on a drops none.
+            grid.Rows[2].Cells[4].Value = "PRI";
+            grid.Rows[1].Cells[4].Value = "PRI";
+            grid.Rows[1].Cells[4].Value = none;
+            // AI on b, already the primary key.
+            Toggle(form, grid, 2, 6);
+            Assert.Equal("id:: | a:: | b:PRI:auto_increment", Describe(db));
             form.Close();
         }
 
