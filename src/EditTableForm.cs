@@ -286,9 +286,9 @@ namespace MySQL_Manager
 
         /// <summary>
         /// CHANGE redefines the whole column, so each one repeats what the row shows: NULL or NOT
-        /// NULL, the default, auto-increment and the comment. The part that the edited cell own
-        /// sets (3 Null, 5 default, 8 comment) is left to the caller; auto-increment (6) takes only
-        /// the comment. A default as the server lists it ('text' or an expression such as
+        /// NULL, the default, auto-increment, the comment and the collation. The part that the
+        /// edited cell own sets (3 Null, 5 default, 7 collation, 8 comment) is left to the caller;
+        /// auto-increment (6) takes only the comment. A default as the server lists it ('text' or an expression such as
         /// current_timestamp()) is sent as it is, other text as a quoted string; an empty or NULL
         /// one adds no clause, which leaves a nullable column's default NULL.
         /// </summary>
@@ -301,6 +301,7 @@ namespace MySQL_Manager
             if (own != 5 && own != 6 && def.Length > 0 && def != "NULL") sql = sql + " DEFAULT " + (def.StartsWith("'") || def.EndsWith(")") ? def : "'" + MySqlHelper.EscapeString(def) + "'");
             if (own != 6 && r.Cells[6].Value != null && (bool)r.Cells[6].Value) sql = sql + " AUTO_INCREMENT";
             if (own != 8 && r.Cells[8].Value != null && r.Cells[8].Value.ToString().Trim().Length > 0) sql = sql + " COMMENT '" + MySqlHelper.EscapeString(r.Cells[8].Value.ToString().Trim()) + "'";
+            if (own != 6 && own != 7 && r.Cells[7].Value != null && r.Cells[7].Value.ToString().Trim().Length > 0) sql = sql + " COLLATE `" + EscapeName(r.Cells[7].Value.ToString().Trim()) + "`";
             return sql;
         }
 

@@ -47,10 +47,10 @@ namespace MySQL_Manager.Tests
             return (string)TestServer.Scalar("SELECT GROUP_CONCAT(COLUMN_NAME ORDER BY ORDINAL_POSITION) FROM information_schema.columns WHERE table_schema='" + db + "' AND table_name='" + table + "'");
         }
 
-        /// <summary>Each column of t as name:key:extra, or with full, as type:nullable:default:extra:comment.</summary>
+        /// <summary>Each column of t as name:key:extra, or with full, as type:nullable:default:extra:comment:collation.</summary>
         static string Describe(string db, bool full = false)
         {
-            return (string)TestServer.Scalar("SELECT GROUP_CONCAT(CONCAT_WS(':'," + (full ? "COLUMN_TYPE,IS_NULLABLE,COLUMN_DEFAULT" : "COLUMN_NAME,COLUMN_KEY") + ",EXTRA" + (full ? ",COLUMN_COMMENT" : "") +
+            return (string)TestServer.Scalar("SELECT GROUP_CONCAT(CONCAT_WS(':'," + (full ? "COLUMN_TYPE,IS_NULLABLE,COLUMN_DEFAULT" : "COLUMN_NAME,COLUMN_KEY") + ",EXTRA" + (full ? ",COLUMN_COMMENT,COLLATION_NAME" : "") +
                 ") ORDER BY ORDINAL_POSITION SEPARATOR ' | ') FROM information_schema.columns WHERE table_schema='" + db + "' AND table_name='t'");
         }
 
@@ -136,24 +136,24 @@ namespace MySQL_Manager.Tests
             string db = "t_edittable_change";
             EditTableForm form = EditTable(db, "CREATE TABLE t (id INT AUTO_INCREMENT PRIMARY KEY, a VARCHAR(10) NOT NULL DEFAULT 'x' COMMENT 'c', p DECIMAL(10,2))");
             DataGridView grid = TestServer.Field<DataGridView>(form, "dataGridViewTable");
-            // t(a, p): id, then column a as given, then p with comment p; a keeps NOT NULL, 'x' and c.
+            // t(a, p): id, then column a as given, then p with comment p; a keeps NOT NULL, 'x', c and its collation.
             Func<string, string, string> t = (a, p) => "int(11):NO:auto_increment: | " + a + " | decimal(10,2):YES:NULL::" + p;
             grid.Rows[1].Cells[0].Value = "a2";
-            Assert.Equal(t("varchar(10):NO:'x'::c", ""), Describe(db, true));
-            grid.Rows[1].Cells[2].Value = "20";
-            Assert.Equal(t("varchar(20):NO:'x'::c", ""), Describe(db, true));
-            grid.Rows[1].Cells[1].Value = "CHAR";
-            Assert.Equal(t("char(20):NO:'x'::c", ""), Describe(db, true));
-            grid.Rows[1].Cells[5].Value = "y";
-            Assert.Equal(t("char(20):NO:'y'::c", ""), Describe(db, true));
+            Assert.Equal(t("varchar(10):NO:'x'::c:utf8mb4_general_ci", ""), Describe(db, true));
             grid.Rows[1].Cells[7].Value = "latin1_swedish_ci";
-            Assert.Equal(t("char(20):NO:'y'::c", ""), Describe(db, true));
+            Assert.Equal(t("varchar(10):NO:'x'::c:latin1_swedish_ci", ""), Describe(db, true));
+            grid.Rows[1].Cells[2].Value = "20";
+            Assert.Equal(t("varchar(20):NO:'x'::c:latin1_swedish_ci", ""), Describe(db, true));
+            grid.Rows[1].Cells[1].Value = "CHAR";
+            Assert.Equal(t("char(20):NO:'x'::c:latin1_swedish_ci", ""), Describe(db, true));
+            grid.Rows[1].Cells[5].Value = "y";
+            Assert.Equal(t("char(20):NO:'y'::c:latin1_swedish_ci", ""), Describe(db, true));
             Toggle(form, grid, 1, 3);
-            Assert.Equal(t("char(20):YES:'y'::c", ""), Describe(db, true));
+            Assert.Equal(t("char(20):YES:'y'::c:latin1_swedish_ci", ""), Describe(db, true));
             // A comment on p keeps its scale; renaming id keeps its auto-increment.
             grid.Rows[2].Cells[8].Value = "d";
             grid.Rows[0].Cells[0].Value = "id2";
-            Assert.Equal(t("char(20):YES:'y'::c", "d"), Describe(db, true));
+            Assert.Equal(t("char(20):YES:'y'::c:latin1_swedish_ci", "d"), Describe(db, true));
             form.Close();
         }
 
