@@ -287,10 +287,11 @@ namespace MySQL_Manager
         /// <summary>
         /// CHANGE redefines the whole column, so each one repeats what the row shows: NULL or NOT
         /// NULL, the default, auto-increment, the comment and the collation. The part that the
-        /// edited cell own sets (3 Null, 5 default, 7 collation, 8 comment) is left to the caller;
-        /// auto-increment (6) takes only the comment. A default as the server lists it ('text' or an expression such as
-        /// current_timestamp()) is sent as it is, other text as a quoted string; an empty or NULL
-        /// one adds no clause, which leaves a nullable column's default NULL.
+        /// edited cell (own) sets itself (3 Null, 5 default, 7 collation, 8 comment) is left to
+        /// the caller; auto-increment (6) takes only the comment. A default as the server lists it
+        /// ('text' or an expression such as current_timestamp()) is sent as it is, other text as a
+        /// quoted string; an empty or NULL one adds no clause, which leaves a nullable column's
+        /// default NULL.
         /// </summary>
         private string ColumnAttributes(int row, int own)
         {
