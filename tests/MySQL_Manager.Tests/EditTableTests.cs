@@ -98,7 +98,7 @@ namespace MySQL_Manager.Tests
             DataGridView grid = TestServer.Field<DataGridView>(form, "dataGridViewTable");
             Assert.Equal("z", grid.Rows[0].Cells[0].Value);
 
-            grid.Rows[2].Cells[0].Value = "z"; // refused, as z exists: the drop still takes a
+            grid.Rows[2].Cells[0].Value = "z"; // refused, as z exists, so the drop takes column a
             grid.CurrentCell = grid.Rows[2].Cells[0];
             TestServer.AnswerMessageBox(() => TestServer.Click(form, "usuńKolumnęToolStripMenuItem_Click"), DialogResult.Yes);
             Assert.Equal("z,id,c,b", Columns(db));
