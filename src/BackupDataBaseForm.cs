@@ -17,6 +17,10 @@ namespace MySQL_Manager
         int progressall = 1;
         int progresswork = 1;
         String LANGUAGE = "";
+        // The form's choices, read on the UI thread by buttonDOBACKUP_Click for DoWork.
+        ArrayList tables;
+        String filename = "", encoding = "", servername = "", databasename = "";
+        bool createdatabase, createtables;
 
         public BackupDataBaseForm(TreeNodeCollection servers, String server, String database, String language)
         {
@@ -60,13 +64,14 @@ namespace MySQL_Manager
 
         private void comboBoxServer_SelectedIndexChanged(object sender, EventArgs e)
         {
+            MySqlConnection connection = null;
             try
             {
                 // Uses information_schema so the server can be listed before any database is
                 // chosen. Option nodes 0 to 3 are passed by position, and node 3 is decrypted
                 // first.
                 connectionstring = inc_additional.MYSQLConnectionString(Servers[comboBoxServer.SelectedIndex].Nodes["Connection-Options"].Nodes[0].Name, Servers[comboBoxServer.SelectedIndex].Nodes["Connection-Options"].Nodes[1].Name, Servers[comboBoxServer.SelectedIndex].Nodes["Connection-Options"].Nodes[2].Name, inc_Security.DecryptString(Servers[comboBoxServer.SelectedIndex].Nodes["Connection-Options"].Nodes[3].Name), "information_schema");
-                MySqlConnection connection = new MySqlConnection(connectionstring);
+                connection = new MySqlConnection(connectionstring);
                 connection.Open();
                 MySqlCommand command = new MySqlCommand("SHOW DATABASES;", connection);
                 MySqlDataReader reader = command.ExecuteReader();
@@ -86,23 +91,28 @@ namespace MySQL_Manager
             {
                 MessageBox.Show(ex.Message, Languages.Translate("error_connection", LANGUAGE));
             }
+            finally
+            {
+                if (connection != null) { connection.Close(); }
+            }
         }
 
         private void comboBoxDB_SelectedIndexChanged(object sender, EventArgs e)
         {
+            MySqlConnection connection = null;
             try
             {
                 // The connection string is rebuilt for the chosen database and stored; DoWork
                 // reuses this last value instead of building its own.
                 connectionstring = inc_additional.MYSQLConnectionString(Servers[comboBoxServer.SelectedIndex].Nodes["Connection-Options"].Nodes[0].Name, Servers[comboBoxServer.SelectedIndex].Nodes["Connection-Options"].Nodes[1].Name, Servers[comboBoxServer.SelectedIndex].Nodes["Connection-Options"].Nodes[2].Name, inc_Security.DecryptString(Servers[comboBoxServer.SelectedIndex].Nodes["Connection-Options"].Nodes[3].Name), comboBoxDB.Text);
-                MySqlConnection connection = new MySqlConnection(connectionstring);
+                connection = new MySqlConnection(connectionstring);
                 connection.Open();
                 // Doubling backticks keeps a name that contains one inside the quoted identifier.
                 MySqlCommand command = new MySqlCommand("SHOW full TABLES FROM `" + comboBoxDB.Text.Replace("`", "``") + "`;", connection);
                 MySqlDataReader reader = command.ExecuteReader();
                 checkedListBoxTables.Items.Clear();
                 // Item 0 is always the "select all" entry, so real table names start at index 1;
-                // the ItemCheck handler and DoWork both rely on this.
+                // the ItemCheck handler and the backup button both rely on this.
                 this.checkedListBoxTables.Items.Add(Languages.Translate("dbbackup_select_all", LANGUAGE));
                 while (reader.Read())
                 {
@@ -119,6 +129,10 @@ namespace MySQL_Manager
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, Languages.Translate("error_connection", LANGUAGE));
+            }
+            finally
+            {
+                if (connection != null) { connection.Close(); }
             }
         }
 
@@ -148,6 +162,24 @@ namespace MySQL_Manager
         private void buttonDOBACKUP_Click(object sender, EventArgs e)
         {
             if (textBoxFileName.Text.Trim().Length == 0) { return; }
+            // A name typed into a combo box that is not one of its items starts no run, and no
+            // file is written.
+            if (!comboBoxServer.Items.Contains(comboBoxServer.Text)) { return; }
+            if (!comboBoxDB.Items.Contains(comboBoxDB.Text)) { return; }
+
+            tables = new ArrayList();
+
+            // Starts at 1 to skip the "select all" entry.
+            for (int i = 1; i < checkedListBoxTables.Items.Count; i++)
+            {
+                if (checkedListBoxTables.GetItemChecked(i)) { tables.Add((String)checkedListBoxTables.Items[i]); }
+            }
+            filename = textBoxFileName.Text;
+            encoding = comboBoxEncoding.Text;
+            servername = comboBoxServer.Text;
+            databasename = comboBoxDB.Text;
+            createdatabase = checkBoxCREATEDATABASE.Checked;
+            createtables = checkBoxCREATETABLES.Checked;
 
             buttonDOBACKUP.Enabled = false;
             this.buttonSTOP.Enabled = true;
@@ -164,25 +196,13 @@ namespace MySQL_Manager
 
         private void backgroundWorkerALL_DoWork(object sender, DoWorkEventArgs e)
         {
-            // A name typed into a combo box that is not one of its items ends the run silently,
-            // with no file written.
-            if (!comboBoxServer.Items.Contains(comboBoxServer.Text)) { return; }
-            if (!comboBoxDB.Items.Contains(comboBoxDB.Text)) { return; }
-
-            ArrayList tables = new ArrayList();
-
-            // Starts at 1 to skip the "select all" entry.
-            for (int i = 1; i < checkedListBoxTables.Items.Count; i++)
-            {
-                if (checkedListBoxTables.GetItemChecked(i)) { tables.Add((String)checkedListBoxTables.Items[i]); }
-            }
-
-
+            // Reads no control: the choices come from the fields that the click set.
+            MySqlConnection connection = null;
             try
             {
                 #region SQL
                 // The false argument overwrites an existing file instead of appending to it.
-                savefile = new StreamWriter(textBoxFileName.Text, false, Encoding.GetEncoding(comboBoxEncoding.Text.Trim()));
+                savefile = new StreamWriter(filename, false, Encoding.GetEncoding(encoding.Trim()));
                 // nagłówek
                 savefile.WriteLine("-- "+Languages.Translate("dbbackup_gen_backup",LANGUAGE)+" ;");
                 savefile.WriteLine("------------------------;");
@@ -190,27 +210,27 @@ namespace MySQL_Manager
                 savefile.WriteLine("------------------------;");
                 // Records the two option flags as True/False, for example "-- True/False ;" when
                 // only CREATE DATABASE is checked.
-                savefile.WriteLine("-- " + checkBoxCREATEDATABASE.Checked.ToString() + "/" + checkBoxCREATETABLES.Checked.ToString() + " ;");
+                savefile.WriteLine("-- " + createdatabase.ToString() + "/" + createtables.ToString() + " ;");
                 savefile.WriteLine("-- " + Languages.Translate("dbbackup_gen_date",LANGUAGE) + ": " + DateTime.Now.ToLongDateString() + ";");
                 savefile.WriteLine("-- " + Languages.Translate("dbbackup_gen_time",LANGUAGE) + ": " + DateTime.Now.ToLongTimeString() + ";");
-                savefile.WriteLine("-- " + Languages.Translate("dbbackup_gen_encoding",LANGUAGE) + ": " + comboBoxEncoding.Text + ";");
+                savefile.WriteLine("-- " + Languages.Translate("dbbackup_gen_encoding",LANGUAGE) + ": " + encoding + ";");
                 savefile.WriteLine("--;");
-                savefile.WriteLine("-- " + Languages.Translate("dbbackup_db_server",LANGUAGE) + ": " + comboBoxServer.Text.Trim() + ";");
-                savefile.WriteLine("-- " + Languages.Translate("dbbackup_db_db",LANGUAGE) + ": " + comboBoxDB.Text.Trim() + ";");
+                savefile.WriteLine("-- " + Languages.Translate("dbbackup_db_server",LANGUAGE) + ": " + servername.Trim() + ";");
+                savefile.WriteLine("-- " + Languages.Translate("dbbackup_db_db",LANGUAGE) + ": " + databasename.Trim() + ";");
                 savefile.WriteLine("--;");
                 savefile.WriteLine("----------------------------------------------------;");
                 savefile.WriteLine("");
                 savefile.WriteLine("");
 
-                MySqlConnection connection = new MySqlConnection(connectionstring);
+                connection = new MySqlConnection(connectionstring);
                 connection.Open();
 
                 MySqlCommand command;
                 MySqlDataReader reader;
                 // CREATE DATABASE
-                if (checkBoxCREATEDATABASE.Checked)
+                if (createdatabase)
                 {
-                    command = new MySqlCommand("SHOW CREATE DATABASE `" + comboBoxDB.Text.Trim().Replace("`", "``") + "`", connection);
+                    command = new MySqlCommand("SHOW CREATE DATABASE `" + databasename.Trim().Replace("`", "``") + "`", connection);
                     reader = command.ExecuteReader();
                     reader.Read();
 
@@ -227,7 +247,7 @@ namespace MySQL_Manager
                 savefile.WriteLine("-- "+Languages.Translate("dbbackup_gen_use_db",LANGUAGE)+" ;");
                 // The USE line is written even when CREATE DATABASE is off, so the script always
                 // targets the named database.
-                savefile.WriteLine("USE `" + comboBoxDB.Text.Trim().Replace("`", "``") + "`;");
+                savefile.WriteLine("USE `" + databasename.Trim().Replace("`", "``") + "`;");
                 #endregion
 
                 // Reset for each run; it is the table counter that ProgressChanged copies to the
@@ -247,7 +267,7 @@ namespace MySQL_Manager
                     string quotedTable = table.Replace("`", "``");
                     #region SQL
                     // CREATE TABLES
-                    if (checkBoxCREATETABLES.Checked)
+                    if (createtables)
                     {
                         command = new MySqlCommand("SHOW CREATE TABLE `" + quotedTable + "`", connection);
                         reader = command.ExecuteReader();
@@ -305,6 +325,12 @@ namespace MySQL_Manager
             {
                 MessageBox.Show(ex.Message, Languages.Translate("dbbackup_error_backup", LANGUAGE));
             }
+            finally
+            {
+                // A failed query or write leaves neither the file nor the connection open.
+                if (savefile != null) { savefile.Close(); }
+                if (connection != null) { connection.Close(); }
+            }
         }
 
         private void backgroundWorkerALL_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -332,7 +358,8 @@ namespace MySQL_Manager
             }
             else
             {
-                progressBarWork.Value = e.ProgressPercentage;
+                // Rows inserted after the count are written too, so the bar stops at its end.
+                progressBarWork.Value = Math.Min(e.ProgressPercentage, progressBarWork.Maximum);
             }
             progressBarAll.Value = progressall;
         }

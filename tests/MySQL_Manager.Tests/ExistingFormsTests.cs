@@ -37,15 +37,6 @@ namespace MySQL_Manager.Tests
             }
         }
 
-        /// <summary>Waits, pumping messages, until the form's worker has finished and reported so.</summary>
-        static void WaitFor(object form, string worker)
-        {
-            BackgroundWorker w = Field<BackgroundWorker>(form, worker);
-            for (int i = 0; i < 1000 && w.IsBusy; i++) { Application.DoEvents(); Thread.Sleep(10); }
-            Application.DoEvents();
-            Assert.False(w.IsBusy);
-        }
-
         [Fact]
         public void AddUserCreatesUserAndItsNode()
         {
@@ -298,12 +289,20 @@ namespace MySQL_Manager.Tests
             Assert.Equal(new[] { 0 }, Enumerable.Range(0, tables.Items.Count).Where(i => (string)tables.Items[i] == Languages.Translate("dbbackup_select_all", L)));
             Field<ComboBox>(f, "comboBoxDB").SelectedItem = db;
             tables.SetItemChecked(tables.Items.IndexOf("t"), true);
+            tables.SetItemChecked(tables.Items.IndexOf("u"), true);
             Set<TextBox>(f, "textBoxFileName", file);
             // A control touched from the worker's thread throws, as Mono's painting can fail then.
             Control.CheckForIllegalCrossThreadCalls = true;
+            using (var locker = Open(db))
             try
             {
+                // While the run waits for t's rows, the user unticks CREATE TABLES: the run keeps
+                // the options it started with.
+                new MySql.Data.MySqlClient.MySqlCommand("LOCK TABLES t WRITE", locker).ExecuteNonQuery();
                 Click(f, "buttonDOBACKUP_Click");
+                for (int i = 0; i < 500 && Convert.ToInt64(Scalar("SELECT COUNT(*) FROM PROCESSLIST WHERE DB = '" + db + "' AND INFO LIKE 'SELECT count(*) FROM `t`%'")) == 0; i++) { Thread.Sleep(10); }
+                Field<CheckBox>(f, "checkBoxCREATETABLES").Checked = false;
+                new MySql.Data.MySqlClient.MySqlCommand("UNLOCK TABLES", locker).ExecuteNonQuery();
                 WaitFor(f, "backgroundWorkerALL");
             }
             finally { Control.CheckForIllegalCrossThreadCalls = false; }
@@ -312,7 +311,12 @@ namespace MySQL_Manager.Tests
             Assert.Contains(ShowCreate(db, "SHOW CREATE DATABASE t_exist_bak") + ";", lines);
             Assert.Contains("USE `t_exist_bak`;", lines);
             Assert.Contains(ShowCreate(db, "SHOW CREATE TABLE t") + ";", File.ReadAllText(file));
-            Assert.Equal(new[] { "INSERT INTO `t` VALUES('1','a');", "INSERT INTO `t` VALUES('2','it\\'s');" }, lines.Where(l => l.StartsWith("INSERT")));
+            Assert.Contains(ShowCreate(db, "SHOW CREATE TABLE u") + ";", File.ReadAllText(file));
+            Assert.Equal(new[] { "INSERT INTO `t` VALUES('1','a');", "INSERT INTO `t` VALUES('2','it\\'s');", "INSERT INTO `u` VALUES('7');" }, lines.Where(l => l.StartsWith("INSERT")));
+            // The work bar is sized by t's count of 2; a row inserted after the count is a third.
+            Call(f, "backgroundWorkerALL_ProgressChanged", null, new ProgressChangedEventArgs(2, "t"));
+            Call(f, "backgroundWorkerALL_ProgressChanged", null, new ProgressChangedEventArgs(3, null));
+            Assert.Equal(2, Field<ProgressBar>(f, "progressBarWork").Value);
             f.Close();
         }
 

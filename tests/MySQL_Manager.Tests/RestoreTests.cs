@@ -33,7 +33,10 @@ namespace MySQL_Manager.Tests
             TestServer.Field<CheckBox>(backup, "checkBoxCREATETABLES").Checked = true;
             TestServer.Field<TextBox>(backup, "textBoxFileName").Text = file;
             TestServer.Field<ComboBox>(backup, "comboBoxEncoding").Text = "utf-8";
-            TestServer.Call(backup, "backgroundWorkerALL_DoWork", null, new DoWorkEventArgs(null));
+            backup.Show();
+            TestServer.Click(backup, "buttonDOBACKUP_Click");
+            TestServer.WaitFor(backup, "backgroundWorkerALL");
+            backup.Close();
             TestServer.Exec("DROP DATABASE " + db);
 
             RestoreBackupForm f = new RestoreBackupForm(TestServer.Tree().Nodes, "English");

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -77,6 +78,15 @@ namespace MySQL_Manager.Tests
         public static void Click(object form, string handler)
         {
             Call(form, handler, null, EventArgs.Empty);
+        }
+
+        /// <summary>Waits, pumping messages, until the form's worker has finished and reported so.</summary>
+        public static void WaitFor(object form, string worker)
+        {
+            BackgroundWorker w = Field<BackgroundWorker>(form, worker);
+            for (int i = 0; i < 1000 && w.IsBusy; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+            Application.DoEvents();
+            Assert.False(w.IsBusy);
         }
 
         /// <summary>
