@@ -16,6 +16,8 @@ namespace MySQL_Manager
         private TreeNodeCollection Servers;
         private string LANGUAGE;
         private int progress;
+        // The choices of steps 1 and 2, read on the UI thread by buttonDOexport_Click for the workers.
+        private string servername, databasename, tablename, filename, encodingname;
 
         public ExportForm(TreeNodeCollection servers, string language)
         {
@@ -118,6 +120,12 @@ namespace MySQL_Manager
 
         private void AddImportLog(String type, String value)
         {
+            // The workers log too; their entries are added on the UI thread.
+            if (listViewLog.InvokeRequired)
+            {
+                listViewLog.Invoke(new Action<String, String>(AddImportLog), type, value);
+                return;
+            }
             ListViewItem item = new ListViewItem();
             // This keeps the sub-items' style separate from the item's style instead of inheriting
             // it.
@@ -170,6 +178,7 @@ namespace MySQL_Manager
 
         private void comboBox2DB_SelectedIndexChanged(object sender, EventArgs e)
         {
+            MySqlConnection conn = null;
             try
             {
                 String conn_string = "";
@@ -187,7 +196,7 @@ namespace MySQL_Manager
                 {
                     return;
                 }
-                MySqlConnection conn = new MySqlConnection(conn_string);
+                conn = new MySqlConnection(conn_string);
                 conn.Open();
                 // Backticks inside the database name are doubled so the name stays a single quoted
                 // identifier.
@@ -214,6 +223,10 @@ namespace MySQL_Manager
             {
                 MessageBox.Show(ex.ToString(), Languages.Translate("error_connection", LANGUAGE), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
+            }
+            finally
+            {
+                if (conn != null) { conn.Close(); }
             }
         }
 
@@ -302,6 +315,7 @@ namespace MySQL_Manager
 
         private void PrepareSTEP3()
         {
+            MySqlConnection conn = null;
             try
             {
                 String conn_string = "";
@@ -316,7 +330,7 @@ namespace MySQL_Manager
                 {
                     return;
                 }
-                MySqlConnection conn = new MySqlConnection(conn_string);
+                conn = new MySqlConnection(conn_string);
                 conn.Open();
                 MySqlCommand cmd = new MySqlCommand("SELECT count(*) FROM `" + comboBox2TABLE.Text.Replace("`", "``") + "`;", conn);
                 MySqlDataReader rdr = cmd.ExecuteReader();
@@ -333,6 +347,10 @@ namespace MySQL_Manager
             {
                 MessageBox.Show(ex.ToString(), Languages.Translate("error_connection", LANGUAGE), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
+            }
+            finally
+            {
+                if (conn != null) { conn.Close(); }
             }
         }
 
@@ -358,6 +376,14 @@ namespace MySQL_Manager
             buttonPREV4.Enabled = false;
             button2.Enabled = false;
             buttonDOexport.Enabled = false;
+            servername = comboBox2SERVER.Text;
+            databasename = comboBox2DB.Text;
+            tablename = comboBox2TABLE.Text;
+            filename = textBoxFile.Text;
+            encodingname = comboBoxEncoding.Text;
+            progressBarExport.Value = 0;
+            labelProgress.Text = "";
+            labelExported.Text = "";
             // The radio buttons share one group, so exactly one of these branches starts a worker.
             if (radioButtonSQL.Checked)
             {
@@ -392,30 +418,29 @@ namespace MySQL_Manager
         /// </summary>
         private void backgroundWorkerExport_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            progressBarExport.Value = 0;
-            labelProgress.Text = "";
-            labelExported.Text = "";
+            MySqlConnection conn = null;
+            TextWriter tw = null;
             try
             {
                 String conn_string = "";
                 foreach (TreeNode node in Servers)
                 {
-                    if (node.Text == comboBox2SERVER.Text)
+                    if (node.Text == servername)
                     {
-                        conn_string = inc_additional.MYSQLConnectionString(node.Nodes["Connection-Options"].Nodes[0].Name, node.Nodes["Connection-Options"].Nodes[1].Name, node.Nodes["Connection-Options"].Nodes[2].Name, inc_Security.DecryptString(node.Nodes["Connection-Options"].Nodes[3].Name), comboBox2DB.Text);
+                        conn_string = inc_additional.MYSQLConnectionString(node.Nodes["Connection-Options"].Nodes[0].Name, node.Nodes["Connection-Options"].Nodes[1].Name, node.Nodes["Connection-Options"].Nodes[2].Name, inc_Security.DecryptString(node.Nodes["Connection-Options"].Nodes[3].Name), databasename);
                     }
                 }
                 if (conn_string.Length == 0)
                 {
                     return;
                 }
-                MySqlConnection conn = new MySqlConnection(conn_string);
+                conn = new MySqlConnection(conn_string);
                 conn.Open();
-                MySqlCommand cmd = new MySqlCommand("SELECT * FROM `" + comboBox2TABLE.Text.Replace("`", "``") + "`;", conn);
+                MySqlCommand cmd = new MySqlCommand("SELECT * FROM `" + tablename.Replace("`", "``") + "`;", conn);
                 MySqlDataReader rdr = cmd.ExecuteReader();
                 // Passing false means an existing file is overwritten. GetEncoding throws for a
                 // name that is not known, and that ends up in the error log.
-                TextWriter tw = new StreamWriter(textBoxFile.Text.Trim(), false, System.Text.Encoding.GetEncoding(comboBoxEncoding.Text.Trim()));
+                tw = new StreamWriter(filename.Trim(), false, System.Text.Encoding.GetEncoding(encodingname.Trim()));
                 tw.WriteLine("-- " + Languages.Translate("app_name", LANGUAGE) + ";");
                 tw.WriteLine("-- " + System.DateTime.Now.ToShortDateString() + " " + System.DateTime.Now.ToShortTimeString() + ";");
                 tw.WriteLine("");
@@ -427,20 +452,20 @@ namespace MySQL_Manager
                     if (backgroundWorkerExportSQL.CancellationPending)
                     {
                         AddImportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_cancel", LANGUAGE));
-                        buttonCancel.Visible = false;
-                        // Leaving the loop still runs the code after it. The rows already written
-                        // stay in the file and the success entry is logged after the cancel entry.
+                        e.Cancel = true;
+                        // Leaving the loop still runs the code after it, so the rows already written
+                        // stay in the file; a cancelled run logs no success entry.
                         break;
                     }
                     // The table name has its backticks doubled, the same way as in the SELECT, so
                     // the generated statements name the same table.
-                    String tmp = "INSERT INTO `" + comboBox2TABLE.Text.Replace("`", "``") + "` VALUES (";
+                    String tmp = "INSERT INTO `" + tablename.Replace("`", "``") + "` VALUES (";
                     for (int inc = 0; inc < rdr.FieldCount; inc++)
                     {
                         // A NULL is written as NULL, a bool (TINYINT(1)) as 1 or 0, bytes as a hex
                         // literal X'..' and a date as 'yyyy-MM-dd HH:mm:ss'; every other column as a
-                        // quoted, escaped string (invariant culture) with surrounding spaces trimmed.
-                        tmp = tmp + (rdr.IsDBNull(inc) ? "NULL" : rdr.GetValue(inc) is bool ? inc_additional.ValueText(rdr.GetValue(inc)) : rdr.GetValue(inc) is byte[] ? "X'" + inc_additional.ValueText(rdr.GetValue(inc)) + "'" : "'" + MySqlHelper.EscapeString(inc_additional.ValueText(rdr.GetValue(inc)).Trim()) + "'");
+                        // quoted, escaped string (invariant culture), its spaces kept.
+                        tmp = tmp + (rdr.IsDBNull(inc) ? "NULL" : rdr.GetValue(inc) is bool ? inc_additional.ValueText(rdr.GetValue(inc)) : rdr.GetValue(inc) is byte[] ? "X'" + inc_additional.ValueText(rdr.GetValue(inc)) + "'" : "'" + MySqlHelper.EscapeString(inc_additional.ValueText(rdr.GetValue(inc))) + "'");
                         if (inc < rdr.FieldCount - 1)
                         {
                             tmp += ",";
@@ -455,46 +480,53 @@ namespace MySQL_Manager
                 tw.Close();
                 rdr.Close();
                 conn.Close();
-                AddImportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_success", LANGUAGE));
-                buttonCancel.Visible = false;
+                if (!e.Cancel)
+                {
+                    AddImportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_success", LANGUAGE));
+                }
             }
             catch (Exception ex)
             {
                 AddImportLog(Languages.Translate("export_err", LANGUAGE), ex.Message);
             }
+            finally
+            {
+                // A failed export leaves neither the file nor the connection open.
+                if (tw != null) { tw.Close(); }
+                if (conn != null) { conn.Close(); }
+            }
         }
 
         private void backgroundWorkerExportCSV_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            progressBarExport.Value = 0;
-            labelProgress.Text = "";
-            labelExported.Text = "";
+            MySqlConnection conn = null;
+            TextWriter tw = null;
             try
             {
                 String conn_string = "";
                 foreach (TreeNode node in Servers)
                 {
-                    if (node.Text == comboBox2SERVER.Text)
+                    if (node.Text == servername)
                     {
-                        conn_string = inc_additional.MYSQLConnectionString(node.Nodes["Connection-Options"].Nodes[0].Name, node.Nodes["Connection-Options"].Nodes[1].Name, node.Nodes["Connection-Options"].Nodes[2].Name, inc_Security.DecryptString(node.Nodes["Connection-Options"].Nodes[3].Name), comboBox2DB.Text);
+                        conn_string = inc_additional.MYSQLConnectionString(node.Nodes["Connection-Options"].Nodes[0].Name, node.Nodes["Connection-Options"].Nodes[1].Name, node.Nodes["Connection-Options"].Nodes[2].Name, inc_Security.DecryptString(node.Nodes["Connection-Options"].Nodes[3].Name), databasename);
                     }
                 }
                 if (conn_string.Length == 0)
                 {
                     return;
                 }
-                MySqlConnection conn = new MySqlConnection(conn_string);
+                conn = new MySqlConnection(conn_string);
                 conn.Open();
-                MySqlCommand cmd = new MySqlCommand("SELECT * FROM `" + comboBox2TABLE.Text.Replace("`", "``") + "`;", conn);
+                MySqlCommand cmd = new MySqlCommand("SELECT * FROM `" + tablename.Replace("`", "``") + "`;", conn);
                 MySqlDataReader rdr = cmd.ExecuteReader();
-                TextWriter tw = new StreamWriter(textBoxFile.Text.Trim(), false, System.Text.Encoding.GetEncoding(comboBoxEncoding.Text.Trim()));
+                tw = new StreamWriter(filename.Trim(), false, System.Text.Encoding.GetEncoding(encodingname.Trim()));
                 progress = 1;
                 while (rdr.Read())
                 {
                     if (backgroundWorkerExportCSV.CancellationPending)
                     {
                         AddImportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_cancel", LANGUAGE));
-                        buttonCancel.Visible = false;
+                        e.Cancel = true;
                         break;
                     }
                     String tmp = "";
@@ -505,7 +537,7 @@ namespace MySQL_Manager
                         // header
                         for (int inc = 0; inc < rdr.FieldCount; inc++)
                         {
-                            tmp += rdr.GetName(inc);
+                            tmp += CsvField(rdr.GetName(inc));
                             if (inc < rdr.FieldCount - 1)
                             {
                                 tmp += ";";
@@ -516,11 +548,10 @@ namespace MySQL_Manager
                     }
                     for (int inc = 0; inc < rdr.FieldCount; inc++)
                     {
-                        // Values are joined with ';' with no quoting. A value that itself contains
-                        // ';' or a line break shifts the columns when the file is read back. A NULL
-                        // is an empty field, a bool 1 or 0, bytes their hex digits, a date
-                        // 'yyyy-MM-dd HH:mm:ss', the rest invariant culture.
-                        tmp += inc_additional.ValueText(rdr.GetValue(inc)).Trim();
+                        // Values are joined with ';', quoted by CsvField where needed. A NULL is an
+                        // empty field, a bool 1 or 0, bytes their hex digits, a date
+                        // 'yyyy-MM-dd HH:mm:ss', the rest invariant culture, spaces kept.
+                        tmp += rdr.IsDBNull(inc) ? "" : CsvField(inc_additional.ValueText(rdr.GetValue(inc)));
                         if (inc < rdr.FieldCount - 1)
                         {
                             tmp += ";";
@@ -532,43 +563,60 @@ namespace MySQL_Manager
                 tw.Close();
                 rdr.Close();
                 conn.Close();
-                AddImportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_success", LANGUAGE));
-                buttonCancel.Visible = false;
+                if (!e.Cancel)
+                {
+                    AddImportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_success", LANGUAGE));
+                }
             }
             catch (Exception ex)
             {
                 AddImportLog(Languages.Translate("export_err", LANGUAGE), ex.Message);
             }
+            finally
+            {
+                // A failed export leaves neither the file nor the connection open.
+                if (tw != null) { tw.Close(); }
+                if (conn != null) { conn.Close(); }
+            }
+        }
+
+        /// <summary>
+        /// A CSV field as Import_FromCSVForm reads it back: a value holding ';', '"' or a line
+        /// break, or an empty one (which is then not NULL), goes in double quotes, its quotes
+        /// doubled.
+        /// </summary>
+        private static string CsvField(string value)
+        {
+            return value.Length > 0 && value.IndexOfAny(new char[] { ';', '"', '\r', '\n' }) < 0 ? value : "\"" + value.Replace("\"", "\"\"") + "\"";
         }
 
         private void backgroundWorkerExportHTML_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            progressBarExport.Value = 0;
-            labelProgress.Text = "";
-            labelExported.Text = "";
+            MySqlConnection conn = null;
+            TextWriter tw = null;
             try
             {
                 String conn_string = "";
                 foreach (TreeNode node in Servers)
                 {
-                    if (node.Text == comboBox2SERVER.Text)
+                    if (node.Text == servername)
                     {
-                        conn_string = inc_additional.MYSQLConnectionString(node.Nodes["Connection-Options"].Nodes[0].Name, node.Nodes["Connection-Options"].Nodes[1].Name, node.Nodes["Connection-Options"].Nodes[2].Name, inc_Security.DecryptString(node.Nodes["Connection-Options"].Nodes[3].Name), comboBox2DB.Text);
+                        conn_string = inc_additional.MYSQLConnectionString(node.Nodes["Connection-Options"].Nodes[0].Name, node.Nodes["Connection-Options"].Nodes[1].Name, node.Nodes["Connection-Options"].Nodes[2].Name, inc_Security.DecryptString(node.Nodes["Connection-Options"].Nodes[3].Name), databasename);
                     }
                 }
                 if (conn_string.Length == 0)
                 {
                     return;
                 }
-                MySqlConnection conn = new MySqlConnection(conn_string);
+                conn = new MySqlConnection(conn_string);
                 conn.Open();
-                MySqlCommand cmd = new MySqlCommand("SELECT * FROM `" + comboBox2TABLE.Text.Replace("`", "``") + "`;", conn);
+                MySqlCommand cmd = new MySqlCommand("SELECT * FROM `" + tablename.Replace("`", "``") + "`;", conn);
                 MySqlDataReader rdr = cmd.ExecuteReader();
-                TextWriter tw = new StreamWriter(textBoxFile.Text.Trim(), false, System.Text.Encoding.GetEncoding(comboBoxEncoding.Text.Trim()));
+                tw = new StreamWriter(filename.Trim(), false, System.Text.Encoding.GetEncoding(encodingname.Trim()));
                 tw.WriteLine("<html><head>");
                 // The table name, column names and cell values are HTML-encoded, so markup
                 // characters in the data appear as text.
-                tw.WriteLine("<title>" + System.Net.WebUtility.HtmlEncode(comboBox2TABLE.Text.Trim()) + "</title>");
+                tw.WriteLine("<title>" + System.Net.WebUtility.HtmlEncode(tablename.Trim()) + "</title>");
                 tw.WriteLine("<style type='text/css'> td { border: 1px solid #000000; background:#33BB00;font-family:Arial; font-size:15px; } </style>");
                 tw.WriteLine("</head>");
                 tw.WriteLine("<body style='background:#669933'>");
@@ -579,7 +627,7 @@ namespace MySQL_Manager
                     if (backgroundWorkerExportHTML.CancellationPending)
                     {
                         AddImportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_cancel", LANGUAGE));
-                        buttonCancel.Visible = false;
+                        e.Cancel = true;
                         break;
                     }
                     String tmp = "";
@@ -611,12 +659,20 @@ namespace MySQL_Manager
                 tw.Close();
                 rdr.Close();
                 conn.Close();
-                AddImportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_success", LANGUAGE));
-                buttonCancel.Visible = false;
+                if (!e.Cancel)
+                {
+                    AddImportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_success", LANGUAGE));
+                }
             }
             catch (Exception ex)
             {
                 AddImportLog(Languages.Translate("export_err", LANGUAGE), ex.Message);
+            }
+            finally
+            {
+                // A failed export leaves neither the file nor the connection open.
+                if (tw != null) { tw.Close(); }
+                if (conn != null) { conn.Close(); }
             }
         }
 
@@ -625,10 +681,9 @@ namespace MySQL_Manager
             try
             {
                 // The value is the number of rows written so far. If the table gained rows after
-                // step 3 counted them, it can pass Maximum and the setter throws; that is also
-                // caught and logged.
-                progressBarExport.Value = e.ProgressPercentage;
-                labelExported.Text = progressBarExport.Value.ToString();
+                // step 3 counted them, it passes Maximum, and the bar stops at its end.
+                progressBarExport.Value = Math.Min(e.ProgressPercentage, progressBarExport.Maximum);
+                labelExported.Text = e.ProgressPercentage.ToString();
                 // The percentage uses integer division of rows written by the row count from step
                 // 3. For example, 250 rows out of 1000 gives 250 * 100 / 1000 = 25 %. A count of 0
                 // throws DivideByZeroException, which is caught and logged below.
@@ -644,8 +699,8 @@ namespace MySQL_Manager
         {
             try
             {
-                progressBarExport.Value = e.ProgressPercentage;
-                labelExported.Text = progressBarExport.Value.ToString();
+                progressBarExport.Value = Math.Min(e.ProgressPercentage, progressBarExport.Maximum);
+                labelExported.Text = e.ProgressPercentage.ToString();
                 labelProgress.Text = (Convert.ToInt32(labelExported.Text) * 100 / Convert.ToInt32(labelAll.Text)).ToString() + " %";
             }
             catch (Exception ex)
@@ -658,8 +713,8 @@ namespace MySQL_Manager
         {
             try
             {
-                progressBarExport.Value = e.ProgressPercentage;
-                labelExported.Text = progressBarExport.Value.ToString();
+                progressBarExport.Value = Math.Min(e.ProgressPercentage, progressBarExport.Maximum);
+                labelExported.Text = e.ProgressPercentage.ToString();
                 labelProgress.Text = (Convert.ToInt32(labelExported.Text) * 100 / Convert.ToInt32(labelAll.Text)).ToString() + " %";
             }
             catch (Exception ex)
@@ -670,6 +725,7 @@ namespace MySQL_Manager
 
         private void backgroundWorkerExport_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            buttonCancel.Visible = false;
             buttonPREV4.Enabled = true;
             button2.Enabled = true;
             buttonDOexport.Enabled = true;
@@ -677,6 +733,7 @@ namespace MySQL_Manager
 
         private void backgroundWorkerExportCSV_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            buttonCancel.Visible = false;
             buttonPREV4.Enabled = true;
             button2.Enabled = true;
             buttonDOexport.Enabled = true;
@@ -684,6 +741,7 @@ namespace MySQL_Manager
 
         private void backgroundWorkerExportHTML_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            buttonCancel.Visible = false;
             buttonPREV4.Enabled = true;
             button2.Enabled = true;
             buttonDOexport.Enabled = true;

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 
@@ -84,8 +85,10 @@ namespace MySQL_Manager
         }
 
         /// <summary>
-        /// The file's rows, the first one holding the column names. ExportForm writes no quoting,
-        /// so every line is split at each ';'; an empty field, as ExportForm writes a NULL, is NULL.
+        /// The file's rows, the first one holding the column names. Fields end at ';' and rows at
+        /// a line break, except inside a field in double quotes, as ExportForm writes a value holding
+        /// them: such a field is its text with each doubled quote made one, so "" is an empty
+        /// string. An empty field, as ExportForm writes a NULL, is NULL.
         /// </summary>
         protected virtual List<object[]> ReadRows(string file)
         {
@@ -93,10 +96,21 @@ namespace MySQL_Manager
             // A byte order mark, which ExportForm writes for UTF-8, is skipped.
             using (StreamReader sr = new StreamReader(file, Encoding.GetEncoding(comboBoxEncoding.Text.Trim())))
             {
-                string line;
-                while ((line = sr.ReadLine()) != null)
+                string text = sr.ReadToEnd();
+                List<object> row = new List<object>();
+                // Each match is a field, quoted (group 1) or not (group 2), and what ends it (group 3).
+                foreach (Match m in Regex.Matches(text, "(?:\"((?:[^\"]|\"\")*)\"|([^;\r\n]*))(;|\r\n|\n|\r|\\z)"))
                 {
-                    rows.Add(Array.ConvertAll(line.Split(';'), f => f.Length == 0 ? null : (object)f));
+                    if (m.Index == text.Length && row.Count == 0)
+                    {
+                        break;
+                    }
+                    row.Add(m.Groups[1].Success ? m.Groups[1].Value.Replace("\"\"", "\"") : m.Groups[2].Length == 0 ? null : (object)m.Groups[2].Value);
+                    if (m.Groups[3].Value != ";")
+                    {
+                        rows.Add(row.ToArray());
+                        row = new List<object>();
+                    }
                 }
             }
             return rows;

@@ -328,6 +328,7 @@ namespace MySQL_Manager.Tests
         {
             string db = Database("t_exist_exp_" + format.Substring(11), "CREATE TABLE t (id INT, name VARCHAR(10)); INSERT INTO t VALUES (1,'a&b'),(2,'it''s')");
             string file = Path.Combine(Path.GetTempPath(), db + ".out");
+            File.Delete(file);
             ExportForm f = new ExportForm(Tree().Nodes, L);
             f.Show();
             Field<ComboBox>(f, "comboBox2DB").SelectedItem = db;
@@ -336,12 +337,20 @@ namespace MySQL_Manager.Tests
             Field<RadioButton>(f, format).Checked = true;
             Set<TextBox>(f, "textBoxFile", file);
             Click(f, "buttonNEXT3_Click");
-            Click(f, "buttonDOexport_Click");
-            WaitFor(f, "backgroundWorkerExport" + format.Substring(11));
+            // A row added after step 3 counted 2 is exported too, with no error logged.
+            Exec("INSERT INTO t VALUES (3,'c')", db);
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                Click(f, "buttonDOexport_Click");
+                WaitFor(f, "backgroundWorkerExport" + format.Substring(11));
+            }
+            finally { Control.CheckForIllegalCrossThreadCalls = false; }
 
             string text = string.Join("|", File.ReadAllLines(file));
             Assert.Contains(expected, text);
             Assert.Equal(Languages.Translate("export_info_success", L), Field<ListView>(f, "listViewLog").Items.Cast<ListViewItem>().Last().SubItems[2].Text);
+            Assert.DoesNotContain(Languages.Translate("export_err", L), Field<ListView>(f, "listViewLog").Items.Cast<ListViewItem>().Select(i => i.Text));
             f.Close();
         }
 

@@ -10,7 +10,7 @@ namespace MySQL_Manager.Tests
     public class ImportTests
     {
         const string Rows = "SELECT GROUP_CONCAT(CONCAT_WS('|', id, name, score) ORDER BY id SEPARATOR ',') FROM ";
-        const string RowsWithNull = "SELECT GROUP_CONCAT(CONCAT_WS('|', id, name, QUOTE(score), QUOTE(born), ok) ORDER BY id SEPARATOR ',') FROM ";
+        const string RowsWithNull = "SELECT GROUP_CONCAT(CONCAT_WS('|', id, QUOTE(name), QUOTE(score), QUOTE(born), ok) ORDER BY id SEPARATOR ',') FROM ";
 
         // The import controls and handlers are private members of Import_FromCSVForm, which the
         // XLS form derives from, so they are looked up on that type.
@@ -53,22 +53,28 @@ namespace MySQL_Manager.Tests
         [Fact]
         public void CsvExportedByExportFormImportsIntoAnEmptyCopyAsTheSameRows()
         {
-            string db = TestServer.Database("t_import_1", "CREATE TABLE src (id INT PRIMARY KEY, name VARCHAR(40), score DECIMAL(8,2) NULL, born DATETIME NULL, ok BOOL, bin BLOB);" +
-                "INSERT INTO src VALUES (1,'Ala',5,'2001-02-03 04:05:06',1,'a;'),(2,'Zażółć gęślą',-3.5,NULL,0,NULL),(3,'O''Brien `x`',NULL,'1999-12-31 23:59:59',1,NULL);" +
+            // Row 2's name holds ';', quotes, a line break and a trailing space; row 4's is empty, not NULL.
+            string db = TestServer.Database("t_import_1", "CREATE TABLE src (id INT PRIMARY KEY, name VARCHAR(40) NOT NULL, score DECIMAL(8,2) NULL, born DATETIME NULL, ok BOOL, bin BLOB);" +
+                "INSERT INTO src VALUES (1,'Ala',5,'2001-02-03 04:05:06',1,'a;'),(2,'Zażółć; \"gęślą\"\r\n ',-3.5,NULL,0,NULL),(3,'O''Brien `x`',NULL,'1999-12-31 23:59:59',1,NULL),(4,'',0,NULL,0,NULL);" +
                 "CREATE TABLE dst LIKE src;");
             string file = Path.Combine(Path.GetTempPath(), "t_import_1.csv");
             ExportForm export = new ExportForm(TestServer.Tree().Nodes, "English");
+            export.Show();
             ComboBox dbs = TestServer.Field<ComboBox>(export, "comboBox2DB");
             dbs.SelectedIndex = dbs.Items.IndexOf(db);
             TestServer.Field<ComboBox>(export, "comboBox2TABLE").Text = "src";
+            TestServer.Field<RadioButton>(export, "radioButtonCSV").Checked = true;
             TestServer.Field<TextBox>(export, "textBoxFile").Text = file;
-            TestServer.Call(export, "backgroundWorkerExportCSV_DoWork", null, new DoWorkEventArgs(null));
+            TestServer.Click(export, "buttonNEXT3_Click");
+            TestServer.Click(export, "buttonDOexport_Click");
+            TestServer.WaitFor(export, "backgroundWorkerExportCSV");
+            export.Close();
 
             Assert.Equal("1;Ala;5.00;2001-02-03 04:05:06;1;613B", File.ReadLines(file).ElementAt(1));
             Import_FromCSVForm form = Import(false, db, "dst", file);
 
             Assert.Equal(TestServer.Scalar(RowsWithNull + "src", db), TestServer.Scalar(RowsWithNull + "dst", db));
-            Assert.Equal("3", F<Label>(form, "labelImported").Text);
+            Assert.Equal("4", F<Label>(form, "labelImported").Text);
         }
 
         [Fact]

@@ -9,7 +9,7 @@ namespace MySQL_Manager.Tests
     public class RestoreTests
     {
         const string Rows = "SELECT GROUP_CONCAT(CONCAT_WS(',', id, QUOTE(n), d, QUOTE(s), f, QUOTE(HEX(bl))) ORDER BY id SEPARATOR ';') FROM a";
-        const string Expected = @"1,NULL,2026-12-14,'it\'s',1,'00FF';2,'5',2000-01-31,NULL,0,''";
+        const string Expected = @"1,NULL,2026-12-14,'it\'s ',1,'00FF';2,'5',2000-01-31,NULL,0,''";
 
         static ListBox Restore(string file)
         {
@@ -24,7 +24,7 @@ namespace MySQL_Manager.Tests
         public void BackupDroppedThenRestoredGivesBackTablesAndRows()
         {
             string db = TestServer.Database("t_restore_1", "CREATE TABLE a (id INT PRIMARY KEY, n INT NULL, d DATE, s VARCHAR(20), f BOOL, bl BLOB);" +
-                "INSERT INTO a VALUES (1, NULL, '2026-12-14', 'it''s', TRUE, X'00FF'), (2, 5, '2000-01-31', NULL, FALSE, X''); CREATE TABLE b (k INT)");
+                "INSERT INTO a VALUES (1, NULL, '2026-12-14', 'it''s ', TRUE, X'00FF'), (2, 5, '2000-01-31', NULL, FALSE, X''); CREATE TABLE b (k INT)");
             string file = Path.Combine(Path.GetTempPath(), "t_restore_1.sql");
             BackupDataBaseForm backup = new BackupDataBaseForm(TestServer.Tree().Nodes, "", "", "English");
             TestServer.Field<ComboBox>(backup, "comboBoxDB").SelectedItem = db;
@@ -76,13 +76,17 @@ namespace MySQL_Manager.Tests
         public void ExportedSqlRunsBackWithNullDateBoolAndBytes()
         {
             string db = TestServer.Database("t_restore_3", "CREATE TABLE a (id INT, n INT NULL, d DATE, s VARCHAR(20), f BOOL, bl BLOB);" +
-                "INSERT INTO a VALUES (1, NULL, '2026-12-14', 'it''s', TRUE, X'00FF'), (2, 5, '2000-01-31', NULL, FALSE, X'')");
+                "INSERT INTO a VALUES (1, NULL, '2026-12-14', 'it''s ', TRUE, X'00FF'), (2, 5, '2000-01-31', NULL, FALSE, X'')");
             string file = Path.Combine(Path.GetTempPath(), "t_restore_3.sql");
             ExportForm export = new ExportForm(TestServer.Tree().Nodes, "English");
             TestServer.Field<ComboBox>(export, "comboBox2DB").SelectedItem = db;
             TestServer.Field<TextBox>(export, "textBoxFile").Text = file;
             TestServer.Field<ComboBox>(export, "comboBoxEncoding").Text = "utf-8";
-            TestServer.Call(export, "backgroundWorkerExport_DoWork", null, new DoWorkEventArgs(null));
+            export.Show();
+            TestServer.Click(export, "buttonNEXT3_Click");
+            TestServer.Click(export, "buttonDOexport_Click");
+            TestServer.WaitFor(export, "backgroundWorkerExportSQL");
+            export.Close();
             TestServer.Exec("TRUNCATE a", db);
 
             TestServer.Exec(string.Join("\n", File.ReadAllLines(file).Where(l => l.StartsWith("INSERT"))), db);
