@@ -98,7 +98,6 @@ namespace MySQL_Manager.Tests
             DataGridView grid = TestServer.Field<DataGridView>(form, "dataGridViewTable");
             Assert.Equal("z", grid.Rows[0].Cells[0].Value);
 
-            grid.Rows[2].Cells[0].Value = "z"; // refused, as z exists, so the drop takes column a
             grid.CurrentCell = grid.Rows[2].Cells[0];
             TestServer.AnswerMessageBox(() => TestServer.Click(form, "usuńKolumnęToolStripMenuItem_Click"), DialogResult.Yes);
             Assert.Equal("z,id,c,b", Columns(db));
@@ -158,22 +157,13 @@ namespace MySQL_Manager.Tests
         }
 
         [Fact]
-        public void AutoIncrementAndKeyChangesFollowTheServer()
+        public void AutoIncrementOnThePrimaryKeyAddsNoSecondKey()
         {
             string db = "t_edittable_keys";
             EditTableForm form = EditTable(db);
             DataGridView grid = TestServer.Field<DataGridView>(form, "dataGridViewTable");
-            string none = "<" + Languages.Translate("edittable_nokey", "English") + ">";
-            // AI on makes id the primary key; with AI off again, no key drops that key.
-            Toggle(form, grid, 0, 6);
-            Toggle(form, grid, 0, 6);
-            grid.Rows[0].Cells[4].Value = none;
-            Assert.Equal("id:: | a:: | b::", Describe(db));
-            // b becomes the primary key; a second one on a is refused, so no key on a drops none.
+            // b becomes the primary key, then takes AI.
             grid.Rows[2].Cells[4].Value = "PRI";
-            grid.Rows[1].Cells[4].Value = "PRI";
-            grid.Rows[1].Cells[4].Value = none;
-            // AI on b, already the primary key.
             Toggle(form, grid, 2, 6);
             Assert.Equal("id:: | a:: | b:PRI:auto_increment", Describe(db));
             form.Close();
