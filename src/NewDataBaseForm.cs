@@ -53,7 +53,7 @@ namespace MySQL_Manager
                 this.comboBoxCharacterSets.Items.Clear();
                 while (SQL_Reader.Read())
                 {
-                    this.comboBoxCharacterSets.Items.Add((string)SQL_Reader.GetValue(0).ToString());                    
+                    this.comboBoxCharacterSets.Items.Add(SQL_Reader.GetValue(0).ToString());                    
                 }
                 SQL_Reader.Close();
                 // The first reader must be closed before this command runs, because one connection
@@ -63,7 +63,7 @@ namespace MySQL_Manager
                 this.comboBoxCollations.Items.Clear();
                 while (SQL_Reader.Read())
                 {
-                    this.comboBoxCollations.Items.Add((string)SQL_Reader.GetValue(0).ToString());
+                    this.comboBoxCollations.Items.Add(SQL_Reader.GetValue(0).ToString());
                 }
                 SQL_Reader.Close();
                 MySQLConn.Close();
@@ -74,10 +74,10 @@ namespace MySQL_Manager
             }
             //Lang
             this.Text = Languages.Translate("newdb", LANGUAGE);
-            label1.Text = Languages.Translate("newdb_name", LANGUAGE); ;
-            label2.Text = Languages.Translate("newdb_charset", LANGUAGE); ;
-            label3.Text = Languages.Translate("newdb_collate", LANGUAGE); ;
-            button1.Text = Languages.Translate("newdb_create_button", LANGUAGE); ;
+            label1.Text = Languages.Translate("newdb_name", LANGUAGE);
+            label2.Text = Languages.Translate("newdb_charset", LANGUAGE);
+            label3.Text = Languages.Translate("newdb_collate", LANGUAGE);
+            button1.Text = Languages.Translate("newdb_create_button", LANGUAGE);
         }
 
         /// <summary>
@@ -163,8 +163,8 @@ namespace MySQL_Manager
                     // no row leaves them as they were.
                     while (SQL_Reader.Read())
                     {
-                        this.labelCharsInfo.Text = (string)SQL_Reader.GetValue(1).ToString();
-                        this.comboBoxCollations.Text = (string)SQL_Reader.GetValue(2).ToString();
+                        this.labelCharsInfo.Text = SQL_Reader.GetValue(1).ToString();
+                        this.comboBoxCollations.Text = SQL_Reader.GetValue(2).ToString();
 
                     }
                     SQL_Reader.Close();
