@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using MySQL_Manager;
 using MySql.Data.MySqlClient;
 
 namespace MySQL_Manager
