@@ -233,15 +233,15 @@ namespace MySQL_Manager
         /// </summary>
         private void buttonGenerate_Click(object sender, EventArgs e)
         {
-            string rnd = "1234567890!@#$%^&*()-_=+qwertyuiopQWERTYUIOPasdfghjklASDFGHJKLzxcvbnmZXCVBNM";
+            string characters = "1234567890!@#$%^&*()-_=+qwertyuiopQWERTYUIOPasdfghjklASDFGHJKLzxcvbnmZXCVBNM";
             textBoxUserPass.Text = "";
-            using (RNGCryptoServiceProvider x = new RNGCryptoServiceProvider())
+            using (RNGCryptoServiceProvider random = new RNGCryptoServiceProvider())
             {
                 byte[] bytes = new byte[4];
                 for (int i = 0; i < 15; i++)
                 {
-                    x.GetBytes(bytes);
-                    textBoxUserPass.Text += rnd[(int)(BitConverter.ToUInt32(bytes, 0) % (uint)rnd.Length)];
+                    random.GetBytes(bytes);
+                    textBoxUserPass.Text += characters[(int)(BitConverter.ToUInt32(bytes, 0) % (uint)characters.Length)];
                 }
             }
         }
