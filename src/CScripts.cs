@@ -290,7 +290,6 @@ namespace MySQL_Manager
                 myConn.Close();
             }
 
-            int _create = create.Length;
             // The view definition is parsed by position: "VIEW", the quoted view name and the "AS"
             // right after it, so an "AS" or "VIEW" inside the name or the definer does not split it.
             string quoted = "`" + (View ?? "").Replace("`", "``") + "`";
@@ -300,7 +299,7 @@ namespace MySQL_Manager
             // Keeps the text between "VIEW" and "AS" (the view name plus " AS") and drops the
             // character right after "AS", then adds a newline before the select. For "CREATE VIEW
             // `v` AS select 1", this gives "ALTER VIEW `v` AS" + "\n" + "select 1".
-            create = "ALTER VIEW" + create.Substring(IndexView + 4, IndexAS + 2 - (IndexView + 4)) + "\n" + create.Substring(IndexAS + 3, _create - (IndexAS + 3));
+            create = "ALTER VIEW" + create.Substring(IndexView + 4, IndexAS + 2 - (IndexView + 4)) + "\n" + create.Substring(IndexAS + 3, create.Length - (IndexAS + 3));
 
             return create;
         }
