@@ -110,23 +110,23 @@ namespace MySQL_Manager
                     sqleditor_underline = false, sqleditor_strikeout = false;
                 try{
                     sqleditor_fontname = Convert.ToString(sqleditor["fontname"].InnerText);}
-                catch(Exception npe){ npe.Source = "";}
+                catch(Exception){ }
                 try{
                     sqleditor_fontsize = (float)Convert.ToDouble(sqleditor["fontsize"].InnerText, CultureInfo.InvariantCulture);}
-                catch(Exception npe){ npe.Source = "";}
+                catch(Exception){ }
                 try{
                     // This reads the "True"/"False" text written by bool.ToString, ignoring case.
                     sqleditor_italic = Convert.ToBoolean(sqleditor["italic"].InnerText); }
-                catch(Exception npe){ npe.Source = "";}
+                catch(Exception){ }
                 try{
                     sqleditor_bold = Convert.ToBoolean(sqleditor["bold"].InnerText);}
-                catch(Exception npe){ npe.Source = "";}
+                catch(Exception){ }
                 try{
                     sqleditor_underline = Convert.ToBoolean(sqleditor["underline"].InnerText);}
-                catch(Exception npe){ npe.Source = "";}
+                catch(Exception){ }
                 try{
                     sqleditor_strikeout = Convert.ToBoolean(sqleditor["strikeout"].InnerText);}
-                catch(Exception npe){ npe.Source = "";}
+                catch(Exception){ }
 
 
                 //Font style $
