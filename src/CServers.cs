@@ -70,7 +70,6 @@ namespace MySQL_Manager
                 // below.
                 if (root["application_version"].InnerText != version)
                     return;
-                treeViewServers.Nodes.Clear();
                 foreach (XmlNode FolderNode in root)
                 {
                     // Other root children, including application_version, are skipped.
