@@ -1,6 +1,4 @@
 using System;
-using System.Windows.Forms;
-using System.Data.SqlClient;
 using System.Data.Common;
 
 
