@@ -172,7 +172,7 @@ namespace MySQL_Manager
             // Starts at 1 to skip the "select all" entry.
             for (int i = 1; i < checkedListBoxTables.Items.Count; i++)
             {
-                if (checkedListBoxTables.GetItemChecked(i)) { tables.Add((String)checkedListBoxTables.Items[i]); }
+                if (checkedListBoxTables.GetItemChecked(i)) { tables.Add(checkedListBoxTables.Items[i]); }
             }
             filename = textBoxFileName.Text;
             encoding = comboBoxEncoding.Text;
@@ -196,7 +196,8 @@ namespace MySQL_Manager
 
         private void backgroundWorkerALL_DoWork(object sender, DoWorkEventArgs e)
         {
-            // Reads no control: the choices come from the fields that the click set.
+            // Reads no control: the choices come from the fields that the click set, and the
+            // connection string from the database chosen.
             MySqlConnection connection = null;
             try
             {
@@ -284,21 +285,20 @@ namespace MySQL_Manager
                     // The row count sizes the work bar. A table with zero rows gets only its
                     // CREATE statement, if that option is on.
                     command = new MySqlCommand("SELECT count(*) FROM `" + quotedTable + "`;", connection);
-                    Int32 datanumber = Convert.ToInt32(command.ExecuteScalar());
+                    Int32 rowCount = Convert.ToInt32(command.ExecuteScalar());
 
-                    if (datanumber > 0)
+                    if (rowCount > 0)
                     {
                         command = new MySqlCommand("SELECT * FROM `" + quotedTable + "`;", connection);
                         reader = command.ExecuteReader();
                         progresswork = 0;
                         // The row count and the name, for ProgressChanged to show.
-                        backgroundWorkerALL.ReportProgress(datanumber, table);
+                        backgroundWorkerALL.ReportProgress(rowCount, table);
                         
                         while (reader.Read())
                         {
                             progresswork++;
                             backgroundWorkerALL.ReportProgress(progresswork);
-                            // ser SQL
                             #region SQL
                             string sql = "INSERT INTO `" + quotedTable + "` VALUES(";
                             for (int i = 0; i < reader.FieldCount; i++)
