@@ -13,7 +13,7 @@ namespace MySQL_Manager
     /// <summary>
     /// The mirror of ExportForm: a wizard that picks a target table (step 1), a source file
     /// (step 2) and inserts the file's rows into the table on a worker (step 3). This form reads
-    /// the CSV that ExportForm writes; Import_FromXLSForm replaces only ReadRows.
+    /// the CSV that ExportForm writes; Import_FromXLSForm overrides ReadRows.
     /// </summary>
     public partial class Import_FromCSVForm : Form
     {
@@ -105,7 +105,7 @@ namespace MySQL_Manager
                     {
                         break;
                     }
-                    row.Add(m.Groups[1].Success ? m.Groups[1].Value.Replace("\"\"", "\"") : m.Groups[2].Length == 0 ? null : (object)m.Groups[2].Value);
+                    row.Add(m.Groups[1].Success ? m.Groups[1].Value.Replace("\"\"", "\"") : m.Groups[2].Length == 0 ? null : m.Groups[2].Value);
                     if (m.Groups[3].Value != ";")
                     {
                         rows.Add(row.ToArray());
@@ -190,7 +190,7 @@ namespace MySQL_Manager
             // Only the current step's label is bold and only its panel is visible.
             Label[] labels = { labelStep1, labelStep2, labelStep3 };
             Panel[] panels = { panelSTEP1, panelSTEP2, panelSTEP3 };
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < labels.Length; i++)
             {
                 labels[i].Font = new Font("Microsoft Sans Serif", 8.25F, i + 1 == STEP ? FontStyle.Bold : FontStyle.Regular);
                 panels[i].Visible = i + 1 == STEP;
