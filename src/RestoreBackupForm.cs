@@ -76,8 +76,8 @@ namespace MySQL_Manager
         /// Reads the whole file into statements, then runs them in order; it stops at the first
         /// statement the server refuses (or at a cancel) and logs through ReportProgress: that
         /// statement with the server's message, a cancel or the end. Under Mono a ListBox measures
-        /// all its lines again for each one added, so a line per statement of a large backup took
-        /// hours; and as a report per statement kept the UI thread busy, the bar moves every 100.
+        /// all its lines again for each one added, so no line is logged per statement; and the bar
+        /// moves every 100 statements, so that the reports don't keep the UI thread busy.
         /// </summary>
         private void backgroundWorkerALL_DoWork(object sender, DoWorkEventArgs e)
         {
