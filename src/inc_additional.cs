@@ -43,7 +43,7 @@ namespace MySQL_Manager
         public static string ValueText(object value)
         {
             if (value is bool b) { return b ? "1" : "0"; }
-            if (value is byte[] x) { return BitConverter.ToString(x).Replace("-", ""); }
+            if (value is byte[] bytes) { return BitConverter.ToString(bytes).Replace("-", ""); }
             if (value is DateTime d) { return d.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture); }
             return Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
         }
