@@ -523,9 +523,9 @@ namespace MySQL_Manager
             // 
             this.backgroundWorkerExportSQL.WorkerReportsProgress = true;
             this.backgroundWorkerExportSQL.WorkerSupportsCancellation = true;
-            this.backgroundWorkerExportSQL.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerExport_DoWork);
-            this.backgroundWorkerExportSQL.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerExport_RunWorkerCompleted);
-            this.backgroundWorkerExportSQL.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.backgroundWorkerExport_ProgressChanged);
+            this.backgroundWorkerExportSQL.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerExportSQL_DoWork);
+            this.backgroundWorkerExportSQL.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerExportSQL_RunWorkerCompleted);
+            this.backgroundWorkerExportSQL.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.backgroundWorkerExportSQL_ProgressChanged);
             // 
             // backgroundWorkerExportCSV
             // 

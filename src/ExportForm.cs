@@ -118,12 +118,12 @@ namespace MySQL_Manager
             }
         }
 
-        private void AddImportLog(String type, String value)
+        private void AddExportLog(String type, String value)
         {
             // The workers log too; their entries are added on the UI thread.
             if (listViewLog.InvokeRequired)
             {
-                listViewLog.Invoke(new Action<String, String>(AddImportLog), type, value);
+                listViewLog.Invoke(new Action<String, String>(AddExportLog), type, value);
                 return;
             }
             ListViewItem item = new ListViewItem();
@@ -389,7 +389,7 @@ namespace MySQL_Manager
             {
                 // SQL
                 listViewLog.Items.Clear();
-                AddImportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_sql", LANGUAGE));
+                AddExportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_sql", LANGUAGE));
                 backgroundWorkerExportSQL.RunWorkerAsync();
                 buttonCancel.Visible = true;
             }
@@ -397,7 +397,7 @@ namespace MySQL_Manager
             {
                 // CSV
                 listViewLog.Items.Clear();
-                AddImportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_csv", LANGUAGE));
+                AddExportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_csv", LANGUAGE));
                 backgroundWorkerExportCSV.RunWorkerAsync();
                 buttonCancel.Visible = true;
             }
@@ -405,7 +405,7 @@ namespace MySQL_Manager
             {
                 // HTML
                 listViewLog.Items.Clear();
-                AddImportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_html", LANGUAGE));
+                AddExportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_html", LANGUAGE));
                 backgroundWorkerExportHTML.RunWorkerAsync();
                 buttonCancel.Visible = true;
             }
@@ -416,7 +416,7 @@ namespace MySQL_Manager
         /// the chosen file, overwriting it, in the chosen encoding. It checks for a cancel before
         /// each row and logs any failure instead of throwing.
         /// </summary>
-        private void backgroundWorkerExport_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        private void backgroundWorkerExportSQL_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             MySqlConnection conn = null;
             TextWriter tw = null;
@@ -451,7 +451,7 @@ namespace MySQL_Manager
                 {
                     if (backgroundWorkerExportSQL.CancellationPending)
                     {
-                        AddImportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_cancel", LANGUAGE));
+                        AddExportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_cancel", LANGUAGE));
                         e.Cancel = true;
                         // Leaving the loop still runs the code after it, so the rows already written
                         // stay in the file; a cancelled run logs no success entry.
@@ -482,12 +482,12 @@ namespace MySQL_Manager
                 conn.Close();
                 if (!e.Cancel)
                 {
-                    AddImportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_success", LANGUAGE));
+                    AddExportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_success", LANGUAGE));
                 }
             }
             catch (Exception ex)
             {
-                AddImportLog(Languages.Translate("export_err", LANGUAGE), ex.Message);
+                AddExportLog(Languages.Translate("export_err", LANGUAGE), ex.Message);
             }
             finally
             {
@@ -525,7 +525,7 @@ namespace MySQL_Manager
                 {
                     if (backgroundWorkerExportCSV.CancellationPending)
                     {
-                        AddImportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_cancel", LANGUAGE));
+                        AddExportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_cancel", LANGUAGE));
                         e.Cancel = true;
                         break;
                     }
@@ -565,12 +565,12 @@ namespace MySQL_Manager
                 conn.Close();
                 if (!e.Cancel)
                 {
-                    AddImportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_success", LANGUAGE));
+                    AddExportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_success", LANGUAGE));
                 }
             }
             catch (Exception ex)
             {
-                AddImportLog(Languages.Translate("export_err", LANGUAGE), ex.Message);
+                AddExportLog(Languages.Translate("export_err", LANGUAGE), ex.Message);
             }
             finally
             {
@@ -626,7 +626,7 @@ namespace MySQL_Manager
                 {
                     if (backgroundWorkerExportHTML.CancellationPending)
                     {
-                        AddImportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_cancel", LANGUAGE));
+                        AddExportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_cancel", LANGUAGE));
                         e.Cancel = true;
                         break;
                     }
@@ -661,12 +661,12 @@ namespace MySQL_Manager
                 conn.Close();
                 if (!e.Cancel)
                 {
-                    AddImportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_success", LANGUAGE));
+                    AddExportLog(Languages.Translate("export_info", LANGUAGE), Languages.Translate("export_info_success", LANGUAGE));
                 }
             }
             catch (Exception ex)
             {
-                AddImportLog(Languages.Translate("export_err", LANGUAGE), ex.Message);
+                AddExportLog(Languages.Translate("export_err", LANGUAGE), ex.Message);
             }
             finally
             {
@@ -676,7 +676,7 @@ namespace MySQL_Manager
             }
         }
 
-        private void backgroundWorkerExport_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
+        private void backgroundWorkerExportSQL_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             try
             {
@@ -691,7 +691,7 @@ namespace MySQL_Manager
             }
             catch (Exception ex)
             {
-                AddImportLog(Languages.Translate("export_err", LANGUAGE), ex.Message);
+                AddExportLog(Languages.Translate("export_err", LANGUAGE), ex.Message);
             }
         }
 
@@ -705,7 +705,7 @@ namespace MySQL_Manager
             }
             catch (Exception ex)
             {
-                AddImportLog(Languages.Translate("export_err", LANGUAGE), ex.Message);
+                AddExportLog(Languages.Translate("export_err", LANGUAGE), ex.Message);
             }
         }
 
@@ -719,11 +719,11 @@ namespace MySQL_Manager
             }
             catch (Exception ex)
             {
-                AddImportLog(Languages.Translate("export_err", LANGUAGE), ex.Message);
+                AddExportLog(Languages.Translate("export_err", LANGUAGE), ex.Message);
             }
         }
 
-        private void backgroundWorkerExport_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        private void backgroundWorkerExportSQL_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             buttonCancel.Visible = false;
             buttonPREV4.Enabled = true;
