@@ -1,5 +1,4 @@
 using System.Linq;
-using System.IO;
 using System.Windows.Forms;
 using Xunit;
 

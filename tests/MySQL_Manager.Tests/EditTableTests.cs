@@ -21,7 +21,7 @@ namespace MySQL_Manager.Tests
             timer.Start();
         }
 
-        /// <summary>A server tree with one database node (its four category children) holding table t.</summary>
+        /// <summary>The node of database db in a server tree, with its four category nodes, each holding "...".</summary>
         static TreeNode DBNode(string db)
         {
             TreeNode server = TestServer.Server();
@@ -135,24 +135,24 @@ namespace MySQL_Manager.Tests
             string db = "t_edittable_change";
             EditTableForm form = EditTable(db, "CREATE TABLE t (id INT AUTO_INCREMENT PRIMARY KEY, a VARCHAR(10) NOT NULL DEFAULT 'x' COMMENT 'c', p DECIMAL(10,2))");
             DataGridView grid = TestServer.Field<DataGridView>(form, "dataGridViewTable");
-            // t(a, p): id, then column a as given, then p with comment p; a keeps NOT NULL, 'x', c and its collation.
-            Func<string, string, string> t = (a, p) => "int(11):NO:auto_increment: | " + a + " | decimal(10,2):YES:NULL::" + p;
+            // expected(a, p): id, then column a as given, then p with comment p; a keeps NOT NULL, 'x', c and its collation.
+            Func<string, string, string> expected = (a, p) => "int(11):NO:auto_increment: | " + a + " | decimal(10,2):YES:NULL::" + p;
             grid.Rows[1].Cells[0].Value = "a2";
-            Assert.Equal(t("varchar(10):NO:'x'::c:utf8mb4_general_ci", ""), Describe(db, true));
+            Assert.Equal(expected("varchar(10):NO:'x'::c:utf8mb4_general_ci", ""), Describe(db, true));
             grid.Rows[1].Cells[7].Value = "latin1_swedish_ci";
-            Assert.Equal(t("varchar(10):NO:'x'::c:latin1_swedish_ci", ""), Describe(db, true));
+            Assert.Equal(expected("varchar(10):NO:'x'::c:latin1_swedish_ci", ""), Describe(db, true));
             grid.Rows[1].Cells[2].Value = "20";
-            Assert.Equal(t("varchar(20):NO:'x'::c:latin1_swedish_ci", ""), Describe(db, true));
+            Assert.Equal(expected("varchar(20):NO:'x'::c:latin1_swedish_ci", ""), Describe(db, true));
             grid.Rows[1].Cells[1].Value = "CHAR";
-            Assert.Equal(t("char(20):NO:'x'::c:latin1_swedish_ci", ""), Describe(db, true));
+            Assert.Equal(expected("char(20):NO:'x'::c:latin1_swedish_ci", ""), Describe(db, true));
             grid.Rows[1].Cells[5].Value = "y";
-            Assert.Equal(t("char(20):NO:'y'::c:latin1_swedish_ci", ""), Describe(db, true));
+            Assert.Equal(expected("char(20):NO:'y'::c:latin1_swedish_ci", ""), Describe(db, true));
             Toggle(form, grid, 1, 3);
-            Assert.Equal(t("char(20):YES:'y'::c:latin1_swedish_ci", ""), Describe(db, true));
+            Assert.Equal(expected("char(20):YES:'y'::c:latin1_swedish_ci", ""), Describe(db, true));
             // A comment on p keeps its scale; renaming id keeps its auto-increment.
             grid.Rows[2].Cells[8].Value = "d";
             grid.Rows[0].Cells[0].Value = "id2";
-            Assert.Equal(t("char(20):YES:'y'::c:latin1_swedish_ci", "d"), Describe(db, true));
+            Assert.Equal(expected("char(20):YES:'y'::c:latin1_swedish_ci", "d"), Describe(db, true));
             form.Close();
         }
 

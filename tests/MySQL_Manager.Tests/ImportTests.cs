@@ -14,12 +14,12 @@ namespace MySQL_Manager.Tests
 
         // The import controls and handlers are private members of Import_FromCSVForm, which the
         // XLS form derives from, so they are looked up on that type.
-        static T F<T>(Import_FromCSVForm form, string name)
+        static T Field<T>(Import_FromCSVForm form, string name)
         {
             return (T)typeof(Import_FromCSVForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
 
-        static void Run(Import_FromCSVForm form, string handler, params object[] args)
+        static void Call(Import_FromCSVForm form, string handler, params object[] args)
         {
             typeof(Import_FromCSVForm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
         }
@@ -29,11 +29,11 @@ namespace MySQL_Manager.Tests
         {
             TreeView tree = TestServer.Tree();
             Import_FromCSVForm form = xls ? new Import_FromXLSForm(tree.Nodes, "English") : new Import_FromCSVForm(tree.Nodes, "English");
-            ComboBox dbs = F<ComboBox>(form, "comboBox2DB");
+            ComboBox dbs = Field<ComboBox>(form, "comboBox2DB");
             dbs.SelectedIndex = dbs.Items.IndexOf(db);
-            Assert.Contains(table, F<ComboBox>(form, "comboBox2TABLE").Items.Cast<string>());
-            F<ComboBox>(form, "comboBox2TABLE").Text = table;
-            F<TextBox>(form, "textBoxFile").Text = file;
+            Assert.Contains(table, Field<ComboBox>(form, "comboBox2TABLE").Items.Cast<string>());
+            Field<ComboBox>(form, "comboBox2TABLE").Text = table;
+            Field<TextBox>(form, "textBoxFile").Text = file;
             return form;
         }
 
@@ -41,13 +41,13 @@ namespace MySQL_Manager.Tests
         static Import_FromCSVForm Import(bool xls, string db, string table, string file)
         {
             Import_FromCSVForm form = Form(xls, db, table, file);
-            Run(form, "backgroundWorkerImport_DoWork", null, new DoWorkEventArgs(null));
+            Call(form, "backgroundWorkerImport_DoWork", null, new DoWorkEventArgs(null));
             return form;
         }
 
         static string[] Log(Import_FromCSVForm form)
         {
-            return F<ListView>(form, "listViewLog").Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text).ToArray();
+            return Field<ListView>(form, "listViewLog").Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text).ToArray();
         }
 
         [Fact]
@@ -74,7 +74,7 @@ namespace MySQL_Manager.Tests
             Import_FromCSVForm form = Import(false, db, "dst", file);
 
             Assert.Equal(TestServer.Scalar(RowsWithNull + "src", db), TestServer.Scalar(RowsWithNull + "dst", db));
-            Assert.Equal("4", F<Label>(form, "labelImported").Text);
+            Assert.Equal("4", Field<Label>(form, "labelImported").Text);
         }
 
         [Fact]
@@ -86,7 +86,7 @@ namespace MySQL_Manager.Tests
             Import_FromCSVForm form = Import(true, db, "people", file);
 
             Assert.Equal("1|Ala|2.50,2|Zażółć|10.00,3|Bob|0.25", TestServer.Scalar(Rows + "people", db));
-            Assert.Equal("3", F<Label>(form, "labelAll").Text);
+            Assert.Equal("3", Field<Label>(form, "labelAll").Text);
         }
 
         [Fact]
@@ -100,7 +100,7 @@ namespace MySQL_Manager.Tests
 
             Assert.Equal("1|a|1,3|c|3", TestServer.Scalar(Rows + "t", db));
             Assert.Contains(Log(form), l => l.Contains("Row 2: Incorrect"));
-            Assert.Equal("2", F<Label>(form, "labelImported").Text);
+            Assert.Equal("2", Field<Label>(form, "labelImported").Text);
         }
 
         [Fact]
@@ -111,8 +111,8 @@ namespace MySQL_Manager.Tests
 
             TestServer.Click(form, "buttonDOimport_Click");
 
-            Assert.Equal(Languages.Translate("import_no_file", "English"), F<Label>(form, "labelInfo").Text);
-            Assert.False(F<BackgroundWorker>(form, "backgroundWorkerImport").IsBusy);
+            Assert.Equal(Languages.Translate("import_no_file", "English"), Field<Label>(form, "labelInfo").Text);
+            Assert.False(Field<BackgroundWorker>(form, "backgroundWorkerImport").IsBusy);
             Assert.Equal(0L, TestServer.Scalar("SELECT COUNT(*) FROM t", db));
         }
     }

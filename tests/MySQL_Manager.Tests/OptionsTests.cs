@@ -6,11 +6,11 @@ namespace MySQL_Manager.Tests
 {
     public class OptionsTests
     {
-        private static readonly Font Mono = new Font(FontFamily.GenericMonospace, 9.75F);
+        private static readonly Font Monospace = new Font(FontFamily.GenericMonospace, 9.75F);
 
         private static OptionsForm Choose(ToolStripStatusLabel label, string language, Font font)
         {
-            OptionsForm f = new OptionsForm(label, Mono, "English");
+            OptionsForm f = new OptionsForm(label, Monospace, "English");
             ComboBox list = TestServer.Field<ComboBox>(f, "comboBoxLanguage");
             Assert.Equal("English", list.SelectedItem);
             list.SelectedItem = language;
@@ -22,13 +22,13 @@ namespace MySQL_Manager.Tests
         public void PolskiAndOkSetsLabelFontAndLanguage()
         {
             ToolStripStatusLabel label = new ToolStripStatusLabel("English");
-            Font arial = new Font(FontFamily.GenericSansSerif, 12F);
-            OptionsForm f = Choose(label, "Polski", arial);
+            Font sansSerif = new Font(FontFamily.GenericSansSerif, 12F);
+            OptionsForm f = Choose(label, "Polski", sansSerif);
 
             TestServer.Click(f, "buttonOK_Click");
 
             Assert.Equal("Polski", label.Text);
-            Assert.Equal(arial, f.sqlfont);
+            Assert.Equal(sansSerif, f.sqlfont);
             Assert.Equal("Ustawienia", Languages.Translate("menu_properties", label.Text));
         }
 
@@ -41,7 +41,7 @@ namespace MySQL_Manager.Tests
             TestServer.Click(f, "buttonCancel_Click");
 
             Assert.Equal("English", label.Text);
-            Assert.Same(Mono, f.sqlfont);
+            Assert.Same(Monospace, f.sqlfont);
         }
     }
 }

@@ -19,7 +19,7 @@ namespace MySQL_Manager.Tests
         }
 
         /// <summary>The user node as MainMDIForm passes it: Text is the user, two Parents up is the server.</summary>
-        static UserPermissionsForm Open(string user)
+        static UserPermissionsForm PermissionsForm(string user)
         {
             TreeNode users = TestServer.Server().Nodes["Users"];
             TreeNode node = users.Nodes.Add(user);
@@ -46,7 +46,7 @@ namespace MySQL_Manager.Tests
             TestServer.Exec("DROP USER IF EXISTS 't_srvinfo_o''user'@'localhost', 't_srvinfo_o''user'@'127.0.0.1';" +
                 "CREATE USER 't_srvinfo_o''user'@'localhost'; CREATE USER 't_srvinfo_o''user'@'127.0.0.1'");
             string granted = "GRANT SELECT ON `" + db + "`.* TO `" + user + "`@`127.0.0.1`";
-            using (UserPermissionsForm form = Open(user))
+            using (UserPermissionsForm form = PermissionsForm(user))
             {
                 ListBox list = TestServer.Field<ListBox>(form, "listBoxGrants");
                 Assert.Contains(list.Items.Cast<string>(), g => g.Contains("@`localhost`"));
@@ -71,7 +71,7 @@ namespace MySQL_Manager.Tests
         [Fact]
         public void NoPrivilegeChosenSaysSoAndSendsNothing()
         {
-            using (UserPermissionsForm form = Open(TestServer.User))
+            using (UserPermissionsForm form = PermissionsForm(TestServer.User))
             {
                 TestServer.Click(form, "buttonGrant_Click");
                 // A statement sent without privileges would fail and put the server's error here.

@@ -39,8 +39,7 @@ namespace MySQL_Manager.Tests
             TreeNodeCollection options = server.Nodes["Connection-Options"].Nodes;
             Assert.Equal(4, options.Count);
             Assert.Equal(TestServer.User, options[2].Name);
-            double ms;
-            Assert.Null(TestAllServersForm.TryConnect(options[0].Name, options[1].Name, options[2].Name, inc_Security.DecryptString(options[3].Name), out ms));
+            Assert.Null(TestAllServersForm.TryConnect(options[0].Name, options[1].Name, options[2].Name, inc_Security.DecryptString(options[3].Name), out _));
             Assert.Contains("<name>t_servers_new</name>", ServersXml());
             Assert.Contains("<name>t_servers_old</name>", ServersXml());
         }

@@ -4,7 +4,6 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using MySQL_Manager;
 using Xunit;
 
 [assembly: CollectionBehavior(CollectionBehavior.CollectionPerAssembly)]
@@ -69,12 +68,13 @@ namespace MySQL_Manager.Tests
             return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
         }
 
-        /// <summary>Calls a handler the way a click calls it.</summary>
+        /// <summary>Calls a method of an object, public or not, with the given arguments.</summary>
         public static object Call(object form, string method, params object[] args)
         {
             return form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
         }
 
+        /// <summary>Calls a handler the way a click calls it.</summary>
         public static void Click(object form, string handler)
         {
             Call(form, handler, null, EventArgs.Empty);

@@ -9,10 +9,10 @@ using static MySQL_Manager.Tests.TestServer;
 
 namespace MySQL_Manager.Tests
 {
-    /// <summary>One test per job of the forms the first commit holds, built as MainMDIForm builds them.</summary>
-    public class ExistingFormsTests
+    /// <summary>Tests of the forms, each built as MainMDIForm builds it.</summary>
+    public class FormsTests
     {
-        const string L = "English";
+        const string Language = "English";
 
         static T Set<T>(object form, string name, string text) where T : Control
         {
@@ -42,7 +42,7 @@ namespace MySQL_Manager.Tests
         {
             Exec("DROP USER IF EXISTS t_exist_user");
             TreeNode server = Server();
-            AddUserForm f = new AddUserForm(server, L);
+            AddUserForm f = new AddUserForm(server, Language);
             Set<TextBox>(f, "textBoxUserName", " t_exist_user ");
             Set<TextBox>(f, "textBoxUserPass", "pw1");
             Click(f, "buttonCreateUser_Click");
@@ -60,10 +60,10 @@ namespace MySQL_Manager.Tests
         {
             // A wrong password: any connection would fail and show its error box.
             TreeNode server = Tree("t_exist", "wrong").Nodes[0];
-            AddUserForm f = new AddUserForm(server, L);
+            AddUserForm f = new AddUserForm(server, Language);
             Set<TextBox>(f, "textBoxUserName", "  ");
             Assert.Null(AnswerMessageBox(() => Click(f, "buttonCreateUser_Click")));
-            Assert.Equal(Languages.Translate("adduser_no_user_name", L), Field<Label>(f, "labelUserNameError").Text);
+            Assert.Equal(Languages.Translate("adduser_no_user_name", Language), Field<Label>(f, "labelUserNameError").Text);
             Assert.Single(server.Nodes["Users"].Nodes);
         }
 
@@ -72,7 +72,7 @@ namespace MySQL_Manager.Tests
         {
             Exec("DROP DATABASE IF EXISTS t_exist_newdb");
             TreeView tree = Tree();
-            NewDataBaseForm f = new NewDataBaseForm(tree.Nodes[0], ref tree, L);
+            NewDataBaseForm f = new NewDataBaseForm(tree.Nodes[0], ref tree, Language);
             Set<TextBox>(f, "textBoxDBName", "t_exist_newdb");
             Set<ComboBox>(f, "comboBoxCharacterSets", "latin2");
             Set<ComboBox>(f, "comboBoxCollations", "latin2_czech_cs");
@@ -89,10 +89,10 @@ namespace MySQL_Manager.Tests
         public void NewDatabaseWithEmptyNameSetsError()
         {
             TreeView tree = Tree();
-            NewDataBaseForm f = new NewDataBaseForm(tree.Nodes[0], ref tree, L);
+            NewDataBaseForm f = new NewDataBaseForm(tree.Nodes[0], ref tree, Language);
             Set<TextBox>(f, "textBoxDBName", " ");
             Click(f, "button1_Click");
-            Assert.Equal(Languages.Translate("newdb_err_name", L), Field<Label>(f, "labelNameError").Text);
+            Assert.Equal(Languages.Translate("newdb_err_name", Language), Field<Label>(f, "labelNameError").Text);
             Assert.Single(tree.Nodes[0].Nodes["Databases"].Nodes);
         }
 
@@ -101,7 +101,7 @@ namespace MySQL_Manager.Tests
         {
             string db = Database("t_exist_props");
             Exec("ALTER DATABASE t_exist_props CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci");
-            DataBasePropertiesForm f = new DataBasePropertiesForm(Server().Nodes["Connection-Options"], db, L);
+            DataBasePropertiesForm f = new DataBasePropertiesForm(Server().Nodes["Connection-Options"], db, Language);
             Assert.Equal("utf8mb4_general_ci", Field<ComboBox>(f, "comboBoxCollate").Text);
             Set<ComboBox>(f, "comboBoxCharset", "latin1");
             Click(f, "buttonSaveCharset_Click");
@@ -109,7 +109,7 @@ namespace MySQL_Manager.Tests
             Set<ComboBox>(f, "comboBoxCollate", "latin1_german2_ci");
             Click(f, "buttonSaveCollate_Click");
             Assert.Equal("latin1_german2_ci", Schema(db, "DEFAULT_COLLATION_NAME"));
-            Assert.Equal(Languages.Translate("dbprop_info_collate", L), Field<StatusBar>(f, "statusBar1").Text);
+            Assert.Equal(Languages.Translate("dbprop_info_collate", Language), Field<StatusBar>(f, "statusBar1").Text);
         }
 
         [Fact]
@@ -117,9 +117,9 @@ namespace MySQL_Manager.Tests
         {
             string db = Database("t_exist_props2");
             string before = Schema(db, "DEFAULT_COLLATION_NAME");
-            DataBasePropertiesForm f = new DataBasePropertiesForm(Server().Nodes["Connection-Options"], db, L);
+            DataBasePropertiesForm f = new DataBasePropertiesForm(Server().Nodes["Connection-Options"], db, Language);
             Set<ComboBox>(f, "comboBoxCollate", "latin1_nosuch_ci");
-            Assert.Equal(Languages.Translate("dbprop_err_collate", L), AnswerMessageBox(() => Click(f, "buttonSaveCollate_Click")));
+            Assert.Equal(Languages.Translate("dbprop_err_collate", Language), AnswerMessageBox(() => Click(f, "buttonSaveCollate_Click")));
             Assert.Equal(before, Schema(db, "DEFAULT_COLLATION_NAME"));
         }
 
@@ -130,7 +130,7 @@ namespace MySQL_Manager.Tests
             TreeNode server = Server();
             TreeNode dbNode = server.Nodes["Databases"].Nodes.Add("__database", db);
             dbNode.Nodes.Add("__tables", "Tables").Nodes.Add("...");
-            CreateTableForm f = new CreateTableForm(dbNode, server.Nodes["Connection-Options"], db, L);
+            CreateTableForm f = new CreateTableForm(dbNode, server.Nodes["Connection-Options"], db, Language);
             f.Show();
             DataGridView g = Field<DataGridView>(f, "dataGridViewTable");
             g.Rows.Add(4);
@@ -150,7 +150,7 @@ namespace MySQL_Manager.Tests
             Assert.Equal("CREATE TABLE IF NOT EXISTS `t1`\n(\n  `id` INT NOT NULL  AUTO_INCREMENT ,\n  `name` VARCHAR ( 20 ) NULL  DEFAULT NULL  COMMENT 'birth date' ,\n  `n` INT NOT NULL \n,PRIMARY KEY(`id`)\n);",
                 Field<RichTextBox>(f, "richTextBoxSQL").Text);
             Click(f, "buttonCreate_Click");
-            Assert.Equal(Languages.Translate("create_table_create_success", L), Field<TextBox>(f, "textBoxResult").Text);
+            Assert.Equal(Languages.Translate("create_table_create_success", Language), Field<TextBox>(f, "textBoxResult").Text);
             Assert.Equal("id:int(11):PRI:auto_increment::NO,name:varchar(20):::birth date:YES,n:int(11)::::NO", Scalar(
                 "SELECT GROUP_CONCAT(CONCAT_WS(':',COLUMN_NAME,COLUMN_TYPE,COLUMN_KEY,EXTRA,COLUMN_COMMENT,IS_NULLABLE) ORDER BY ORDINAL_POSITION) FROM COLUMNS WHERE TABLE_SCHEMA='t_exist_ct' AND TABLE_NAME='t1'"));
             Assert.Equal("...", dbNode.Nodes["__tables"].Nodes[0].Text);
@@ -165,7 +165,7 @@ namespace MySQL_Manager.Tests
             try
             {
                 TreeView tree = Tree("t_exist_conn");
-                EditConnectionForm f = new EditConnectionForm(tree.Nodes[0], ref tree, "1.0", L);
+                EditConnectionForm f = new EditConnectionForm(tree.Nodes[0], ref tree, "1.0", Language);
                 Set<TextBox>(f, "textBoxServerName", "t_exist_conn2");
                 Set<TextBox>(f, "textBoxServerPassword", "new;pw");
                 Click(f, "buttonSaveServer_Click");
@@ -189,18 +189,18 @@ namespace MySQL_Manager.Tests
         public void EditConnectionTestReportsSuccess()
         {
             TreeView tree = Tree();
-            EditConnectionForm f = new EditConnectionForm(tree.Nodes[0], ref tree, "1.0", L);
+            EditConnectionForm f = new EditConnectionForm(tree.Nodes[0], ref tree, "1.0", Language);
             Click(f, "buttonTestConnection_Click");
-            Assert.StartsWith(Languages.Translate("editconn_success", L), Field<StatusBar>(f, "statusBar1").Text);
+            Assert.StartsWith(Languages.Translate("editconn_success", Language), Field<StatusBar>(f, "statusBar1").Text);
         }
 
         /// <summary>EditTableContentForm on table t (id, name) of a new database db holding the given rows.</summary>
-        static EditTableContentForm TableContent(string db, string rows, out DataGridView g, out Func<string> ids, string id = "INT AUTO_INCREMENT PRIMARY KEY")
+        static EditTableContentForm TableContent(string db, string rows, out DataGridView g, out Func<string> ids, string idType = "INT AUTO_INCREMENT PRIMARY KEY")
         {
-            Database(db, "CREATE TABLE t (id " + id + ", name VARCHAR(20)); INSERT INTO t VALUES " + rows);
+            Database(db, "CREATE TABLE t (id " + idType + ", name VARCHAR(20)); INSERT INTO t VALUES " + rows);
             TreeNode opts = Server().Nodes["Connection-Options"];
             EditTableContentForm f = new EditTableContentForm(opts.Nodes[0].Name, db, opts.Nodes[1].Name, opts.Nodes[2].Name,
-                inc_Security.DecryptString(opts.Nodes[3].Name), "t", L);
+                inc_Security.DecryptString(opts.Nodes[3].Name), "t", Language);
             f.Show();
             Assert.Equal("", Field<StatusBar>(f, "statusBarInfo").Text);
             DataGridView grid = g = Field<DataGridView>(f, "dgvEdit");
@@ -230,7 +230,7 @@ namespace MySQL_Manager.Tests
             Assert.Equal("cc", Scalar("SELECT name FROM t WHERE id=3", db));
             Assert.Equal("b", Scalar("SELECT name FROM t WHERE id=2", db));
             string edited = Field<StatusBar>(f, "statusBarInfo").Text;
-            Assert.StartsWith(Languages.Translate("edit_tablecon_changefrom", L), edited);
+            Assert.StartsWith(Languages.Translate("edit_tablecon_changefrom", Language), edited);
 
             // The selected row (index 2) is past the filtered page: the selection is not restored and no error shows.
             Field<CheckBox>(f, "checkBoxWHEREENABLED1").Checked = true;
@@ -268,7 +268,7 @@ namespace MySQL_Manager.Tests
 
             // Delete on a selected row asks: No keeps it, Yes deletes it.
             Action delete = () => { g.Rows[1].Selected = true; Call(g, "OnKeyDown", new KeyEventArgs(Keys.Delete)); };
-            Assert.Equal(Languages.Translate("edit_tablecon_delete", L), AnswerMessageBox(delete, DialogResult.No));
+            Assert.Equal(Languages.Translate("edit_tablecon_delete", Language), AnswerMessageBox(delete, DialogResult.No));
             Assert.Equal("1,2,3,4", ids());
             AnswerMessageBox(delete, DialogResult.Yes);
             Assert.Equal("1c,3a,4-", rows());
@@ -321,11 +321,11 @@ namespace MySQL_Manager.Tests
             string db = Database("t_exist_bak", "CREATE TABLE t (id INT, name VARCHAR(10)); INSERT INTO t VALUES (1,'a'),(2,'it''s'); CREATE TABLE u (x INT); INSERT INTO u VALUES (7)");
             string file = Path.Combine(Path.GetTempPath(), "t_exist_bak.sql");
             File.Delete(file);
-            BackupDataBaseForm f = new BackupDataBaseForm(Tree().Nodes, "", "", L);
+            BackupDataBaseForm f = new BackupDataBaseForm(Tree().Nodes, "", "", Language);
             f.Show();
             CheckedListBox tables = Field<CheckedListBox>(f, "checkedListBoxTables");
             // The form opens with "(select all)" once, as item 0, before the first database's tables.
-            Assert.Equal(new[] { 0 }, Enumerable.Range(0, tables.Items.Count).Where(i => (string)tables.Items[i] == Languages.Translate("dbbackup_select_all", L)));
+            Assert.Equal(new[] { 0 }, Enumerable.Range(0, tables.Items.Count).Where(i => (string)tables.Items[i] == Languages.Translate("dbbackup_select_all", Language)));
             Field<ComboBox>(f, "comboBoxDB").SelectedItem = db;
             tables.SetItemChecked(tables.Items.IndexOf("t"), true);
             tables.SetItemChecked(tables.Items.IndexOf("u"), true);
@@ -368,7 +368,7 @@ namespace MySQL_Manager.Tests
             string db = Database("t_exist_exp_" + format.Substring(11), "CREATE TABLE t (id INT, name VARCHAR(10)); INSERT INTO t VALUES (1,'a&b'),(2,'it''s')");
             string file = Path.Combine(Path.GetTempPath(), db + ".out");
             File.Delete(file);
-            ExportForm f = new ExportForm(Tree().Nodes, L);
+            ExportForm f = new ExportForm(Tree().Nodes, Language);
             f.Show();
             Field<ComboBox>(f, "comboBox2DB").SelectedItem = db;
             Assert.Equal("t", Field<ComboBox>(f, "comboBox2TABLE").Text);
@@ -388,8 +388,8 @@ namespace MySQL_Manager.Tests
 
             string text = string.Join("|", File.ReadAllLines(file));
             Assert.Contains(expected, text);
-            Assert.Equal(Languages.Translate("export_info_success", L), Field<ListView>(f, "listViewLog").Items.Cast<ListViewItem>().Last().SubItems[2].Text);
-            Assert.DoesNotContain(Languages.Translate("export_err", L), Field<ListView>(f, "listViewLog").Items.Cast<ListViewItem>().Select(i => i.Text));
+            Assert.Equal(Languages.Translate("export_info_success", Language), Field<ListView>(f, "listViewLog").Items.Cast<ListViewItem>().Last().SubItems[2].Text);
+            Assert.DoesNotContain(Languages.Translate("export_err", Language), Field<ListView>(f, "listViewLog").Items.Cast<ListViewItem>().Select(i => i.Text));
             f.Close();
         }
 
@@ -401,19 +401,19 @@ namespace MySQL_Manager.Tests
             string h = o.Nodes[0].Name, p = o.Nodes[1].Name, u = o.Nodes[2].Name, pw = o.Nodes[3].Name;
             string table = ShowCreate(db, "SHOW CREATE TABLE t"), view = ShowCreate(db, "SHOW CREATE VIEW v");
 
-            Assert.Equal("USE `t_exist_scripts`;\n\n-- TABELA: t;\n\n" + table + ";\n\n", CScripts.Create_Tables(h, p, u, pw, db, L));
-            Assert.Equal("USE `t_exist_scripts`;-- t;\n" + table, CScripts.Create_Table(h, p, u, pw, db, "t", L));
-            Assert.Equal("USE `t_exist_scripts`;\n\n-- v;\n\n" + view + ";\n\n", CScripts.Create_Views(h, p, u, pw, db, L));
-            Assert.Equal("USE `t_exist_scripts`;\n-- v;\n" + view, CScripts.Create_View(h, p, u, pw, db, "v", L));
-            Assert.Equal("-- t_exist_scripts;\n" + ShowCreate(db, "SHOW CREATE DATABASE t_exist_scripts"), CScripts.Create_Database(h, p, u, pw, db, L));
-            string alter = CScripts.Edit_View(h, p, u, pw, db, "v", L);
+            Assert.Equal("USE `t_exist_scripts`;\n\n-- TABELA: t;\n\n" + table + ";\n\n", CScripts.Create_Tables(h, p, u, pw, db, Language));
+            Assert.Equal("USE `t_exist_scripts`;-- t;\n" + table, CScripts.Create_Table(h, p, u, pw, db, "t", Language));
+            Assert.Equal("USE `t_exist_scripts`;\n\n-- v;\n\n" + view + ";\n\n", CScripts.Create_Views(h, p, u, pw, db, Language));
+            Assert.Equal("USE `t_exist_scripts`;\n-- v;\n" + view, CScripts.Create_View(h, p, u, pw, db, "v", Language));
+            Assert.Equal("-- t_exist_scripts;\n" + ShowCreate(db, "SHOW CREATE DATABASE t_exist_scripts"), CScripts.Create_Database(h, p, u, pw, db, Language));
+            string alter = CScripts.Edit_View(h, p, u, pw, db, "v", Language);
             Assert.StartsWith("ALTER VIEW `v` AS\nselect ", alter);
             Exec(alter.Replace("`t`.`id`", "`t`.`id` + 1"), db);
             Assert.Contains("+ 1", ShowCreate(db, "SHOW CREATE VIEW v"));
             // A name holding "AS" stays whole; a view that is gone gives its error and an empty script.
             Exec("CREATE VIEW vAS AS SELECT 1 AS a", db);
-            Assert.StartsWith("ALTER VIEW `vAS` AS\nselect ", CScripts.Edit_View(h, p, u, pw, db, "vAS", L));
-            Assert.Contains("doesn't exist", AnswerMessageBox(() => Assert.Equal("", CScripts.Edit_View(h, p, u, pw, db, "gone", L))));
+            Assert.StartsWith("ALTER VIEW `vAS` AS\nselect ", CScripts.Edit_View(h, p, u, pw, db, "vAS", Language));
+            Assert.Contains("doesn't exist", AnswerMessageBox(() => Assert.Equal("", CScripts.Edit_View(h, p, u, pw, db, "gone", Language))));
         }
     }
 }
