@@ -79,7 +79,7 @@ namespace MySQL_Manager
             this.dataGridViewTable.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             this.dataGridViewTable.Size = new System.Drawing.Size(601, 247);
             this.dataGridViewTable.TabIndex = 5;
-            this.dataGridViewTable.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.dataGridView1_RowsAdded);
+            this.dataGridViewTable.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.dataGridViewTable_RowsAdded);
             this.dataGridViewTable.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewTable_CellClick);
             this.dataGridViewTable.DefaultValuesNeeded += new System.Windows.Forms.DataGridViewRowEventHandler(this.dataGridViewTable_DefaultValuesNeeded);
             this.dataGridViewTable.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dataGridViewTable_KeyDown);

@@ -112,7 +112,7 @@ namespace MySQL_Manager
         /// <summary>
         /// New rows start as nullable INT with a NULL default, matching the first row.
         /// </summary>
-        private void dataGridView1_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
+        private void dataGridViewTable_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         {
             dataGridViewTable.Rows[e.RowIndex].Cells[1].Value = "INT";
             dataGridViewTable.Rows[e.RowIndex].Cells[3].Value = true;
@@ -243,9 +243,9 @@ namespace MySQL_Manager
                 if (dataGridViewTable.Rows[i].Cells[2].Value != null)
                     length = dataGridViewTable.Rows[i].Cells[2].Value.ToString();
 
-                bool nullturned = true;
+                bool nullable = true;
                 if (dataGridViewTable.Rows[i].Cells[3].Value != null)
-                    nullturned = (bool)dataGridViewTable.Rows[i].Cells[3].Value;
+                    nullable = (bool)dataGridViewTable.Rows[i].Cells[3].Value;
 
                 string key = "";
                 if (dataGridViewTable.Rows[i].Cells[4].Value != null)
@@ -287,7 +287,7 @@ namespace MySQL_Manager
                         richTextBoxSQL.AppendText(" CHARACTER SET " + charset + " COLLATE " + collate.Trim());
                     }
  
-                    if (nullturned == false)
+                    if (nullable == false)
                         richTextBoxSQL.AppendText(" NOT");
                     richTextBoxSQL.AppendText(" NULL ");
 
@@ -296,7 +296,7 @@ namespace MySQL_Manager
                     // empty default or the literal text NULL both become DEFAULT NULL.
                     if (extra)
                         richTextBoxSQL.AppendText(" AUTO_INCREMENT ");
-                    else if (nullturned || (defaults.Trim().Length > 0 && defaults.Trim() != "NULL"))
+                    else if (nullable || (defaults.Trim().Length > 0 && defaults.Trim() != "NULL"))
                     {
                         richTextBoxSQL.AppendText(" DEFAULT");
                         if (defaults.Trim().Length == 0 || defaults.Trim() == "NULL")
@@ -407,7 +407,7 @@ namespace MySQL_Manager
             //extira mozna dac, tylko jak cos nie jest typu null, tylko 1 ai+primary
             if (e.ColumnIndex == 6) 
             {
-                // Turning on AI forces NOT NULL, clears the default and marks the column PRI. It
+                // Clicking AI forces NOT NULL, clears the default and marks the column PRI. It
                 // also unchecks AI on every other row, so at most one column per table has AI set
                 // through this handler.
                 if (dataGridViewTable.Rows[e.RowIndex].Cells[3].Value != null && (bool)dataGridViewTable.Rows[e.RowIndex].Cells[3].Value == true)//jak Null zaznaczona

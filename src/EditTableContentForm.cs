@@ -93,7 +93,7 @@ namespace MySQL_Manager
                 // The columns list is in schema order, and LoadDataIntoDGV reads each row by that
                 // same index, because SELECT * returns columns in the same order.
                 columns = new ArrayList();
-                int temp = 0;
+                int column_index = 0;
                 // Mono: cleared while its current cell is in the placeholder row, the grid then adds
                 // the rows out of order.
                 if (MONO)
@@ -134,12 +134,12 @@ namespace MySQL_Manager
                     {
                         if (key_column == -1)
                         {
-                            key_column = temp;
+                            key_column = column_index;
                             key_auto_increment = dataReader.GetValue(5).ToString().Contains("auto_increment");
                         }
                     }
 
-                    temp++;
+                    column_index++;
                 }
                 dataReader.Close();
                 connection.Close();
@@ -434,16 +434,16 @@ namespace MySQL_Manager
                 return;
             }
             new_row = false;
-            int temp = 0;
+            int null_cells = 0;
             // The new row counts as a pending insert only while every cell of e.Row is still null.
             for (int i = 0; i < e.Row.Cells.Count; i++)
             {
                 if (e.Row.Cells[i].Value == null)
                 {
-                    temp++;
+                    null_cells++;
                 }
             }
-            if (temp == e.Row.Cells.Count)
+            if (null_cells == e.Row.Cells.Count)
             {
                 new_row = true;
                 new_row_index = e.Row.Index-1;
@@ -562,8 +562,8 @@ namespace MySQL_Manager
                                              + Languages.Translate("edit_tablecon_changeto", LANGUAGE) 
                                              + " " + dgvEdit.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                     }
-                    // The controls locked in CellBeginEdit are unlocked again only when the update
-                    // got through without an exception.
+                    // The controls locked in CellBeginEdit are unlocked here only when the update
+                    // got through without an exception; leaving the cell unlocks them too.
                     EnableAll();
                 }
                 catch (Exception ex)
@@ -688,9 +688,9 @@ namespace MySQL_Manager
             {
                 foreach (DataGridViewRow row in dgvEdit.SelectedRows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList())
                 {
-                    DataGridViewRowCancelEventArgs d = new DataGridViewRowCancelEventArgs(row);
-                    dgvEdit_UserDeletingRow(dgvEdit, d);
-                    if (d.Cancel)
+                    DataGridViewRowCancelEventArgs args = new DataGridViewRowCancelEventArgs(row);
+                    dgvEdit_UserDeletingRow(dgvEdit, args);
+                    if (args.Cancel)
                     {
                         row.Selected = false;
                     }
@@ -726,10 +726,10 @@ namespace MySQL_Manager
                         {
                             cmd.Parameters.AddWithValue(value.Key, value.Value);
                         }
-                        int lo = cmd.ExecuteNonQuery();
+                        int rows_inserted = cmd.ExecuteNonQuery();
                         // If the insert affected no rows, the typed row is removed so the grid
                         // matches the table.
-                        if (lo == 0)
+                        if (rows_inserted == 0)
                         {
                             dgvEdit.Rows.RemoveAt(dgvEdit.Rows.Count - 2);
                         }

@@ -934,21 +934,21 @@ namespace MySQL_Manager
         {
             // COLnames is passed to the dialog while still in grid order, before the reload below
             // rebuilds it.
-            EditTable_AddNewColumnForm etanf = new EditTable_AddNewColumnForm(COLnames, LANGUAGE);
-            etanf.ShowDialog();
-            if (!etanf.closedByButton) return;
+            EditTable_AddNewColumnForm addColumnForm = new EditTable_AddNewColumnForm(COLnames, LANGUAGE);
+            addColumnForm.ShowDialog();
+            if (!addColumnForm.closedByButton) return;
             // A bare VARCHAR needs a length in MySQL, so 20 is supplied; other types are sent as
             // chosen.
-            if(etanf.type.Trim() == "VARCHAR" ) {
-                etanf.type = etanf.type.Trim() + "(20)";
+            if(addColumnForm.type.Trim() == "VARCHAR" ) {
+                addColumnForm.type = addColumnForm.type.Trim() + "(20)";
             }
             // New columns are always created NULL. Their other properties are set afterwards in
             // the grid.
-            string sql = "ALTER TABLE `" + EscapeName(oldname) + "` ADD `" + EscapeName(etanf.name) + "` " + etanf.type + " NULL ";
+            string sql = "ALTER TABLE `" + EscapeName(oldname) + "` ADD `" + EscapeName(addColumnForm.name) + "` " + addColumnForm.type + " NULL ";
             // The position entry is either the translated "beginning" marker, giving FIRST, or
             // text whose part after the first space is taken as the column to follow.
-            if (etanf.position == "<" + Languages.Translate("editt_addc_begin", LANGUAGE) + ">") sql = sql + " FIRST;";
-            else sql = sql + "AFTER `" + EscapeName(etanf.position.Substring(etanf.position.IndexOf(' ')).Trim()) + "`;";
+            if (addColumnForm.position == "<" + Languages.Translate("editt_addc_begin", LANGUAGE) + ">") sql = sql + " FIRST;";
+            else sql = sql + "AFTER `" + EscapeName(addColumnForm.position.Substring(addColumnForm.position.IndexOf(' ')).Trim()) + "`;";
   
 
             textBoxStatus.ForeColor = Color.Black;
@@ -1088,7 +1088,6 @@ namespace MySQL_Manager
             // Only the first selected cell is used; MultiSelect is off, so there is at most one.
             if (dataGridViewTable.SelectedCells == null || dataGridViewTable.SelectedCells.Count == 0) return;
             int row = dataGridViewTable.SelectedCells[0].RowIndex;
-            int col = dataGridViewTable.SelectedCells[0].ColumnIndex;
             // The row's field name is shown in brackets so the user confirms which column is
             // dropped.
             if (MessageBox.Show(Languages.Translate("edittable_question_delcol", LANGUAGE) + " [" + COLnames[row].ToString() + "]", "Pytanie",
