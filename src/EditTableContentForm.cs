@@ -245,7 +245,7 @@ namespace MySQL_Manager
                 
                 // A filter counts only when it is ticked and has a column, an operator and
                 // non-empty text. The text is sent as a parameter, while the column and operator
-                // are written into the SQL itself.
+                // are written into the SQL itself; after IS and IS NOT see below.
                 if (checkBoxWHEREENABLED1.Checked && comboBoxWHERECOL1.SelectedItem?.ToString().Trim().Length > 0 
                     && comboBoxEQUAL1.SelectedItem?.ToString().Trim().Length > 0 && textBoxWHERE1.Text.Length > 0)
                 {
@@ -296,6 +296,19 @@ namespace MySQL_Manager
                 }
                 
                 
+
+                // After IS and IS NOT the server takes only the words NULL, TRUE, FALSE and
+                // UNKNOWN, never a value, so such a word is written in place of its parameter.
+                for (int i = 0; i < query_parts.Count; i++)
+                {
+                    string part = query_parts[i].ToString();
+                    string word = query_values[i].Value.ToString().ToUpper();
+                    if ((part.EndsWith(" IS " + query_values[i].ParameterName) || part.EndsWith(" IS NOT " + query_values[i].ParameterName))
+                        && Array.IndexOf(new string[] { "NULL", "TRUE", "FALSE", "UNKNOWN" }, word) >= 0)
+                    {
+                        query_parts[i] = part.Replace(query_values[i].ParameterName, word);
+                    }
+                }
 
                 // All active filters are joined with AND, so each one narrows the result further.
                 string query_limit = "SELECT * FROM `" + TABLE + "`";
@@ -569,8 +582,11 @@ namespace MySQL_Manager
                 catch (Exception ex)
                 {
                     statusBarInfo.Text = ex.Message;
-                    // On failure the old value is restored.
+                    // On failure the old value is restored, with formloaded false so that this
+                    // handler does not send it to the server again.
+                    formloaded = false;
                     dgvEdit.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = old_cell_value;
+                    formloaded = true;
                 }
                 finally
                 {

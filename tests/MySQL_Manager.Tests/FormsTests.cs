@@ -223,8 +223,8 @@ namespace MySQL_Manager.Tests
             string db = "t_exist_etc";
             DataGridView g;
             Func<string> ids;
-            EditTableContentForm f = TableContent(db, "(1,'a'),(2,'b'),(3,'c')", out g, out ids);
-            Assert.Equal("1,2,3", ids());
+            EditTableContentForm f = TableContent(db, "(1,'a'),(2,'b'),(3,'c'),(4,NULL)", out g, out ids);
+            Assert.Equal("1,2,3,4", ids());
 
             Edit(g, 2, 1, "cc");
             Assert.Equal("cc", Scalar("SELECT name FROM t WHERE id=3", db));
@@ -241,13 +241,28 @@ namespace MySQL_Manager.Tests
             Field<ComboBox>(f, "comboBoxEQUAL1").SelectedItem = ">";
             Set<TextBox>(f, "textBoxWHERE1", "1");
             Click(f, "button3_Click");
-            Assert.Equal("2,3", ids());
+            Assert.Equal("2,3,4", ids());
             // An edited key finds its row by its old value.
             Edit(g, 1, 0, "30");
             Assert.Equal("cc", Scalar("SELECT name FROM t WHERE id=30", db));
             // Each load gives its connection back: one stays in the pool.
             Click(f, "button3_Click");
             Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM PROCESSLIST WHERE DB='" + db + "'"));
+
+            // After IS and IS NOT the word NULL, in any case, goes into the SQL, not a string.
+            Field<ComboBox>(f, "comboBoxWHERECOL1").SelectedItem = "name";
+            Field<ComboBox>(f, "comboBoxEQUAL1").SelectedItem = "IS";
+            Set<TextBox>(f, "textBoxWHERE1", "null");
+            Click(f, "button3_Click");
+            Assert.Equal("4", ids());
+            Field<ComboBox>(f, "comboBoxEQUAL1").SelectedItem = "IS NOT";
+            Click(f, "button3_Click");
+            Assert.Equal("1,2,30", ids());
+            // A value the server refuses leaves its message, the old value and the table as they were.
+            Edit(g, 0, 0, "lots");
+            Assert.Contains("'lots'", Field<StatusBar>(f, "statusBarInfo").Text);
+            Assert.Equal("1", g.Rows[0].Cells[0].Value.ToString());
+            Assert.Equal("1,2,4,30", Scalar("SELECT GROUP_CONCAT(id ORDER BY id) FROM t", db));
             f.Close();
         }
 
