@@ -29,10 +29,14 @@ namespace MySQL_Manager
         /// <summary>
         /// COLnames and COLkey run parallel to the grid rows, by row index. They hold the column
         /// name and key kind as last read from or accepted by the server, because the grid cell
-        /// already shows the edited value when handlers run.
+        /// already shows the edited value when handlers run. COLattributes holds, as read, what
+        /// the column's definition has beyond the grid's cells: UNSIGNED or ZEROFILL after the
+        /// length in COLUMN_TYPE, and an ON UPDATE from EXTRA; every CHANGE repeats it after the
+        /// length.
         /// </summary>
         ArrayList COLnames = new ArrayList();
         ArrayList COLkey = new ArrayList();
+        ArrayList COLattributes = new ArrayList();
         bool AIchanging = false;
 
         /// <summary>
@@ -185,9 +189,11 @@ namespace MySQL_Manager
                 i = 0;
                 try
                 {
-                    // A decimal's length is its precision and scale, e.g. 10,2, so that a CHANGE
-                    // of the column keeps them.
-                    mySelectQuery = new MySqlCommand("select TABLE_NAME,COLUMN_NAME,COLUMN_DEFAULT,IS_NULLABLE,DATA_TYPE,IFNULL(CHARACTER_MAXIMUM_LENGTH,IF(DATA_TYPE='decimal',CONCAT(NUMERIC_PRECISION,',',NUMERIC_SCALE),NULL)),COLLATION_NAME,COLUMN_KEY,EXTRA,COLUMN_COMMENT " +
+                    // A decimal's length is its precision and scale, e.g. 10,2, and an ENUM's or
+                    // SET's its list of values, e.g. 'S','M', so that a CHANGE of the column keeps
+                    // them.
+                    mySelectQuery = new MySqlCommand("select TABLE_NAME,COLUMN_NAME,COLUMN_DEFAULT,IS_NULLABLE,DATA_TYPE,IF(DATA_TYPE IN ('enum','set'),SUBSTRING(COLUMN_TYPE,CHAR_LENGTH(DATA_TYPE)+2,CHAR_LENGTH(COLUMN_TYPE)-CHAR_LENGTH(DATA_TYPE)-2),IFNULL(CHARACTER_MAXIMUM_LENGTH,IF(DATA_TYPE='decimal',CONCAT(NUMERIC_PRECISION,',',NUMERIC_SCALE),NULL))),COLLATION_NAME,COLUMN_KEY,EXTRA,COLUMN_COMMENT," +
+                        "CONCAT(IF(COLUMN_TYPE LIKE '%)%',SUBSTRING_INDEX(COLUMN_TYPE,')',-1),SUBSTRING(COLUMN_TYPE,CHAR_LENGTH(DATA_TYPE)+1)),' ',SUBSTRING(EXTRA,LOCATE('on update',EXTRA)))" +
                         " from information_schema.columns where table_name=@table and table_schema=@schema ORDER BY ORDINAL_POSITION;", Con);
                     mySelectQuery.Parameters.AddWithValue("@table", oldname);
                     mySelectQuery.Parameters.AddWithValue("@schema", database);
@@ -248,6 +254,7 @@ namespace MySQL_Manager
                         // The key kind is stored as the grid's display text (PRI/UNI/IND or the
                         // translated "no key").
                         COLkey.Add(dataGridViewTable.Rows[i].Cells[4].Value.ToString());
+                        COLattributes.Add(myReader.GetValue(10).ToString());
                         i++;
                     }
 
@@ -476,9 +483,9 @@ namespace MySQL_Manager
             cellcontent_clicked = false;
             textBoxStatus.ForeColor = Color.Black;
             string sql;
-            // MySQL CHANGE redefines the whole column, so the type and the length from the row are
-            // repeated, and ColumnAttributes adds the rest; the old and new names are the same
-            // COLnames entry, which keeps the column name.
+            // MySQL CHANGE redefines the whole column, so the type and the length from the row and
+            // COLattributes are repeated, and ColumnAttributes adds the rest; the old and new
+            // names are the same COLnames entry, which keeps the column name.
             if (e.ColumnIndex == 3)
             {
                 sql = "ALTER TABLE `" + EscapeName(oldname) + "` CHANGE `" + EscapeName(COLnames[e.RowIndex]) + "` `" + EscapeName(COLnames[e.RowIndex]) + "` " + dataGridViewTable.Rows[e.RowIndex].Cells[1].Value.ToString().Trim();
@@ -486,6 +493,7 @@ namespace MySQL_Manager
                 {
                     sql = sql + "(" + dataGridViewTable.Rows[e.RowIndex].Cells[2].Value.ToString().Trim() + ")";
                 }
+                sql = sql + COLattributes[e.RowIndex];
                 if (dataGridViewTable.Rows[e.RowIndex].Cells[3].Value != null)
                 {
                     if ((bool)dataGridViewTable.Rows[e.RowIndex].Cells[3].Value) { sql = sql + " NOT NULL"; }
@@ -540,6 +548,7 @@ namespace MySQL_Manager
                         {
                             sql = sql + "(" + dataGridViewTable.Rows[e.RowIndex].Cells[2].Value.ToString().Trim() + ")";
                         }
+                        sql = sql + COLattributes[e.RowIndex];
                         if (dataGridViewTable.Rows[e.RowIndex].Cells[3].Value != null)
                         {
                             if ((bool)dataGridViewTable.Rows[e.RowIndex].Cells[3].Value) { sql = sql + " NULL"; }
@@ -555,6 +564,7 @@ namespace MySQL_Manager
                         {
                             sql = sql + "(" + dataGridViewTable.Rows[e.RowIndex].Cells[2].Value.ToString().Trim() + ")";
                         }
+                        sql = sql + COLattributes[e.RowIndex];
                         // A column that already is the primary key only takes AUTO_INCREMENT.
                         sql = sql + (COLkey[e.RowIndex].ToString() == "PRI" ? " AUTO_INCREMENT" : " AUTO_INCREMENT PRIMARY KEY") + ColumnAttributes(e.RowIndex, 6);
 
@@ -619,6 +629,7 @@ namespace MySQL_Manager
                 {
                     sql = sql + "(" + dataGridViewTable.Rows[e.RowIndex].Cells[2].Value.ToString().Trim() + ")";
                 }
+                sql = sql + COLattributes[e.RowIndex];
                 sql = sql + ColumnAttributes(e.RowIndex, e.ColumnIndex) + ";";
 
 
@@ -654,6 +665,7 @@ namespace MySQL_Manager
                 {
                     sql = sql + "(" + dataGridViewTable.Rows[e.RowIndex].Cells[2].Value.ToString().Trim() + ")";
                 }
+                sql = sql + COLattributes[e.RowIndex];
                 sql = sql + ColumnAttributes(e.RowIndex, e.ColumnIndex) + ";";
 
 
@@ -692,6 +704,7 @@ namespace MySQL_Manager
                 {
                     sql = sql + "(" + dataGridViewTable.Rows[e.RowIndex].Cells[2].Value.ToString().Trim() + ")";
                 }
+                sql = sql + COLattributes[e.RowIndex];
                 if (dataGridViewTable.Rows[e.RowIndex].Cells[5].Value != null && dataGridViewTable.Rows[e.RowIndex].Cells[5].Value.ToString().Trim().Length > 0)
                 {
                     sql = sql + " DEFAULT '" + MySqlHelper.EscapeString(dataGridViewTable.Rows[e.RowIndex].Cells[5].Value.ToString().Trim()) + "'";
@@ -734,6 +747,7 @@ namespace MySQL_Manager
                 {
                     sql = sql + "(" + dataGridViewTable.Rows[e.RowIndex].Cells[2].Value.ToString().Trim() + ")";
                 }
+                sql = sql + COLattributes[e.RowIndex];
                 sql = sql + ColumnAttributes(e.RowIndex, 8);
                 // An empty comment cell adds no COMMENT clause; the CHANGE then leaves the column
                 // with no comment.
@@ -776,6 +790,7 @@ namespace MySQL_Manager
                 {
                     sql = sql + "(" + dataGridViewTable.Rows[e.RowIndex].Cells[2].Value.ToString().Trim() + ")";
                 }
+                sql = sql + COLattributes[e.RowIndex];
                 sql = sql + ColumnAttributes(e.RowIndex, e.ColumnIndex) + ";";
 
 
@@ -883,6 +898,7 @@ namespace MySQL_Manager
                 {
                     sql = sql + "(" + dataGridViewTable.Rows[e.RowIndex].Cells[2].Value.ToString().Trim() + ")";
                 }
+                sql = sql + COLattributes[e.RowIndex];
                 if (dataGridViewTable.Rows[e.RowIndex].Cells[7].Value != null && dataGridViewTable.Rows[e.RowIndex].Cells[7].Value.ToString().Trim().Length > 0)
                 {
                     // The character set is the collation name up to the first underscore, e.g.
@@ -977,6 +993,7 @@ namespace MySQL_Manager
                     // in the catch, as the form's own load does.
                     COLnames.Clear();
                     COLkey.Clear();
+                    COLattributes.Clear();
 
                     formloaded = false;
 
@@ -992,7 +1009,8 @@ namespace MySQL_Manager
                     int i = 0;
                     myReader.Close();
 
-                    mySelectQuery = new MySqlCommand("select TABLE_NAME,COLUMN_NAME,COLUMN_DEFAULT,IS_NULLABLE,DATA_TYPE,IFNULL(CHARACTER_MAXIMUM_LENGTH,IF(DATA_TYPE='decimal',CONCAT(NUMERIC_PRECISION,',',NUMERIC_SCALE),NULL)),COLLATION_NAME,COLUMN_KEY,EXTRA,COLUMN_COMMENT " +
+                    mySelectQuery = new MySqlCommand("select TABLE_NAME,COLUMN_NAME,COLUMN_DEFAULT,IS_NULLABLE,DATA_TYPE,IF(DATA_TYPE IN ('enum','set'),SUBSTRING(COLUMN_TYPE,CHAR_LENGTH(DATA_TYPE)+2,CHAR_LENGTH(COLUMN_TYPE)-CHAR_LENGTH(DATA_TYPE)-2),IFNULL(CHARACTER_MAXIMUM_LENGTH,IF(DATA_TYPE='decimal',CONCAT(NUMERIC_PRECISION,',',NUMERIC_SCALE),NULL))),COLLATION_NAME,COLUMN_KEY,EXTRA,COLUMN_COMMENT," +
+                       "CONCAT(IF(COLUMN_TYPE LIKE '%)%',SUBSTRING_INDEX(COLUMN_TYPE,')',-1),SUBSTRING(COLUMN_TYPE,CHAR_LENGTH(DATA_TYPE)+1)),' ',SUBSTRING(EXTRA,LOCATE('on update',EXTRA)))" +
                        " from information_schema.columns where table_name=@table and table_schema=@schema ORDER BY ORDINAL_POSITION;", Con);
                     mySelectQuery.Parameters.AddWithValue("@table", oldname);
                     mySelectQuery.Parameters.AddWithValue("@schema", DataBase);
@@ -1049,6 +1067,7 @@ namespace MySQL_Manager
 
                         COLnames.Add(myReader.GetValue(1).ToString());
                         COLkey.Add(dataGridViewTable.Rows[i].Cells[4].Value.ToString());
+                        COLattributes.Add(myReader.GetValue(10).ToString());
                         i++;
                     }
                     myReader.Close();
@@ -1123,6 +1142,7 @@ namespace MySQL_Manager
 
                     COLnames.Clear();
                     COLkey.Clear();
+                    COLattributes.Clear();
 
                     formloaded = false;
 
@@ -1138,7 +1158,8 @@ namespace MySQL_Manager
                     int i = 0;
                     myReader.Close();
 
-                    mySelectQuery = new MySqlCommand("select TABLE_NAME,COLUMN_NAME,COLUMN_DEFAULT,IS_NULLABLE,DATA_TYPE,IFNULL(CHARACTER_MAXIMUM_LENGTH,IF(DATA_TYPE='decimal',CONCAT(NUMERIC_PRECISION,',',NUMERIC_SCALE),NULL)),COLLATION_NAME,COLUMN_KEY,EXTRA,COLUMN_COMMENT " +
+                    mySelectQuery = new MySqlCommand("select TABLE_NAME,COLUMN_NAME,COLUMN_DEFAULT,IS_NULLABLE,DATA_TYPE,IF(DATA_TYPE IN ('enum','set'),SUBSTRING(COLUMN_TYPE,CHAR_LENGTH(DATA_TYPE)+2,CHAR_LENGTH(COLUMN_TYPE)-CHAR_LENGTH(DATA_TYPE)-2),IFNULL(CHARACTER_MAXIMUM_LENGTH,IF(DATA_TYPE='decimal',CONCAT(NUMERIC_PRECISION,',',NUMERIC_SCALE),NULL))),COLLATION_NAME,COLUMN_KEY,EXTRA,COLUMN_COMMENT," +
+                       "CONCAT(IF(COLUMN_TYPE LIKE '%)%',SUBSTRING_INDEX(COLUMN_TYPE,')',-1),SUBSTRING(COLUMN_TYPE,CHAR_LENGTH(DATA_TYPE)+1)),' ',SUBSTRING(EXTRA,LOCATE('on update',EXTRA)))" +
                        " from information_schema.columns where table_name=@table and table_schema=@schema ORDER BY ORDINAL_POSITION;", Con);
                     mySelectQuery.Parameters.AddWithValue("@table", oldname);
                     mySelectQuery.Parameters.AddWithValue("@schema", DataBase);
@@ -1195,6 +1216,7 @@ namespace MySQL_Manager
 
                         COLnames.Add(myReader.GetValue(1).ToString());
                         COLkey.Add(dataGridViewTable.Rows[i].Cells[4].Value.ToString());
+                        COLattributes.Add(myReader.GetValue(10).ToString());
                         i++;
                     }
                     myReader.Close();

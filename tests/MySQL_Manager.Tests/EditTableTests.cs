@@ -157,6 +157,18 @@ namespace MySQL_Manager.Tests
         }
 
         [Fact]
+        public void CommentEditsKeepUnsignedOnUpdateAndEnumValues()
+        {
+            string db = "t_edittable_types";
+            EditTableForm form = EditTable(db, "CREATE TABLE t (q INT UNSIGNED, c TIMESTAMP NOT NULL DEFAULT CURRENT_TIMESTAMP ON UPDATE CURRENT_TIMESTAMP, s ENUM('S','M','L'))");
+            DataGridView grid = TestServer.Field<DataGridView>(form, "dataGridViewTable");
+            for (int row = 0; row < 3; row++)
+                grid.Rows[row].Cells[8].Value = "n" + row;
+            Assert.Equal("int(10) unsigned:YES:NULL::n0 | timestamp:NO:current_timestamp():on update current_timestamp():n1 | enum('S','M','L'):YES:NULL::n2:utf8mb4_general_ci", Describe(db, true));
+            form.Close();
+        }
+
+        [Fact]
         public void AutoIncrementOnThePrimaryKeyAddsNoSecondKey()
         {
             string db = "t_edittable_keys";
